@@ -1,0 +1,170 @@
+namespace Microsoft.Dexterity.Applications.EnhancedNotesDictionary {
+    using System;
+    using System.Collections.Generic;
+    using System.Runtime.CompilerServices;
+    using Microsoft.Dexterity.Bridge;
+    using Microsoft.Dexterity.Applications;
+    using Microsoft.Dexterity.Shell;
+    using Microsoft.Win32;
+    
+    
+    /// <UdtDefinition ProcedureId="EN_Check_Last_Note_Win" />
+    public class EnCheckLastNoteWinProcedure : ProcedureBase {
+        
+        /// <summary>
+        /// Only one instance of this procedure can exist.
+        /// </summary>
+        /// <remarks>
+        /// This style is singleton
+        /// </remarks>
+        private static EnCheckLastNoteWinProcedure instance;
+        
+        /// <summary>
+        /// Stores user-defined properties
+        /// </summary>
+        private Dictionary<string, string> userProperties;
+        
+        /// <summary>
+        /// Stores the <c>Documentation</c> property.
+        /// </summary>
+        private string documentation;
+
+        private EnCheckLastNoteWinProcedure() {
+        }
+        
+        /// <summary>
+        /// An event that fires just before the procedure executes.
+        /// </summary>
+        /// <value>
+        /// An <c>InvokeEventHandler</c>.
+        /// </value>
+        /// <remarks>
+        /// InvokeBeforeOriginal can be used to alter the selected arguments or even cancel the execution of the method.
+        /// </remarks>
+        public event InvokeEventHandler InvokeBeforeOriginal {
+            add {
+                this.AddEventHandler(value, AttachType.Before);
+            }
+            remove {
+                this.RemoveEventHandler(value);
+            }
+        }
+
+        /// <summary>
+        /// An event that fires when the procedure has completed its execution.
+        /// </summary>
+        /// <value>
+        /// An <c>InvokeEventHandler</c>.
+        /// </value>
+        /// <remarks>
+        /// InvokeAfterOriginal permits use of the return value of the original method (if it has one) and even substituting the return 
+        /// value with a new one.
+        /// </remarks>
+        public event InvokeEventHandler InvokeAfterOriginal {
+            add {
+                this.AddEventHandler(value, AttachType.After);
+            }
+            remove {
+                this.RemoveEventHandler(value);
+            }
+        }
+
+        protected override Script WrappedScript {
+            get {
+                return root.Dictionary.Procedures[@"EN_Check_Last_Note_Win"];
+            }
+        }
+        
+        /// <summary>
+        /// Returns the singleton instance of the procedure.
+        /// </summary>
+        /// <returns>The singleton instance of this procedure.</returns>
+        [CLSCompliant(false)]
+        public static EnCheckLastNoteWinProcedure _Instance {
+            get {
+                if ((instance == null)) {
+                    instance = new EnCheckLastNoteWinProcedure();
+                }
+                return instance;
+            }
+        }
+
+        /// <summary>
+        /// User-defined properties.
+        /// </summary>
+        public Dictionary<string, string> UserProperties {
+            get {
+                if ((this.userProperties == null)) {
+                    Dictionary<string, string> _userProperties = new Dictionary<string, string>();
+
+                    this.userProperties = _userProperties;
+                }
+                return this.userProperties;
+            }
+        }
+        
+        /// <summary>
+        /// Property that is meant to store documentation about the current dictionary component.
+        /// </summary>
+        public string Documentation {
+            get {
+                if ((this.documentation == null)) {
+                    this.documentation = @"";
+                }
+                return this.documentation;
+            }
+        }
+        
+        protected override void FireInvokeEvent(Argument[] args, Delegate handler) {
+            InvokeEventHandler obj = ((InvokeEventHandler)(handler));
+            obj.Invoke(this, new InvokeEventArgs(args));
+        }
+        
+        public void Invoke(FieldReadOnly<string> NoteName, ref Field<bool> ClearNote) {
+            Argument[] args = new Argument[2];
+            args[0] = PrimitiveToArgument<string>(NoteName);
+            args[1] = PrimitiveToArgument<bool>(ClearNote);
+            this.WrappedScript.Invoke(args);
+            if ((ClearNote.IsAnchored == false)) {
+                ClearNote.Value = ((bool)(args[1].Value));
+            }
+        }
+        
+        public void Invoke(String NoteName, out bool ClearNote) {
+            FieldReadOnly<string> _NoteName = NoteName;
+            Field<bool> _ClearNote = false;
+            this.Invoke(_NoteName, ref _ClearNote);
+            ClearNote = _ClearNote;
+        }
+
+        public class InvokeEventArgs : ProcedureEventArgs {
+            private String _NoteName;
+            
+            private bool _ClearNote;
+            
+            internal InvokeEventArgs(Argument[] args) : 
+                    base(args) {
+                this._NoteName = ((string)(Convert.ChangeType(args[0].Value, typeof(string))));
+                this._ClearNote = ((bool)(Convert.ChangeType(args[1].Value, typeof(bool))));
+            }
+            
+            public virtual String inParam1 {
+                get {
+                    return this._NoteName;
+                }
+            }
+            
+            public virtual bool outParam2 {
+                get {
+                    return this._ClearNote;
+                }
+                set {
+                    this._ClearNote = value;
+                    this._arguments[1].Value = value;
+                }
+            }
+        }
+        
+        public delegate void InvokeEventHandler(object sender, InvokeEventArgs e);
+    }
+}

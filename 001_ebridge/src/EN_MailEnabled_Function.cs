@@ -1,0 +1,197 @@
+namespace Microsoft.Dexterity.Applications.EnhancedNotesDictionary
+{
+    using System;
+    using System.Collections.Generic;
+    using Microsoft.Dexterity.Bridge;
+    
+    
+    /// <summary>
+    /// @copydoc Microsoft.Dexterity.Applications.EnhancedNotesDictionary.@ref{EN_MailEnabled_Function}
+    /// </summary>
+    public class EnMailEnabledFunction : FunctionBase
+    {
+        
+        /// <summary>
+        /// The singleton instance of this class.
+        /// </summary>
+        private static EnMailEnabledFunction instance;
+        
+        /// <summary>
+        /// Backing store for the user properties.
+        /// </summary>
+        private Dictionary<string, string> userProperties;
+        
+        /// <summary>
+        /// Backing store for the documentation.
+        /// </summary>
+        private string documentation;
+        
+        /// <summary>
+        /// Occurs before the procedure is invoked.
+        /// </summary>
+        public event InvokeEventHandler InvokeBeforeOriginal
+        {
+            add
+            {
+                this.AddEventHandler(value, AttachType.Before);
+            }
+            remove
+            {
+                this.RemoveEventHandler(value);
+            }
+        }
+        
+        /// <summary>
+        /// Occurs after the procedure is invoked.
+        /// </summary>
+        public event InvokeEventHandler InvokeAfterOriginal
+        {
+            add
+            {
+                this.AddEventHandler(value, AttachType.After);
+            }
+            remove
+            {
+                this.RemoveEventHandler(value);
+            }
+        }
+        
+        /// <summary>
+        /// Prevents a default instance of this class from being created.
+        /// </summary>
+        private EnMailEnabledFunction()
+        {
+        }
+        
+        /// <summary>
+        /// Gets the script that is wrapped by this class.
+        /// </summary>
+        protected override Script WrappedScript
+        {
+            get
+            {
+                return root.Dictionary.Functions["EN_MailEnabled"];
+            }
+        }
+        
+        /// <summary>
+        /// Gets the singleton instance of this class.
+        /// </summary>
+        [System.CLSCompliant(false)]
+        public static EnMailEnabledFunction _Instance
+        {
+            get
+            {
+                if ((instance == null))
+                {
+                    instance = new EnMailEnabledFunction();
+                }
+                return instance;
+            }
+        }
+        
+        /// <summary>
+        /// Gets the collection of user defined properties of the procedure.
+        /// </summary>
+        public Dictionary<string, string> UserProperties
+        {
+            get
+            {
+                if ((this.userProperties == null))
+                {
+                    Dictionary<string, string> temp = new Dictionary<string, string>();
+                    this.userProperties = temp;
+                }
+                return this.userProperties;
+            }
+        }
+        
+        /// <summary>
+        /// Gets the documentation for the script
+        /// </summary>
+        public string Documentation
+        {
+            get
+            {
+                if ((this.documentation == null))
+                {
+                    this.documentation = "";
+                }
+                return this.documentation;
+            }
+        }
+        
+        /// <summary>
+        /// Dispatches the specified event.
+        /// </summary>
+        /// <param name="args">The arguments to pass to the event handler.</param>
+        /// <param name="returnValue">The return value of the function.</param>
+        /// <param name="handler">The handler (typically user code) of the event.</param>
+        protected override void FireInvokeEvent(Argument[] args, Argument returnValue, System.Delegate handler)
+        {
+            InvokeEventHandler typedHandler = ((InvokeEventHandler)(handler));
+            typedHandler(this, new InvokeEventArgs(args, returnValue));
+        }
+        
+        /// <summary>
+        /// Invokes the function.
+        /// </summary>
+        /// <returns> True if mailing is enabled</returns>
+        public bool Invoke()
+        {
+            Argument[] args = new Argument[1];
+            Field<bool> returnValue = false;
+            args[0] = this.PrimitiveToArgument(returnValue);
+            this.WrappedScript.Invoke(args, InvokeOptions.Default);
+            if ((returnValue.IsAnchored == false))
+            {
+                returnValue.Value = ((bool)(args[0].Value));
+            }
+            return ((bool)(returnValue));
+        }
+        
+        /// <summary>
+        /// Provides data for the <see cref="EnMailEnabledFunction.InvokeEventHandler"/> delegate.
+        /// </summary>
+        public class InvokeEventArgs : FunctionEventArgs
+        {
+            
+            /// <summary>
+            /// Backing store for the <see cref="result"/> property.
+            /// </summary>
+            private bool _Result;
+            
+            /// <summary>
+            /// Initializes a new instance of the <see cref="InvokeEventArgs"/> class.
+            /// </summary>
+            /// <param name="args">The arguments to the script.</param>
+            /// <param name="returnValue">The return value of the script.</param>
+            internal InvokeEventArgs(Argument[] args, Argument returnValue) : 
+                    base(args, returnValue)
+            {
+                this._Result = ((bool)(System.Convert.ChangeType(returnValue.Value, typeof(bool))));
+            }
+            
+            /// <summary>
+            /// True if mailing is enabled
+            /// </summary>
+            public virtual bool result
+            {
+                get
+                {
+                    return this._Result;
+                }
+                set
+                {
+                    this._Result = value;
+                    this._returnValue.Value = value;
+                }
+            }
+        }
+        
+        /// <summary>
+        /// Represents the method that will handle the <see cref="InvokeBeforeOriginal"/> and <see cref="InvokeAfterOriginal"/> events of a <see cref="EnMailEnabledFunction"/> class. @n @copydoc Microsoft.Dexterity.Applications.EnhancedNotesDictionary.@ref{EN_MailEnabled_Function}
+        /// </summary>
+        public delegate void InvokeEventHandler(object sender, InvokeEventArgs e);
+    }
+}

@@ -1,0 +1,13 @@
+using Microsoft.Dexterity.Bridge;
+
+namespace Microsoft.Dexterity.Applications {
+    namespace EnhancedNotesDictionary {
+        public partial class EnSubcategoryForm {
+
+            public partial class FormCommands {
+                protected internal FormCommands() {}
+
+            }
+        }
+    } // EnhancedNotesDictionary
+} // Microsoft.Dexterity.Applications

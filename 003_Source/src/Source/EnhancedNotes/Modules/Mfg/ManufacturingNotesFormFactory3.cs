@@ -1,0 +1,39 @@
+namespace EnhancedNotes
+{
+    #region Using Directives
+
+    using System.Windows.Forms;
+    using Microsoft.Dexterity.Bridge;
+    using Microsoft.Dexterity.Shell;
+    using DictionaryConstants = Microsoft.Dexterity.Applications.Constants;
+    using Microsoft.Dexterity.Applications.EnhancedNotesDictionary.Forms;
+    using Microsoft.Dexterity.Applications.EnhancedNotesDictionary.Resources.RoutineID;
+    using EnhancedNotes.Properties;
+
+    #endregion
+
+    public class ManufacturingNotesFormFactory3 : BaseNotesFormFactory
+    {
+        private static ManufacturingEnhancedNotes3Controller controller;
+        
+        protected override DexForm CreateDexForm(string name, DexWindowType windowType, Microsoft.Dexterity.Shell.FormFlags flags, WindowState windowState, System.Drawing.Size minClientSize, System.Drawing.Size clientSize, bool hResizeable, bool vResizeable, short productId, short formId, short windowId, bool modified)
+        {
+            if (CanLaunch())
+            {
+                if (controller == null)
+                    controller = new ManufacturingEnhancedNotes3Controller(windowType, productId, formId, windowId);
+                return controller.Create();
+            }
+            // We didn't want to create an ExtendedForm, so ask our base class to handle it normally
+            return base.CreateDexForm(name, windowType, flags, windowState, minClientSize, clientSize, hResizeable, vResizeable, productId, formId, windowId, modified);
+        }
+
+        public static ManufacturingEnhancedNotes3Controller Controller
+        {
+            get
+            {
+                return ManufacturingNotesFormFactory3.controller;
+            }
+        }
+    }
+}

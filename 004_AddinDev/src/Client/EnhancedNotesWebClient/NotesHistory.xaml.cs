@@ -1,0 +1,400 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Ink;
+using System.Windows.Media.Animation;
+using System.Xml.Linq;
+using Microsoft.Dynamics.GP.Web.Silverlight.Extensions;
+// <summary>
+//		The Note History window
+//		Displays and allows editing of the note history
+// </summary>
+namespace EnhancedNotesWebClient
+{
+    public partial class NotesHistory : ExtensionWindow
+    {
+        public delegate void MovedEvent(object sender, EventArgs e);
+        public delegate void SavedSingleNoteEvent(object sender, SaveSingleNoteEventArgs e);
+        public delegate void DeleteSingleNoteEvent(object sender, DeleteSingleNoteEventArgs e);
+        public delegate void CategoryChangedEvent(object sender, CategoryChangedEventArgs e);
+        public delegate void SubcategoryChangedEvent(object sender, SubcategoryChangedEventArgs e);
+
+        private bool allowEdit;
+        private bool allowDelete;
+
+        private MovedEvent movedEvent;
+        private CategoryChangedEvent categoryChangedEvent;
+        private SubcategoryChangedEvent subcategoryChangedEvent;
+        private DeleteSingleNoteEvent deleteSingleNoteEvent;
+        private SavedSingleNoteEvent savedSingleNoteEvent;
+
+        public bool CanClose { get; set; }
+
+        public NotesHistory(bool allowEdit, bool allowDelete)
+        {
+            InitializeComponent();
+
+            this.allowEdit = allowEdit;
+            this.allowDelete = allowDelete;
+
+            this.CanClose = false;
+        }
+
+
+        public event MovedEvent Moved
+        {
+            add
+            {
+                MovedEvent movedEventOrig = this.movedEvent;
+                MovedEvent movedEventNew;
+                do                
+                {
+                    movedEventNew = movedEventOrig;
+                    MovedEvent movedEventCombined = (MovedEvent)Delegate.Combine(movedEventNew, value);
+                    movedEventOrig = System.Threading.Interlocked.CompareExchange<MovedEvent>(
+                        ref this.movedEvent,
+                        movedEventCombined, movedEventNew);
+                }
+                while (movedEventOrig != movedEventNew);
+            }
+            remove
+            {
+                MovedEvent movedEventOrig = this.movedEvent;
+                MovedEvent movedEventNew;
+                do
+                {
+                    movedEventNew = movedEventOrig;
+                    MovedEvent movedEventCombined = (MovedEvent)Delegate.Remove(movedEventNew, value);
+                    movedEventOrig = System.Threading.Interlocked.CompareExchange<MovedEvent>(
+                        ref this.movedEvent,
+                        movedEventCombined, movedEventNew);
+                }
+                while (movedEventOrig != movedEventNew);
+            }
+        }
+        public event CategoryChangedEvent CategoryChanged
+        {
+            add
+            {
+                CategoryChangedEvent categoryChangedEventOrig = this.categoryChangedEvent;
+                CategoryChangedEvent categoryChangedEventNew;
+                do
+                {
+                    categoryChangedEventNew = categoryChangedEventOrig;
+                    CategoryChangedEvent categoryChangedEventCombined = (CategoryChangedEvent)Delegate.Combine(categoryChangedEventNew, value);
+                    categoryChangedEventOrig = System.Threading.Interlocked.CompareExchange<CategoryChangedEvent>(
+                        ref this.categoryChangedEvent,
+                        categoryChangedEventCombined, categoryChangedEventNew);
+                }
+                while (categoryChangedEventOrig != categoryChangedEventNew);
+            }
+            remove
+            {
+                CategoryChangedEvent categoryChangedEventOrig = this.categoryChangedEvent;
+                CategoryChangedEvent categoryChangedEventNew;
+                do
+                {
+                    categoryChangedEventNew = categoryChangedEventOrig;
+                    CategoryChangedEvent categoryChangedEventCombined = (CategoryChangedEvent)Delegate.Remove(categoryChangedEventNew, value);
+                    categoryChangedEventOrig = System.Threading.Interlocked.CompareExchange<CategoryChangedEvent>(
+                        ref this.categoryChangedEvent,
+                        categoryChangedEventCombined, categoryChangedEventNew);
+                }
+                while (categoryChangedEventOrig != categoryChangedEventNew);
+            }
+        }
+        public event SubcategoryChangedEvent SubcategoryChanged
+        {
+            add
+            {
+                SubcategoryChangedEvent subcategoryChangedEventOrig = this.subcategoryChangedEvent;
+                SubcategoryChangedEvent subcategoryChangedEventNew;
+                do
+                {
+                    subcategoryChangedEventNew = subcategoryChangedEventOrig;
+                    SubcategoryChangedEvent subcategoryChangedEventCombined = (SubcategoryChangedEvent)Delegate.Combine(subcategoryChangedEventNew, value);
+                    subcategoryChangedEventOrig = System.Threading.Interlocked.CompareExchange<SubcategoryChangedEvent>(
+                        ref this.subcategoryChangedEvent,
+                        subcategoryChangedEventCombined, subcategoryChangedEventNew);
+                }
+                while (subcategoryChangedEventOrig != subcategoryChangedEventNew);
+            }
+            remove
+            {
+                SubcategoryChangedEvent subcategoryChangedEventOrig = this.subcategoryChangedEvent;
+                SubcategoryChangedEvent subcategoryChangedEventNew;
+                do
+                {
+                    subcategoryChangedEventNew = subcategoryChangedEventOrig;
+                    SubcategoryChangedEvent subcategoryChangedEventCombined = (SubcategoryChangedEvent)Delegate.Remove(subcategoryChangedEventNew, value);
+                    subcategoryChangedEventOrig = System.Threading.Interlocked.CompareExchange<SubcategoryChangedEvent>(
+                        ref this.subcategoryChangedEvent,
+                        subcategoryChangedEventCombined, subcategoryChangedEventNew);
+                }
+                while (subcategoryChangedEventOrig != subcategoryChangedEventNew);
+            }
+        }
+        public event DeleteSingleNoteEvent DeleteSingleNote
+        {
+            add
+            {
+                DeleteSingleNoteEvent deleteSingleNoteOrig = this.deleteSingleNoteEvent;
+                DeleteSingleNoteEvent deleteSingleNoteNew;
+                do
+                {
+                    deleteSingleNoteNew = deleteSingleNoteOrig;
+                    DeleteSingleNoteEvent deleteSingleNoteCombined = (DeleteSingleNoteEvent)Delegate.Combine(deleteSingleNoteNew, value);
+                    deleteSingleNoteOrig = System.Threading.Interlocked.CompareExchange<DeleteSingleNoteEvent>(
+                        ref this.deleteSingleNoteEvent,
+                        deleteSingleNoteCombined, deleteSingleNoteNew);
+                }
+                while (deleteSingleNoteOrig != deleteSingleNoteNew);
+            }
+            remove
+            {
+                DeleteSingleNoteEvent deleteSingleNoteOrig = this.deleteSingleNoteEvent;
+                DeleteSingleNoteEvent deleteSingleNoteNew;
+                do
+                {
+                    deleteSingleNoteNew = deleteSingleNoteOrig;
+                    DeleteSingleNoteEvent deleteSingleNoteCombined = (DeleteSingleNoteEvent)Delegate.Remove(deleteSingleNoteNew, value);
+                    deleteSingleNoteOrig = System.Threading.Interlocked.CompareExchange<DeleteSingleNoteEvent>(
+                        ref this.deleteSingleNoteEvent,
+                        deleteSingleNoteCombined, deleteSingleNoteNew);
+                }
+                while (deleteSingleNoteOrig != deleteSingleNoteNew);
+            }
+        }
+        public event SavedSingleNoteEvent SavedSingleNote
+        {
+            add
+            {
+                SavedSingleNoteEvent savedSingleNoteOrig = this.savedSingleNoteEvent;
+                SavedSingleNoteEvent savedSingleNoteNew;
+                do
+                {
+                    savedSingleNoteNew = savedSingleNoteOrig;
+                    SavedSingleNoteEvent savedSingleNoteCombined = (SavedSingleNoteEvent)Delegate.Combine(savedSingleNoteNew, value);
+                    savedSingleNoteOrig = System.Threading.Interlocked.CompareExchange<SavedSingleNoteEvent>(
+                        ref this.savedSingleNoteEvent,
+                        savedSingleNoteCombined, savedSingleNoteNew);
+                }
+                while (savedSingleNoteOrig != savedSingleNoteNew);
+            }
+            remove
+            {
+                SavedSingleNoteEvent savedSingleNoteOrig = this.savedSingleNoteEvent;
+                SavedSingleNoteEvent savedSingleNoteNew;
+                do
+                {
+                    savedSingleNoteNew = savedSingleNoteOrig;
+                    SavedSingleNoteEvent savedSingleNoteCombined = (SavedSingleNoteEvent)Delegate.Remove(savedSingleNoteNew, value);
+                    savedSingleNoteOrig = System.Threading.Interlocked.CompareExchange<SavedSingleNoteEvent>(
+                        ref this.savedSingleNoteEvent,
+                        savedSingleNoteCombined, savedSingleNoteNew);
+                }
+                while (savedSingleNoteOrig != savedSingleNoteNew);
+            }
+        }
+
+        public void LoadNotes(XDocument notesDocument)
+        {
+            var allNotes = from n in notesDocument.Descendants("Note") select n;
+
+            spNotes.Children.Clear();
+
+            foreach(var n in allNotes)
+            {
+                NoteHistory nh = new NoteHistory(allowEdit, allowDelete, n);
+
+                spNotes.Children.Add(nh);
+
+                nh.DeleteNote += new NoteHistory.DeleteNoteEvent(nh_DeleteNote);
+                nh.SavedNote += new NoteHistory.SavedNoteEvent(nh_SavedNote);
+
+            }
+
+            //No notes were added, there aren't any notes for this record - or this category!
+            if (spNotes.Children.Count == 0)
+            {
+                Label lblNoNotes = new Label();
+                if (cmbCategoryFilter.IsEnabled)
+                {
+                    lblNoNotes.Content = "No note history for this record with category " + cmbCategoryFilter.SelectedItem.ToString();
+                    if (cmbSubcategoryFilter.IsEnabled && cmbSubcategoryFilter.SelectedIndex > 0)
+                        lblNoNotes.Content += "\nand a subcategory of " + cmbSubcategoryFilter.SelectedItem.ToString();
+                }
+                else
+                {
+                    lblNoNotes.Content = "There is no note history for this record";
+                }
+
+                spNotes.Children.Add(lblNoNotes);
+            }
+            else //Enable the filter
+            {
+                cmbCategoryFilter.IsEnabled = true;
+            }
+        }
+
+        void nh_SavedNote(object sender, EventArgs e)
+        {
+            if (savedSingleNoteEvent != null)
+            {
+                NoteHistory savedNote = sender as NoteHistory;
+
+                if (savedNote != null)
+                {
+                    savedSingleNoteEvent(this, new SaveSingleNoteEventArgs(savedNote.LineNumber, savedNote.NoteText));
+                }
+            }
+        }
+
+        void nh_DeleteNote(object sender, EventArgs e)
+        {
+            if (deleteSingleNoteEvent != null)
+            {
+                NoteHistory deleteNote = sender as NoteHistory;
+
+                if (deleteNote != null)
+                {
+                    CategoryItem selectedCategory = cmbCategoryFilter.SelectedItem as CategoryItem;
+                    CategoryItem selectedSubcategory = cmbSubcategoryFilter.SelectedItem as CategoryItem;
+
+                    if (selectedCategory != null && selectedSubcategory != null && subcategoryChangedEvent != null)
+                    {
+                        lastSubItem = selectedSubcategory.Label;
+                        cmbCategoryFilter.IsEnabled = false;
+                        cmbSubcategoryFilter.IsEnabled = false;
+
+                        deleteSingleNoteEvent(this, new DeleteSingleNoteEventArgs(deleteNote.LineNumber, selectedCategory.Value, selectedSubcategory.Value));
+                    }
+                }
+            }
+        }
+
+        private void ExtensionWindow_Closing(object sender, System.ComponentModel.CancelEventArgs e)
+        {
+            e.Cancel = !this.CanClose;
+        }
+
+        public void LoadCategories(string categories)
+        {
+            XDocument xCategories = XDocument.Parse(categories);
+            cmbCategoryFilter.Items.Clear();
+            cmbCategoryFilter.Items.Add(new CategoryItem { Label = "All Items", Value = String.Empty }); //default index 0
+            cmbCategoryFilter.Items.Add(new CategoryItem { Label = "No Category", Value = "No Category" }); //index 1
+
+            foreach(var c in xCategories.Descendants("Category"))
+            {
+                 cmbCategoryFilter.Items.Add(new CategoryItem {
+                     Label = c.Value,
+                     Value = c.Value
+                 });
+            }
+
+            cmbCategoryFilter.SelectedIndex = 0;
+        }
+        public void LoadSubcategories(string categories)
+        {
+            subCatDoc = XDocument.Parse(categories);
+            ReloadSubcategories();
+        }
+        XDocument subCatDoc = null;
+        string lastSubItem = String.Empty;
+        void ReloadSubcategories()
+        {
+            cmbSubcategoryFilter.Items.Clear();
+            cmbSubcategoryFilter.Items.Add(new CategoryItem { Label = "All Items", Value = String.Empty }); //default index 0
+            cmbSubcategoryFilter.Items.Add(new CategoryItem { Label = "No Subcategory", Value = "No Subcategory" }); //index 1
+
+            if(subCatDoc != null)
+            {
+                CategoryItem ci = cmbCategoryFilter.SelectedItem as CategoryItem;
+                if (ci != null)
+                {
+                    foreach (var s in subCatDoc.Descendants("Subcategory"))
+                    {
+                        XAttribute subCatAttribute = s.Attribute("category");
+                        if (subCatAttribute != null)
+                        {
+                            if (String.Equals(subCatAttribute.Value.Trim(), ci.Value.Trim()))
+                            {
+                                cmbSubcategoryFilter.Items.Add(new CategoryItem
+                                {
+                                    Label = s.Value,
+                                    Value = s.Value
+                                });
+                            }
+                        }
+                    }
+                }
+            }
+            cmbSubcategoryFilter.SelectedIndex = 0;
+        }
+        protected override void OnWindowMoved()
+        {
+            base.OnWindowMoved();
+            if (movedEvent != null) movedEvent(this, new EventArgs());
+        }
+        public string DisplayName
+        {
+            get { return lblDisplayName.Content as string; }
+            set { lblDisplayName.Content = value as String; }
+        }
+
+        private void cmbCategoryFilter_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            CategoryItem ci = cmbCategoryFilter.SelectedItem as CategoryItem;
+
+            if(ci != null && categoryChangedEvent != null)
+            {
+                CategoryChangedEventArgs cce = new CategoryChangedEventArgs(ci.Value);
+                categoryChangedEvent(this, cce);
+                ReloadSubcategories();
+            }
+
+            if (cmbCategoryFilter.SelectedIndex <= 1)
+            {
+                //Disable the subcategory dropdown
+                cmbSubcategoryFilter.IsEnabled = false;
+            }
+            else
+            {
+                //Enable the subcategory dropdown
+                cmbSubcategoryFilter.IsEnabled = true;
+            }
+        }
+
+        private void cmbSubcategoryFilter_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            CategoryItem ci = cmbCategoryFilter.SelectedItem as CategoryItem;
+            CategoryItem si = cmbSubcategoryFilter.SelectedItem as CategoryItem;
+
+            if (ci !=null && si!=null && subcategoryChangedEvent != null)
+            {
+                SubcategoryChangedEventArgs sca = new SubcategoryChangedEventArgs(ci.Value, si.Value);
+                subcategoryChangedEvent(this, sca);
+            }
+        }
+
+        public void RevertNote(int lineNumber)
+        {
+            foreach (var n in spNotes.Children)
+            {
+                NoteHistory nh = n as NoteHistory;
+                if (nh != null)
+                {
+                    //Find the note
+                    if (nh.LineNumber == lineNumber)
+                    {
+                        nh.Revert();
+                        break;
+                    }
+                }
+            }
+        }
+    }
+}
