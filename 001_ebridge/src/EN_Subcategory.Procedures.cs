@@ -105,12 +105,12 @@ namespace Microsoft.Dexterity.Applications {
             public partial class OpenProcedure : ProcedureBase {
 
                 public event InvokeEventHandler InvokeBeforeOriginal {
-                    add { AddEventHandler(value, Microsoft.Dexterity.Bridge.AttachType.BeforeOriginal); }
+                    add { AddEventHandler(value, Microsoft.Dexterity.Bridge.AttachType.Before); }
                     remove { RemoveEventHandler(value); }
                 }
 
                 public event InvokeEventHandler InvokeAfterOriginal {
-                    add { AddEventHandler(value, Microsoft.Dexterity.Bridge.AttachType.AfterOriginal); }
+                    add { AddEventHandler(value, Microsoft.Dexterity.Bridge.AttachType.After); }
                     remove { RemoveEventHandler(value); }
                 }
 

@@ -28,7 +28,7 @@ namespace Microsoft.Dexterity.Applications.EnhancedNotesDictionary {
         }
         protected override global::Microsoft.Dexterity.Bridge.Script WrappedScript {
             get {
-                return this.root.Dictionary.Procedures["EnhancedNotes_OpenCommand"];
+                return root.Dictionary.Procedures["EnhancedNotes_OpenCommand"];
             }
         }
         

@@ -25,10 +25,10 @@ namespace Microsoft.Dexterity.Applications.EnhancedNotesDictionary {
             get {
                 if ((this.wrappedTable == null)) {
                     if ((this.formName == null)) {
-                        this.wrappedTable = this.root.Dictionary.Tables["sySecurityAssignUserRole"];
+                        this.wrappedTable = root.Dictionary.Tables["sySecurityAssignUserRole"];
                     }
                     else {
-                        this.wrappedTable = this.root.Dictionary.Forms[this.formName].Tables["sySecurityAssignUserRole"];
+                        this.wrappedTable = root.Dictionary.Forms[this.formName].Tables["sySecurityAssignUserRole"];
                     }
                 }
                 return this.wrappedTable;

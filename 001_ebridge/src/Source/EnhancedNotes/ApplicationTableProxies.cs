@@ -627,4 +627,136 @@ namespace Microsoft.Dexterity.Applications.EnhancedNotesDictionary {
             }
         }
     }
+    
+    public class SyUsersMstrTable : TableProxy {
+        
+        private string formName;
+        
+        private static SyUsersMstrTable instance;
+        
+        private Table wrappedTable;
+
+        public SyUsersMstrTable Clone() {
+            SyUsersMstrTable toReturn = new SyUsersMstrTable();
+            toReturn.wrappedTable = this.WrappedTable.Clone();
+            return toReturn;
+        }
+        
+        public SyUsersMstrTable Clone(TableReferenceValue arg) {
+            SyUsersMstrTable toReturn = new SyUsersMstrTable();
+            toReturn.wrappedTable = this.WrappedTable.Clone(arg);
+            return toReturn;
+        }
+        
+        internal SyUsersMstrTable(string formName) {
+            this.formName = formName;
+        }
+        
+        private SyUsersMstrTable() {
+        }
+
+        protected override Table WrappedTable {
+            get {
+                if ((this.wrappedTable == null)) {
+                    if ((this.formName == null)) {
+                        this.wrappedTable = root.Dictionary.Tables["SY_Users_MSTR"];
+                    }
+                    else {
+                        this.wrappedTable = root.Dictionary.Forms[this.formName].Tables["SY_Users_MSTR"];
+                    }
+                }
+                return this.wrappedTable;
+            }
+        }
+
+        [System.CLSCompliant(false)]
+        public static SyUsersMstrTable _Instance {
+            get {
+                if ((instance == null)) {
+                    instance = new SyUsersMstrTable();
+                }
+                return instance;
+            }
+        }
+
+        [OriginalName("User ID")]
+        public FieldReadWrite<string> UserId {
+            get {
+                return ((FieldReadWrite<string>)(this.WrappedTable.Fields["User ID"]));
+            }
+        }
+
+        [OriginalName("User Name")]
+        public FieldReadWrite<string> UserName {
+            get {
+                return ((FieldReadWrite<string>)(this.WrappedTable.Fields["User Name"]));
+            }
+        }
+    }
+    
+    public class SySecurityMstrRoleTable : TableProxy {
+        
+        private string formName;
+        
+        private static SySecurityMstrRoleTable instance;
+        
+        private Table wrappedTable;
+
+        public SySecurityMstrRoleTable Clone() {
+            SySecurityMstrRoleTable toReturn = new SySecurityMstrRoleTable();
+            toReturn.wrappedTable = this.WrappedTable.Clone();
+            return toReturn;
+        }
+        
+        public SySecurityMstrRoleTable Clone(TableReferenceValue arg) {
+            SySecurityMstrRoleTable toReturn = new SySecurityMstrRoleTable();
+            toReturn.wrappedTable = this.WrappedTable.Clone(arg);
+            return toReturn;
+        }
+        
+        internal SySecurityMstrRoleTable(string formName) {
+            this.formName = formName;
+        }
+        
+        private SySecurityMstrRoleTable() {
+        }
+
+        protected override Table WrappedTable {
+            get {
+                if ((this.wrappedTable == null)) {
+                    if ((this.formName == null)) {
+                        this.wrappedTable = root.Dictionary.Tables["sySecurityMSTRRole"];
+                    }
+                    else {
+                        this.wrappedTable = root.Dictionary.Forms[this.formName].Tables["sySecurityMSTRRole"];
+                    }
+                }
+                return this.wrappedTable;
+            }
+        }
+
+        [System.CLSCompliant(false)]
+        public static SySecurityMstrRoleTable _Instance {
+            get {
+                if ((instance == null)) {
+                    instance = new SySecurityMstrRoleTable();
+                }
+                return instance;
+            }
+        }
+
+        [OriginalName("Security Role ID")]
+        public FieldReadWrite<string> SecurityRoleId {
+            get {
+                return ((FieldReadWrite<string>)(this.WrappedTable.Fields["Security Role ID"]));
+            }
+        }
+
+        [OriginalName("Security Role Name")]
+        public FieldReadWrite<string> SecurityRoleName {
+            get {
+                return ((FieldReadWrite<string>)(this.WrappedTable.Fields["Security Role Name"]));
+            }
+        }
+    }
 }

@@ -236,6 +236,7 @@ namespace EnhancedNotesWebClient
             else //Enable the filter
             {
                 cmbCategoryFilter.IsEnabled = true;
+                cmbSubcategoryFilter.IsEnabled = cmbCategoryFilter.SelectedIndex > 1; //undo nh_DeleteNote's disabling, as cmbCategoryFilter_SelectionChanged sets it
             }
         }
 

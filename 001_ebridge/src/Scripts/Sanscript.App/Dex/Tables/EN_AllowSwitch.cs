@@ -48,9 +48,9 @@ namespace Microsoft.Dexterity.Applications.EnhancedNotesDictionary
 				if (this.wrappedTable == null)
 				{
 					if (this.formName == null)
-						this.wrappedTable = this.root.Dictionary.Tables["EN_AllowSwitch"];
+						this.wrappedTable = root.Dictionary.Tables["EN_AllowSwitch"];
 					else
-						this.wrappedTable = this.root.Dictionary.Forms[this.formName].Tables["EN_AllowSwitch"];
+						this.wrappedTable = root.Dictionary.Forms[this.formName].Tables["EN_AllowSwitch"];
 				}
 				return this.wrappedTable;
 			}

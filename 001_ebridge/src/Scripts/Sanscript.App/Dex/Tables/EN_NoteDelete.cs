@@ -43,9 +43,9 @@ namespace Microsoft.Dexterity.Applications.EnhancedNotesDictionary
 				if (this.wrappedTable == null)
 				{
 					if (this.formName == null)
-						this.wrappedTable = this.root.Dictionary.Tables["EN_NoteDelete"];
+						this.wrappedTable = root.Dictionary.Tables["EN_NoteDelete"];
 					else
-						this.wrappedTable = this.root.Dictionary.Forms[this.formName].Tables["EN_NoteDelete"];
+						this.wrappedTable = root.Dictionary.Forms[this.formName].Tables["EN_NoteDelete"];
 				}
 				return this.wrappedTable;
 			}

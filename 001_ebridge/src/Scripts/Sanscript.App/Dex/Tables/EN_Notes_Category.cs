@@ -49,9 +49,9 @@ namespace Microsoft.Dexterity.Applications.EnhancedNotesDictionary
 				if (this.wrappedTable == null)
 				{
 					if (this.formName == null)
-						this.wrappedTable = this.root.Dictionary.Tables["EN_Notes_Category"];
+						this.wrappedTable = root.Dictionary.Tables["EN_Notes_Category"];
 					else
-						this.wrappedTable = this.root.Dictionary.Forms[this.formName].Tables["EN_Notes_Category"];
+						this.wrappedTable = root.Dictionary.Forms[this.formName].Tables["EN_Notes_Category"];
 				}
 				return this.wrappedTable;
 			}

@@ -53,9 +53,9 @@ namespace Microsoft.Dexterity.Applications.EnhancedNotesDictionary
 				if (this.wrappedTable == null)
 				{
 					if (this.formName == null)
-						this.wrappedTable = this.root.Dictionary.Tables["EN_Notes_Notified"];
+						this.wrappedTable = root.Dictionary.Tables["EN_Notes_Notified"];
 					else
-						this.wrappedTable = this.root.Dictionary.Forms[this.formName].Tables["EN_Notes_Notified"];
+						this.wrappedTable = root.Dictionary.Forms[this.formName].Tables["EN_Notes_Notified"];
 				}
 				return this.wrappedTable;
 			}

@@ -79,9 +79,9 @@ namespace Microsoft.Dexterity.Applications.EnhancedNotesDictionary
 				if (this.wrappedTable == null)
 				{
 					if (this.formName == null)
-						this.wrappedTable = this.root.Dictionary.Tables["EN_Setup"];
+						this.wrappedTable = root.Dictionary.Tables["EN_Setup"];
 					else
-						this.wrappedTable = this.root.Dictionary.Forms[this.formName].Tables["EN_Setup"];
+						this.wrappedTable = root.Dictionary.Forms[this.formName].Tables["EN_Setup"];
 				}
 				return this.wrappedTable;
 			}

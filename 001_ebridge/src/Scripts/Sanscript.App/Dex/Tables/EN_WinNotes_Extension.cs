@@ -104,9 +104,9 @@ namespace Microsoft.Dexterity.Applications.EnhancedNotesDictionary
 				if (this.wrappedTable == null)
 				{
 					if (this.formName == null)
-						this.wrappedTable = this.root.Dictionary.Tables["EN_WinNotes_Extension"];
+						this.wrappedTable = root.Dictionary.Tables["EN_WinNotes_Extension"];
 					else
-						this.wrappedTable = this.root.Dictionary.Forms[this.formName].Tables["EN_WinNotes_Extension"];
+						this.wrappedTable = root.Dictionary.Forms[this.formName].Tables["EN_WinNotes_Extension"];
 				}
 				return this.wrappedTable;
 			}

@@ -53,9 +53,9 @@ namespace Microsoft.Dexterity.Applications.EnhancedNotesDictionary
 				if (this.wrappedTable == null)
 				{
 					if (this.formName == null)
-						this.wrappedTable = this.root.Dictionary.Tables["EN_WinNotes_Notified"];
+						this.wrappedTable = root.Dictionary.Tables["EN_WinNotes_Notified"];
 					else
-						this.wrappedTable = this.root.Dictionary.Forms[this.formName].Tables["EN_WinNotes_Notified"];
+						this.wrappedTable = root.Dictionary.Forms[this.formName].Tables["EN_WinNotes_Notified"];
 				}
 				return this.wrappedTable;
 			}

@@ -58,9 +58,9 @@ namespace Microsoft.Dexterity.Applications.EnhancedNotesDictionary
 				if (this.wrappedTable == null)
 				{
 					if (this.formName == null)
-						this.wrappedTable = this.root.Dictionary.Tables["EN_WinNotes_Task"];
+						this.wrappedTable = root.Dictionary.Tables["EN_WinNotes_Task"];
 					else
-						this.wrappedTable = this.root.Dictionary.Forms[this.formName].Tables["EN_WinNotes_Task"];
+						this.wrappedTable = root.Dictionary.Forms[this.formName].Tables["EN_WinNotes_Task"];
 				}
 				return this.wrappedTable;
 			}
