@@ -41,7 +41,8 @@ namespace Microsoft.Dexterity.Bridge
         private static readonly Dictionary<int, Dictionary> all = new Dictionary<int, Dictionary>();
         // (form, window, field) and (table, field) -> field type, learnt from the proxies
         internal readonly Dictionary<string, Type> FieldTypes = new Dictionary<string, Type>();
-        private readonly Dictionary<string, TableStore> stores = new Dictionary<string, TableStore>();
+        // a table's rows are one physical table, whichever dictionary names it
+        private static readonly Dictionary<string, TableStore> stores = new Dictionary<string, TableStore>();
 
         private Dictionary(int productId)
         {
@@ -87,13 +88,22 @@ namespace Microsoft.Dexterity.Bridge
             {
                 var name = OriginalName(type);
                 if (name != null && typeof(FormProxy).IsAssignableFrom(type))
-                    foreach (var window in type.GetNestedTypes().Where(w => OriginalName(w) != null))
-                        LearnFields(name + "|" + OriginalName(window) + "|", window);
-                if (name != null && type.Name.EndsWith("Globals"))
+                    foreach (var window in Named(type).Where(w => typeof(WindowProxy).IsAssignableFrom(w.PropertyType)))
+                    {
+                        LearnFields(name + "|" + OriginalName(window) + "|", window.PropertyType);
+                        foreach (var scroll in Named(window.PropertyType).Where(p => p.PropertyType.IsClass && p.PropertyType.IsNested))
+                            LearnFields(name + "|" + OriginalName(scroll) + "|", scroll.PropertyType);
+                    }
+                if (type.Name.EndsWith("Globals"))
                     LearnFields("Globals|", type);
-                foreach (var p in type.GetProperties().Where(p => typeof(TableProxy).IsAssignableFrom(p.PropertyType) && OriginalName(p) != null))
+                foreach (var p in Named(type).Where(p => typeof(TableProxy).IsAssignableFrom(p.PropertyType)))
                     LearnFields(OriginalName(p) + "|", p.PropertyType);
             }
+        }
+
+        private static IEnumerable<PropertyInfo> Named(Type type)
+        {
+            return type.GetProperties().Where(p => OriginalName(p) != null);
         }
 
         private void LearnFields(string prefix, Type owner)
@@ -231,6 +241,7 @@ namespace Microsoft.Dexterity.Bridge
         public NamedCollection<ScrollingWindow> ScrollingWindows { get; private set; }
         /// <summary>The window's own scripts (installed by a dictionary stand-in).</summary>
         public Action PreScript { get; set; }
+        public Action<CancelEventArgs> PostScript { get; set; }
         public Action PrintScript { get; set; }
 
         public event CancelEventHandler OpenBeforeOriginal;
@@ -264,6 +275,8 @@ namespace Microsoft.Dexterity.Bridge
             if (!IsOpen) return true;
             var e = new CancelEventArgs();
             if (CloseBeforeOriginal != null) CloseBeforeOriginal(this, e);
+            if (e.Cancel) return false;
+            if (PostScript != null) PostScript(e);
             if (e.Cancel) return false;
             IsOpen = false;
             if (CloseAfterOriginal != null) CloseAfterOriginal(this, EventArgs.Empty);
