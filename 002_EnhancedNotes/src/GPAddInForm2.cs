@@ -274,6 +274,10 @@ namespace EnhancedNotes
 
         }
 
+        private void WindowHelp_ClickBeforeOriginal(object sender, System.ComponentModel.CancelEventArgs e)
+        {
+        }
+
         public void ProcessMessage(WCVstCustomMessage msg)
         {
             string data = System.Text.Encoding.UTF8.GetString(msg.Data);

@@ -246,6 +246,10 @@ namespace EnhancedNotes
 		    }
 		    e.Cancel = true;// Prevent original click code from running!
 		}
+
+		void WindowHelp_ClickBeforeOriginal(object sender, System.ComponentModel.CancelEventArgs e)
+		{
+		}
 		#endregion
 		#region Helper Click event handlers
 

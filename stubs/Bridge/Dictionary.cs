@@ -54,6 +54,16 @@ namespace Microsoft.Dexterity.Bridge
             Globals = new NamedCollection<FieldBase>(n => CreateField("Globals|" + n, n));
         }
 
+        /// <summary>Removes every add-in's event handlers, as when GP starts anew.</summary>
+        public static void ClearHandlers()
+        {
+            foreach (var d in all.Values)
+            {
+                foreach (var s in d.Procedures.Items.Concat(d.Functions.Items)) s.ClearHandlers();
+                foreach (var f in d.Forms.Items) f.ClearHandlers();
+            }
+        }
+
         public static Dictionary Get(int productId)
         {
             Dictionary d;
@@ -193,6 +203,13 @@ namespace Microsoft.Dexterity.Bridge
             if (OpenAfterOriginal != null) OpenAfterOriginal(this, EventArgs.Empty);
         }
 
+        internal void ClearHandlers()
+        {
+            OpenBeforeOriginal = null; OpenAfterOriginal = null; CloseBeforeOriginal = null; CloseAfterOriginal = null;
+            foreach (var s in Procedures.Items.Concat(Functions.Items)) s.ClearHandlers();
+            foreach (var w in Windows.Items) w.ClearHandlers();
+        }
+
         internal void OpenBy(Window window)
         {
             if (IsOpen) return;
@@ -290,6 +307,13 @@ namespace Microsoft.Dexterity.Bridge
             if (e.Cancel) return;
             if (PrintScript != null) PrintScript();
             if (PrintAfterOriginal != null) PrintAfterOriginal(this, EventArgs.Empty);
+        }
+
+        internal void ClearHandlers()
+        {
+            OpenBeforeOriginal = null; OpenAfterOriginal = null; CloseBeforeOriginal = null; CloseAfterOriginal = null;
+            PrintBeforeOriginal = null; PrintAfterOriginal = null;
+            foreach (var f in Fields.Items) f.ClearHandlers();
         }
 
         internal void Reset()

@@ -39,6 +39,7 @@ namespace Microsoft.Dexterity.Bridge
         public void Enable() { IsEnabled = true; }
         public void Disable() { IsEnabled = false; }
         internal abstract void Reset();
+        internal virtual void ClearHandlers() { }
     }
 
     public class FieldReadOnly<T> : FieldBase
@@ -48,6 +49,8 @@ namespace Microsoft.Dexterity.Bridge
         public FieldReadOnly(string name) : base(name) { }
 
         public T Value { get { return value; } }
+
+        public bool IsEmpty { get { return Equals(value, Field<T>.Empty); } }
 
         public override object ObjectValue
         {
@@ -79,6 +82,8 @@ namespace Microsoft.Dexterity.Bridge
         public event CancelEventHandler ValidateBeforeOriginal;
         public event EventHandler ValidateAfterOriginal;
 
+        internal override void ClearHandlers() { ValidateBeforeOriginal = null; ValidateAfterOriginal = null; }
+
         /// <summary>Runs the field's validate: before-handlers, its change script, after-handlers.</summary>
         public virtual void RunValidate()
         {
@@ -96,6 +101,8 @@ namespace Microsoft.Dexterity.Bridge
 
         public event CancelEventHandler ClickBeforeOriginal;
         public event EventHandler ClickAfterOriginal;
+
+        internal override void ClearHandlers() { base.ClearHandlers(); ClickBeforeOriginal = null; ClickAfterOriginal = null; }
 
         /// <summary>Clicks the button: before-handlers (which may cancel), its change script, after-handlers.</summary>
         public override void RunValidate()

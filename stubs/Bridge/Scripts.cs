@@ -35,6 +35,7 @@ namespace Microsoft.Dexterity.Bridge
 
         internal void AddHandler(ScriptProxy proxy, Delegate handler, AttachType type) { handlers.Add(Tuple.Create(proxy, handler, type)); }
         internal void RemoveHandler(Delegate handler) { handlers.RemoveAll(h => h.Item2 == handler); }
+        internal void ClearHandlers() { handlers.Clear(); }
 
         public void Invoke(Argument[] args) { Invoke(args, InvokeOptions.None); }
 

@@ -14,7 +14,6 @@ namespace Microsoft.Dexterity.Applications
         {
             Dictionary = new DictionaryRoot(0, true);
             Dictionary.ValidateVersion(System.Reflection.Assembly.GetExecutingAssembly());
-            Gp.Install();
         }
     }
 
@@ -24,6 +23,8 @@ namespace Microsoft.Dexterity.Applications
         private static readonly DynamicsTables tables = new DynamicsTables();
         private static readonly DynamicsGlobals globals = new DynamicsGlobals();
         private static readonly DynamicsProcedures procedures = new DynamicsProcedures();
+
+        static Dynamics() { Gp.Install(); }
 
         private Dynamics() { }
 

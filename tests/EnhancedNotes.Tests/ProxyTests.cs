@@ -9,6 +9,11 @@ namespace EnhancedNotes.Tests
     /// <summary>001's generated proxies, invoked on the Dexterity runtime.</summary>
     public class ProxyTests
     {
+        public ProxyTests()
+        {
+            Microsoft.Dexterity.Bridge.Dictionary.ClearHandlers();
+        }
+
         [Fact]
         public void FunctionAfterHandlerSetsTheResult()
         {

@@ -245,6 +245,10 @@ namespace EnhancedNotes
             e.Cancel = true;
         }
 
+        private void WindowHelp_ClickBeforeOriginal(object sender, CancelEventArgs e)
+        {
+        }
+
         #endregion
         public void ProcessMessage(WCVstCustomMessage msg)
         {

@@ -208,6 +208,9 @@ namespace EnhancedNotes
                 Microsoft.Dexterity.Applications.EnhancedNotes.Procedures.EnhancedWindowNotesReport.Invoke(NoteId.Value, DisplayName.Value);
             e.Cancel = true;
         }
+        private void WindowHelp_ClickBeforeOriginal(object sender, CancelEventArgs e)
+        {
+        }
         public void ProcessMessage(WCVstCustomMessage msg)
         {
             string messageText = Encoding.UTF8.GetString(msg.Data);

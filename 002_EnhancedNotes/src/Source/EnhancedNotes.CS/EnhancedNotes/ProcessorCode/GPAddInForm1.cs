@@ -12,7 +12,6 @@ namespace EnhancedNotes
     using Microsoft.Dexterity.Applications;
     using Microsoft.Dexterity.Bridge;
     using Microsoft.Dexterity.Applications.DynamicsDictionary;
-    using Microsoft.Dexterity.Applications.SystemDictionary;
     using Applications = Microsoft.Dexterity.Applications;
     using Dynamics = Microsoft.Dexterity.Applications.Dynamics;
     using System.Windows.Forms;

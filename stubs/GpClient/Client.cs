@@ -1,0 +1,114 @@
+// Stand-in of GP's client: what GP does with its add-ins and what its user does in its windows,
+// driven by typed commands. Not GP itself.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using Microsoft.Dexterity.Applications;
+using Microsoft.Dexterity.Applications.DynamicsDictionary;
+using Microsoft.Dexterity.Bridge;
+
+namespace GpClient
+{
+    /// <summary>One GP session: the add-ins loaded for a platform, the windows the user has open.</summary>
+    public class Client : IWCCustomMessagingProxy
+    {
+        private readonly List<IDexterityAddIn> addIns = new List<IDexterityAddIn>();
+        private FormNoteWindow window;
+
+        public Client(DexPlatforms platform, string addInsFolder)
+        {
+            Microsoft.Dexterity.Bridge.Dictionary.ClearHandlers();
+            Platform = platform;
+            GpHost.ClientType = platform == DexPlatforms.WebClient ? 2 : 1;
+            foreach (var file in Directory.GetFiles(addInsFolder, "*.dll"))
+                foreach (var type in Assembly.LoadFrom(file).GetExportedTypes().Where(t => Supports(t, platform)))
+                {
+                    var addIn = (IDexterityAddIn)Activator.CreateInstance(type);
+                    addIns.Add(addIn);
+                    addIn.Initialize();
+                    var messaging = addIn as IWCCustomMessagingAddIn;
+                    if (messaging != null && platform == DexPlatforms.WebClient)
+                        messaging.InitializeMessaging(this);
+                }
+        }
+
+        public DexPlatforms Platform { get; private set; }
+        /// <summary>The messages the add-ins sent to the web client.</summary>
+        public List<WCVstCustomMessage> Sent { get; } = new List<WCVstCustomMessage>();
+
+        private static bool Supports(Type type, DexPlatforms platform)
+        {
+            if (!typeof(IDexterityAddIn).IsAssignableFrom(type) || type.IsAbstract) return false;
+            var supported = (SupportedDexPlatformsAttribute)Attribute.GetCustomAttribute(type, typeof(SupportedDexPlatformsAttribute));
+            return ((supported == null ? DexPlatforms.DesktopClient : supported.Platforms) & platform) != 0;
+        }
+
+        public void SendMessage(WCVstCustomMessage message)
+        {
+            Sent.Add(message);
+            GpHost.Show("-> web client " + message.Target + " " + message.Description + ": " + Encoding.UTF8.GetString(message.Data));
+        }
+
+        /// <summary>Carries out one typed command; false when the user quits.</summary>
+        public bool Execute(string line)
+        {
+            var words = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            if (words.Length == 0) return true;
+            Func<int, string> rest = i => string.Join(" ", words.Skip(i));
+            try
+            {
+                switch (words[0].ToLowerInvariant())
+                {
+                    case "login":
+                        Microsoft.Dexterity.Applications.Dynamics.Globals.UserName.ObjectValue = rest(1);
+                        break;
+                    case "open":
+                        window = GpNotes.Window(int.Parse(words[1]));
+                        if (words[2] == "record")
+                            GpNotes.Open(int.Parse(words[1]), decimal.Parse(words[3]), words[4], rest(5));
+                        else
+                            GpNotes.Open(int.Parse(words[1]), 0, rest(3), string.Empty);
+                        break;
+                    case "type":
+                        Window().TextField.Value = rest(1);
+                        Window().IsChanged = true;
+                        break;
+                    case "attach": Window().AttachButton.RunValidate(); break;
+                    case "delete": Window().DeleteButton.RunValidate(); break;
+                    case "print": Window().WindowPrint.RunValidate(); break;
+                    case "help": Window().WindowHelp.RunValidate(); break;
+                    case "close": Window().Close(); break;
+                    case "show":
+                        GpHost.Show(window != null && window.IsOpen ? "Note window: " + window.TextField.Value : "No note window is open.");
+                        break;
+                    case "message":
+                        var target = addIns.OfType<IWCCustomMessagingAddIn>().First(a => a.GetType().FullName == words[1]);
+                        target.ProcessMessage(new WCVstCustomMessage("EnhancedNotesWebClient", words[1], words[2], Encoding.UTF8.GetBytes(rest(3))));
+                        break;
+                    case "recover":
+                        foreach (var a in addIns.OfType<IWCCustomMessagingAddIn>()) a.Recover();
+                        break;
+                    case "quit":
+                        return false;
+                    default:
+                        GpHost.Show("Commands: login USER | open N record INDEX ID NAME | open N window ID | type TEXT | attach | delete | print | help | close | show | message ADDIN DESCRIPTION DATA | recover | quit");
+                        break;
+                }
+            }
+            catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is InvalidOperationException)
+            {
+                GpHost.Show("Not understood: " + line + " (" + e.Message + ")");
+            }
+            return true;
+        }
+
+        private FormNoteWindow Window()
+        {
+            if (window == null || !window.IsOpen) throw new InvalidOperationException("no note window is open");
+            return window;
+        }
+    }
+}
