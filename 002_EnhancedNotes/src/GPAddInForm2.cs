@@ -77,7 +77,6 @@ namespace EnhancedNotes
 
             // Get categories
             data = System.Text.Encoding.UTF8.GetBytes(EnhancedNotesApp.Forms.EnUtilityWindows.EnCategories.TextField.Value);
-            EnhancedNotesApp.Forms.EnUtilityWindows.Close();
             message = new WCVstCustomMessage(this.GetType().FullName, TARGET, "LoadCategories", data);
             proxy.SendMessage(message);
 

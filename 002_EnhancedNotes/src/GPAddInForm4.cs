@@ -276,7 +276,6 @@ namespace EnhancedNotes
 			EnhancedNotesAddIn.proxy.SendMessage(msg);
 
 			utf8arr = Encoding.UTF8.GetBytes(EnhancedNotesApp.Forms.EnUtilityWindows.EnCategories.TextField.Value);
-			EnhancedNotesApp.Forms.EnUtilityWindows.Close();
 			msg = new WCVstCustomMessage(this.GetType().FullName, this.TARGET, "LoadCategories", utf8arr);
 			EnhancedNotesAddIn.proxy.SendMessage(msg);
 

@@ -88,7 +88,10 @@ namespace Microsoft.Dexterity.Bridge
         internal FieldBase CreateField(string path, string name)
         {
             Type type;
-            return FieldTypes.TryGetValue(path, out type) ? (FieldBase)Activator.CreateInstance(type, name) : null;
+            if (!FieldTypes.TryGetValue(path, out type)) return null;
+            var field = (FieldBase)Activator.CreateInstance(type, true);
+            field.Name = name;
+            return field;
         }
 
         /// <summary>Learns the dictionary's resources from the [OriginalName] proxies of an assembly.</summary>

@@ -28,8 +28,7 @@ namespace Microsoft.Dexterity.Bridge
     /// <summary>A field of a window, table or the globals, by its name in the dictionary.</summary>
     public abstract class FieldBase
     {
-        protected FieldBase(string name) { Name = name; }
-        public string Name { get; private set; }
+        public string Name { get; internal set; }
         public abstract object ObjectValue { get; set; }
         /// <summary>The dictionary's own change script of the field (installed by a dictionary stand-in).</summary>
         public Action ChangeScript { get; set; }
@@ -46,7 +45,8 @@ namespace Microsoft.Dexterity.Bridge
     {
         protected T value = Field<T>.Empty;
 
-        public FieldReadOnly(string name) : base(name) { }
+        internal FieldReadOnly() { }
+        public FieldReadOnly(T value) { ObjectValue = value; }
 
         public T Value { get { return value; } }
 
@@ -60,13 +60,14 @@ namespace Microsoft.Dexterity.Bridge
 
         internal override void Reset() { value = Field<T>.Empty; }
 
-        public static implicit operator FieldReadOnly<T>(T value) { var f = new FieldReadOnly<T>(null); f.value = value; return f; }
+        public static implicit operator FieldReadOnly<T>(T value) { return new FieldReadOnly<T>(value); }
         public static implicit operator T(FieldReadOnly<T> field) { return field.value; }
     }
 
     public class FieldReadWrite<T> : FieldReadOnly<T>
     {
-        public FieldReadWrite(string name) : base(name) { }
+        internal FieldReadWrite() { }
+        public FieldReadWrite(T value) : base(value) { }
 
         public new T Value
         {
@@ -77,7 +78,8 @@ namespace Microsoft.Dexterity.Bridge
 
     public class FieldWithEvents<T> : FieldReadWrite<T>
     {
-        public FieldWithEvents(string name) : base(name) { }
+        internal FieldWithEvents() { }
+        public FieldWithEvents(T value) : base(value) { }
 
         public event CancelEventHandler ValidateBeforeOriginal;
         public event EventHandler ValidateAfterOriginal;
@@ -97,7 +99,7 @@ namespace Microsoft.Dexterity.Bridge
 
     public class PushButton : FieldWithEvents<short>
     {
-        public PushButton(string name) : base(name) { }
+        internal PushButton() { }
 
         public event CancelEventHandler ClickBeforeOriginal;
         public event EventHandler ClickAfterOriginal;
@@ -117,14 +119,14 @@ namespace Microsoft.Dexterity.Bridge
 
     public class SingleSelectList<T> : FieldWithEvents<T>
     {
-        public SingleSelectList(string name) : base(name) { }
+        internal SingleSelectList() { }
     }
 
     public class ArrayField : FieldBase
     {
         private object[] values = new object[0];
 
-        public ArrayField(string name) : base(name) { }
+        internal ArrayField() { }
 
         public override object ObjectValue { get { return values; } set { values = (object[])value ?? new object[0]; } }
 

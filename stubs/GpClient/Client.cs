@@ -8,6 +8,8 @@ using System.Reflection;
 using System.Text;
 using Microsoft.Dexterity.Applications;
 using Microsoft.Dexterity.Applications.DynamicsDictionary;
+using Microsoft.Dexterity.Applications.EnhancedNotesDictionary;
+using Microsoft.Dexterity.Applications.ManufacturingDictionary;
 using Microsoft.Dexterity.Bridge;
 
 namespace GpClient
@@ -17,10 +19,19 @@ namespace GpClient
     {
         private readonly List<IDexterityAddIn> addIns = new List<IDexterityAddIn>();
         private FormNoteWindow window;
+        private NoteEntryWindow mfgWindow;
 
         public Client(DexPlatforms platform, string addInsFolder)
         {
             Microsoft.Dexterity.Bridge.Dictionary.ClearHandlers();
+            // the Enhanced Notes dictionary, with the company's data
+            EnhancedNotesScripts.Install(Path.Combine(Path.GetDirectoryName(typeof(Client).Assembly.Location), "company.txt"));
+            // GP resolves an add-in's references from its AddIns folder
+            AppDomain.CurrentDomain.AssemblyResolve += (s, e) =>
+            {
+                var path = Path.Combine(addInsFolder, new AssemblyName(e.Name).Name + ".dll");
+                return File.Exists(path) ? Assembly.LoadFrom(path) : null;
+            };
             Platform = platform;
             GpHost.ClientType = platform == DexPlatforms.WebClient ? 2 : 1;
             foreach (var file in Directory.GetFiles(addInsFolder, "*.dll"))
@@ -66,24 +77,44 @@ namespace GpClient
                         Microsoft.Dexterity.Applications.Dynamics.Globals.UserName.ObjectValue = rest(1);
                         break;
                     case "open":
+                        mfgWindow = null;
                         window = GpNotes.Window(int.Parse(words[1]));
                         if (words[2] == "record")
                             GpNotes.Open(int.Parse(words[1]), decimal.Parse(words[3]), words[4], rest(5));
                         else
                             GpNotes.Open(int.Parse(words[1]), 0, rest(3), string.Empty);
                         break;
+                    case "mfg":
+                        mfgWindow = MfgNotes.Window(int.Parse(words[1]));
+                        MfgNotes.Open(int.Parse(words[1]), decimal.Parse(words[2]));
+                        break;
                     case "type":
-                        Window().TextField.Value = rest(1);
-                        Window().IsChanged = true;
+                        (mfgWindow != null ? mfgWindow.NoteText : Window().TextField).Value = rest(1);
+                        Current().IsChanged = true;
                         break;
-                    case "attach": Window().AttachButton.RunValidate(); break;
-                    case "delete": Window().DeleteButton.RunValidate(); break;
-                    case "print": Window().WindowPrint.RunValidate(); break;
-                    case "help": Window().WindowHelp.RunValidate(); break;
-                    case "close": Window().Close(); break;
+                    case "attach": (mfgWindow != null ? mfgWindow.OkButton : Window().AttachButton).RunValidate(); break;
+                    case "delete": (mfgWindow != null ? mfgWindow.IcDeleteT : Window().DeleteButton).RunValidate(); break;
+                    case "print": (mfgWindow != null ? mfgWindow.WindowPrint : Window().WindowPrint).RunValidate(); break;
+                    case "help": (mfgWindow != null ? mfgWindow.WindowHelp : Window().WindowHelp).RunValidate(); break;
+                    case "close": Current().Close(); break;
                     case "show":
-                        GpHost.Show(window != null && window.IsOpen ? "Note window: " + window.TextField.Value : "No note window is open.");
+                        var text = mfgWindow != null ? mfgWindow.NoteText.Value + " (note index " + mfgWindow.NoteIndex.Value + ")" : Window().TextField.Value;
+                        GpHost.Show("Note window: " + text);
                         break;
+                    case "category": Options().LocalCategory.Value = rest(1); break;
+                    case "subcategory": Options().LocalSubcategory.Value = rest(1); break;
+                    case "subject": Options().LocalSubject.Value = rest(1); break;
+                    case "email": Options().LocalSendEmail.Value = true; break;
+                    case "assign":
+                        Options().LocalSendTask.Value = true;
+                        Options().LocalTaskAssignee.Value = rest(1);
+                        break;
+                    case "due":
+                        Options().LocalDueDate.Value = DateTime.Parse(words[1], System.Globalization.CultureInfo.InvariantCulture);
+                        Options().LocalUseDueDate.Value = true;
+                        break;
+                    case "ok": Options().LocalBtnSave.RunValidate(); break;
+                    case "cancel": Options().LocalBtnCancel.RunValidate(); break;
                     case "message":
                         var target = addIns.OfType<IWCCustomMessagingAddIn>().First(a => a.GetType().FullName == words[1]);
                         target.ProcessMessage(new WCVstCustomMessage("EnhancedNotesWebClient", words[1], words[2], Encoding.UTF8.GetBytes(rest(3))));
@@ -94,7 +125,7 @@ namespace GpClient
                     case "quit":
                         return false;
                     default:
-                        GpHost.Show("Commands: login USER | open N record INDEX ID NAME | open N window ID | type TEXT | attach | delete | print | help | close | show | message ADDIN DESCRIPTION DATA | recover | quit");
+                        GpHost.Show("Commands: login USER | open N record INDEX ID NAME | open N window ID | mfg N INDEX | type TEXT | attach | delete | print | help | close | show | category X | subcategory X | subject X | email | assign USER-OR-ROLE | due YYYY-MM-DD | ok | cancel | message ADDIN DESCRIPTION DATA | recover | quit");
                         break;
                 }
             }
@@ -109,6 +140,19 @@ namespace GpClient
         {
             if (window == null || !window.IsOpen) throw new InvalidOperationException("no note window is open");
             return window;
+        }
+
+        private EnUtilityWindowsForm.EnNotesOptionsWindow Options()
+        {
+            var options = Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.EnNotesOptions;
+            if (!options.IsOpen) throw new InvalidOperationException("the Enhanced Notes options window is not open");
+            return options;
+        }
+
+        private WindowProxy Current()
+        {
+            if (mfgWindow != null && mfgWindow.IsOpen) return mfgWindow;
+            return Window();
         }
     }
 }

@@ -3,8 +3,8 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using Microsoft.Dexterity.Applications;
-using Microsoft.Dexterity.Applications.Dynamics.Forms.FormNote4;
-using Microsoft.Dexterity.Applications.EnhancedNotes;
+using Microsoft.Dexterity.Applications.DynamicsDictionary;
+using static Microsoft.Dexterity.Applications.EnhancedNotes;
 using Microsoft.Dexterity.Shell;
 
 namespace EnhancedNotes
@@ -12,6 +12,7 @@ namespace EnhancedNotes
 	public class EnhancedNotes4Controller : EnhancedNotesController
 	{
 		static EnhancedNotesWrapper wrapper = null;
+		static FormNoteWindow FormNote4 { get { return Dynamics.Forms.FormNote4.FormNote4; } }
 
 		public EnhancedNotes4Controller(DexWindowType windowType, short productId, short formId, short windowId) :
    	         base(windowType, productId, formId, windowId)

@@ -5,9 +5,9 @@ using Microsoft.Dexterity.Shell;
 using System.Windows.Forms;
 using System.Linq;
 using Microsoft.Dexterity.Applications.DynamicsDictionary;
-using static Microsoft.Dexterity.Applications.Dynamics.Forms;
-using static Microsoft.Dexterity.Applications.EnhancedNotes.Forms;
-using static Microsoft.Dexterity.Applications.EnhancedNotes.Procedures;
+using Dyn = Microsoft.Dexterity.Applications.Dynamics;
+using Microsoft.Dexterity.Applications.EnhancedNotesDictionary;
+using static Microsoft.Dexterity.Applications.EnhancedNotes;
 using EnhancedNotes.Properties;
 
 namespace EnhancedNotes
@@ -15,6 +15,12 @@ namespace EnhancedNotes
     public class EnhancedNotes5Controller : EnhancedNotesController
     {
         static EnhancedNotesWrapper wrapper;
+        static FormNote5Form FormNote5 { get { return Dyn.Forms.FormNote5; } }
+        static EnUtilityWindowsForm EnUtilityWindows { get { return Forms.EnUtilityWindows; } }
+        static EnCheckLastNoteProcedure EnCheckLastNote { get { return Procedures.EnCheckLastNote; } }
+        static EnCheckLastNoteWinProcedure EnCheckLastNoteWin { get { return Procedures.EnCheckLastNoteWin; } }
+        static EnhancedNotesReportProcedure EnhancedNotesReport { get { return Procedures.EnhancedNotesReport; } }
+        static EnhancedWindowNotesReportProcedure EnhancedWindowNotesReport { get { return Procedures.EnhancedWindowNotesReport; } }
 
         public EnhancedNotes5Controller(DexWindowType windowType, short productId, short formId, short windowId)
     : base(windowType, productId, formId, windowId)

@@ -14,7 +14,7 @@ namespace EnhancedNotes
         public void Initialize()
         {
             RegisterEventHandlers();
-            NoteIndex = Manufacturing.Forms.MfgNotes5.NoteEntry.NoteIndex;
+            NoteIndex = new FieldWithEvents<decimal>(0);
             NoteName = new FieldWithEvents<string>(Properties.Resources.ManufacturingNoteName);
             TextField = Manufacturing.Forms.MfgNotes5.NoteEntry.NoteText;
         }
@@ -76,9 +76,10 @@ namespace EnhancedNotes
         {
             if (!CanLaunch) return;
 
+            NoteIndex.Value = -Manufacturing.Forms.MfgNotes5.NoteEntry.NoteIndex.Value; // the EN tables keep a Manufacturing note under its negated index, as the desktop add-in does
             bool lastNote = false;
 
-            AttachState = AttachState.Idle;
+            AttachState = AttachState.start;
             if (NoteIndex.Value != 0)
             {
                 EnNotesDictionary.Procedures.EnCheckLastNote.Invoke(NoteIndex.Value, out lastNote);
@@ -111,20 +112,20 @@ namespace EnhancedNotes
 
             if (!string.IsNullOrEmpty(TextField.Value))
             {
-                if (AttachState == AttachState.Idle)
+                if (AttachState == AttachState.start)
                 {
                     if (!EnNotesDictionary.Forms.EnUtilityWindows.IsOpen)
                         EnNotesDictionary.Forms.EnUtilityWindows.Open();
                     e.Cancel = true;
-                    AttachState = AttachState.Pending;
+                    AttachState = AttachState.asking;
                     bool enhancedNotesOptionsParameter = EnNotesDictionary.Forms.EnUtilityWindows.Functions.GetEnhancedNotesOptions.Invoke();
                 }
-                else if (AttachState == AttachState.Pending)
+                else if (AttachState == AttachState.asking)
                 {
                     if (!EnNotesDictionary.Forms.EnUtilityWindows.EnNotesOptions.LocalResult.Value)
                     {
                         e.Cancel = true;
-                        AttachState = AttachState.Idle;
+                        AttachState = AttachState.start;
                     }
                     else
                     {
@@ -133,11 +134,11 @@ namespace EnhancedNotes
                             AddRecordNote(e);
                             if (e.Cancel)
                             {
-                                AttachState = AttachState.Idle;
+                                AttachState = AttachState.start;
                             }
                             else
                             {
-                                AttachState = AttachState.Attached;
+                                AttachState = AttachState.processed;
                             }
                         }
                         else
@@ -145,11 +146,11 @@ namespace EnhancedNotes
                             AddWindowNote(e);
                             if (e.Cancel)
                             {
-                                AttachState = AttachState.Idle;
+                                AttachState = AttachState.start;
                             }
                             else
                             {
-                                AttachState = AttachState.Attached;
+                                AttachState = AttachState.processed;
                             }
                         }
                     }
@@ -161,7 +162,7 @@ namespace EnhancedNotes
         {
             if (!CanLaunch) return;
 
-            if (AttachState == AttachState.Pending)
+            if (AttachState == AttachState.asking)
             {
                 Manufacturing.Forms.MfgNotes5.NoteEntry.OkButton.RunValidate();
             }
@@ -190,6 +191,11 @@ namespace EnhancedNotes
                 EnNotesDictionary.Procedures.EnhancedWindowNotesReport.Invoke(NoteName.Value, Properties.Resources.ManufacturingNoteName);
             }
             e.Cancel = true;
+        }
+
+        private void WindowHelp_ClickBeforeOriginal(object sender, CancelEventArgs e)
+        {
+            if (!CanLaunch) return;
         }
 
         public void ProcessMessage(WCVstCustomMessage msg)

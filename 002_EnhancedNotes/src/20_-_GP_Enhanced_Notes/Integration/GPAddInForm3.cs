@@ -87,7 +87,6 @@ namespace EnhancedNotes
             EnhancedNotesAddIn.proxy.SendMessage(msg);
 
             data = Encoding.UTF8.GetBytes(EnNotes.Forms.EnUtilityWindows.EnCategories.TextField.Value);
-            EnNotes.Forms.EnUtilityWindows.Close();
             msg = new WCVstCustomMessage(this.GetType().FullName, TARGET, "LoadCategories", data);
             EnhancedNotesAddIn.proxy.SendMessage(msg);
             data = Encoding.UTF8.GetBytes(EnNotes.Forms.EnUtilityWindows.EnSubcategories.TextField.Value);
@@ -202,8 +201,8 @@ namespace EnhancedNotes
                             }
                         }
                     }
+                    EnNotes.Forms.EnUtilityWindows.Close();
                 }
-                EnNotes.Forms.EnUtilityWindows.Close();
             }
         }
         private void EnNotesOptions_CloseAfterOriginal(object sender, EventArgs e)

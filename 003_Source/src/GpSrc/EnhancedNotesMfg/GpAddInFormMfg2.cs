@@ -10,7 +10,7 @@ namespace EnhancedNotes
     /// <summary>
     /// Manufacturing Form2 Class
     /// </summary>
-    [SupportedDexPlatforms(DexPlatforms.WorkgroupServer)]
+    [SupportedDexPlatforms(DexPlatforms.WebClient)]
     public class GpAddInFormMfg2 : EnhancedNotesAddInMfg, IDexterityAddIn, IWCCustomMessagingAddIn
     {
         private readonly string TARGET = "EnhancedNotesWebClient.GPWCAddInFormMfg2";
@@ -31,7 +31,7 @@ namespace EnhancedNotes
         {
             // Run main code to register event handlers 
             RegisterEventHandlers();
-            NoteIndex = Microsoft.Dexterity.Applications.Manufacturing.Forms.MfgNotes2.NoteEntry.NoteIndex;
+            NoteIndex = new FieldWithEvents<decimal>(0);
             NoteName = new FieldWithEvents<string>(EnhancedNotes.Properties.Resources.ManufacturingNoteName);
             TextField = Microsoft.Dexterity.Applications.Manufacturing.Forms.MfgNotes2.NoteEntry.NoteText;
         }
@@ -102,8 +102,9 @@ namespace EnhancedNotes
         private void LocalDummyWinPre_ValidateAfterOriginal(object sender, EventArgs e)
         {
             if (!CanLaunch) return;
+            NoteIndex.Value = -Microsoft.Dexterity.Applications.Manufacturing.Forms.MfgNotes2.NoteEntry.NoteIndex.Value; // the EN tables keep a Manufacturing note under its negated index, as the desktop add-in does
             bool NotesFetched = false;
-            this.AttachState = AttachState.Idle;
+            this.AttachState = AttachState.start;
 
             if (NoteIndex.Value != 0)
             {
@@ -140,19 +141,19 @@ namespace EnhancedNotes
 
             if (!string.IsNullOrEmpty(TextField.Value))
             {
-                if (this.AttachState == AttachState.Idle)
+                if (this.AttachState == AttachState.start)
                 {
                     if (!Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.IsOpen) Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.Open();
                     e.Cancel = true;
-                    this.AttachState = AttachState.NoteAttachOptions;
+                    this.AttachState = AttachState.asking;
                     Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.Functions.GetEnhancedNotesOptions.Invoke();
                 }
-                else if (this.AttachState == AttachState.NoteAttachOptions)
+                else if (this.AttachState == AttachState.asking)
                 {
                     if (!Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.EnNotesOptions.LocalResult.Value)
                     {
                         e.Cancel = true;
-                        this.AttachState = AttachState.Idle;
+                        this.AttachState = AttachState.start;
                     }
                     else
                     {
@@ -161,11 +162,11 @@ namespace EnhancedNotes
                             AddRecordNote(e);
                             if (e.Cancel)
                             {
-                                this.AttachState = AttachState.Idle;
+                                this.AttachState = AttachState.start;
                             }
                             else
                             {
-                                this.AttachState = AttachState.SavingNote;
+                                this.AttachState = AttachState.processed;
                             }
                         }
                         else
@@ -175,11 +176,11 @@ namespace EnhancedNotes
 
                             if (e.Cancel)
                             {
-                                this.AttachState = AttachState.Idle;
+                                this.AttachState = AttachState.start;
                             }
                             else
                             {
-                                this.AttachState = AttachState.SavingNote;
+                                this.AttachState = AttachState.processed;
                             }
                         }
                     }
@@ -190,7 +191,7 @@ namespace EnhancedNotes
         private void EnNotesOptions_CloseAfterOriginal(object sender, EventArgs e)
         {
             if (!CanLaunch) return;
-            if (this.AttachState == AttachState.NoteAttachOptions)
+            if (this.AttachState == AttachState.asking)
             {
                 Microsoft.Dexterity.Applications.Manufacturing.Forms.MfgNotes2.NoteEntry.OkButton.RunValidate();
             }

@@ -290,7 +290,7 @@ namespace EnhancedNotes {
 			}
 			
 			internal void FormNoteCloseBeforeOriginal(object sender, CancelEventArgs e) {
-				if (GetWrapper().IsEditOpen())
+				if (GetWrapper() != null && GetWrapper().IsEditOpen())
 				{
                     System.Windows.Forms.MessageBox.Show(global::EnhancedNotes.Properties.Resources.EditingMessage, global::EnhancedNotes.Properties.Resources.ApplicationTitle, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.None, System.Windows.Forms.MessageBoxDefaultButton.Button1, EnhancedNotes.UtilityFunctions.GetRightToLeftMessageBoxOption(null));
 					e.Cancel = true;
@@ -304,7 +304,7 @@ namespace EnhancedNotes {
 			
 			internal void FormNoteCloseAfterOriginal(object sender, EventArgs e) {
 
-				DoFormNoteCloseAfterOriginal(sender, e);
+				if (GetWrapper() != null) DoFormNoteCloseAfterOriginal(sender, e);
 			}
 
 
@@ -509,7 +509,7 @@ namespace EnhancedNotes {
 				bool changed = false;
 				Dyn.Tables.SyRecordNotesMstr.NoteIndex.Value = this.NoteIndex.Value;
 
-				if (Dyn.Tables.SyRecordNotesMstr.Get() != TableError.NoErrors) {
+				if (Dyn.Tables.SyRecordNotesMstr.Get() != TableError.NoError) {
 					if (!string.IsNullOrEmpty(this.initialNoteText))
 						changed = true;
 				}
@@ -525,7 +525,7 @@ namespace EnhancedNotes {
 				bool changed = false;
 				Dyn.Tables.SyNotesMstr.NoteName.Value = this.NoteName.Value;
 
-				if (Dyn.Tables.SyNotesMstr.Get() != TableError.NoErrors) {
+				if (Dyn.Tables.SyNotesMstr.Get() != TableError.NoError) {
 					if (!string.IsNullOrEmpty(this.initialNoteText))
 						changed = true;
 				}

@@ -69,7 +69,6 @@ namespace EnhancedNotes
             WCVstCustomMessage message = new WCVstCustomMessage(GetType().FullName, TARGET, "OpenNotesHistory", data);
             proxy.SendMessage(message);
             data = Encoding.UTF8.GetBytes(Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.EnCategories.TextField.Value);
-            Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.Close();
             message = new WCVstCustomMessage(GetType().FullName, TARGET, "LoadCategories", data);
             proxy.SendMessage(message);
             data = Encoding.UTF8.GetBytes(Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.EnSubcategories.TextField.Value);
@@ -177,8 +176,8 @@ namespace EnhancedNotes
                             }
                         }
                     }
+                    Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.Close();
                 }
-                Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.Close();
             }
         }
         private void EnNotesOptions_CloseAfterOriginal(object sender, EventArgs e)

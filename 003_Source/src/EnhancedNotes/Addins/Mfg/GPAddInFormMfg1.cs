@@ -25,7 +25,7 @@ namespace EnhancedNotes
             // Handle Note Entry Window form load 
             RegisterEventHandlers();
 
-            NoteIndex = Manufacturing.Forms.MfgNotes1.NoteEntry.NoteIndex;
+            NoteIndex = new FieldWithEvents<Decimal>(0);
             NoteName = new FieldWithEvents<String>(Resources.ManufacturingNoteName);
             TextField = Manufacturing.Forms.MfgNotes1.NoteEntry.NoteText;
         }
@@ -117,8 +117,9 @@ namespace EnhancedNotes
             if (!CanLaunch)
                 return;
 
+            NoteIndex.Value = -Manufacturing.Forms.MfgNotes1.NoteEntry.NoteIndex.Value; // the EN tables keep a Manufacturing note under its negated index, as the desktop add-in does
             bool localReturn = false;
-            this.AttachState = AttachState.None;
+            this.AttachState = AttachState.start;
             if (NoteIndex.Value != 0)
             {
                 Microsoft.Dexterity.Applications.EnhancedNotes.Procedures.EnCheckLastNote.Invoke(NoteIndex.Value, out localReturn);
@@ -156,22 +157,22 @@ namespace EnhancedNotes
 
             if (String.IsNullOrEmpty(TextField.Value) == false)
             {
-                if (this.AttachState == AttachState.None)
+                if (this.AttachState == AttachState.start)
                 {
                     if (!Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.IsOpen)
                         Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.Open();
 
                     e.Cancel = true;
-                    this.AttachState = AttachState.PromptFilter;
+                    this.AttachState = AttachState.asking;
                     Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.Functions.GetEnhancedNotesOptions.Invoke();
                 }
                 else
-                    if (this.AttachState == AttachState.PromptFilter)
+                    if (this.AttachState == AttachState.asking)
                     {
                         if (!Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.EnNotesOptions.LocalResult.Value)
                         {
                             e.Cancel = true;
-                            this.AttachState = AttachState.None;
+                            this.AttachState = AttachState.start;
                         }
                         else
                         {
@@ -184,11 +185,11 @@ namespace EnhancedNotes
                                 // so the user starts over.
                                 if (e.Cancel)
                                 {
-                                    this.AttachState = AttachState.None;
+                                    this.AttachState = AttachState.start;
                                 }
                                 else
                                 {
-                                    this.AttachState = AttachState.Closing;
+                                    this.AttachState = AttachState.processed;
                                 }
 
                             }
@@ -201,11 +202,11 @@ namespace EnhancedNotes
                                 // so the user starts over.
                                 if (e.Cancel)
                                 {
-                                    this.AttachState = AttachState.None;
+                                    this.AttachState = AttachState.start;
                                 }
                                 else
                                 {
-                                    this.AttachState = AttachState.Closing;
+                                    this.AttachState = AttachState.processed;
                                 }
                             }
                         }
@@ -219,7 +220,7 @@ namespace EnhancedNotes
             if (!CanLaunch)
                 return;
 
-            if (this.AttachState == AttachState.PromptFilter)
+            if (this.AttachState == AttachState.asking)
             {
                 // User either cancelled or chose to add a note.
                 // To continue, we run the OK button of the Note Entry window.
@@ -249,14 +250,13 @@ namespace EnhancedNotes
             if (!Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.IsOpen)
                 Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.Open();
             string win = Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.Functions.GetMfgTitle.Invoke((short)1);
-            Dynamics.Forms.SyVisualStudioHelper.Functions.DexWarning.Invoke("Title is: " + win);
             if (NoteIndex.Value != 0)
             {
                 Microsoft.Dexterity.Applications.EnhancedNotes.Procedures.EnhancedNotesReport.Invoke(NoteIndex.Value, Resources.ManufacturingNoteName);
             }
             else
             {
-                Microsoft.Dexterity.Applications.EnhancedNotes.Procedures.EnhancedWindowNotesReport.Invoke(NoteName.Value, string.Empty);
+                Microsoft.Dexterity.Applications.EnhancedNotes.Procedures.EnhancedWindowNotesReport.Invoke(NoteName.Value, Resources.ManufacturingNoteName);
             }
             e.Cancel = true;
         }

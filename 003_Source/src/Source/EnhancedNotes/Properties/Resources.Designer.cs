@@ -1,4 +1,4 @@
-namespace EnhancedNotesMfg.Properties {
+namespace EnhancedNotes.Properties {
     /// <summary>
     ///   A strongly-typed resource class, for looking up localized strings, etc.
     /// </summary>
@@ -26,7 +26,7 @@ namespace EnhancedNotesMfg.Properties {
         internal static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("EnhancedNotesMfg.Properties.Resources", typeof(Resources).Assembly);
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("EnhancedNotes.Properties.Resources", typeof(Resources).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;
@@ -47,185 +47,105 @@ namespace EnhancedNotesMfg.Properties {
             }
         }
         
-        internal static System.Drawing.Bitmap Field_Delete {
+        internal static string AddTaskAssignedBy {
             get {
-                object obj = ResourceManager.GetObject("Field_Delete", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
+                return ResourceManager.GetString("AddTaskAssignedBy", resourceCulture);
             }
         }
         
-        internal static System.Drawing.Bitmap Field_Edit {
+        internal static string AddTaskAssignedCategory {
             get {
-                object obj = ResourceManager.GetObject("Field_Edit", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
+                return ResourceManager.GetString("AddTaskAssignedCategory", resourceCulture);
             }
         }
         
-        internal static System.Drawing.Bitmap Field_Expansion {
+        internal static string AddTaskAssignedFrom {
             get {
-                object obj = ResourceManager.GetObject("Field_Expansion", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
+                return ResourceManager.GetString("AddTaskAssignedFrom", resourceCulture);
             }
         }
         
-        internal static System.Drawing.Bitmap Field_Lookup {
+        internal static string ApplicationTitle {
             get {
-                object obj = ResourceManager.GetObject("Field_Lookup", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
+                return ResourceManager.GetString("ApplicationTitle", resourceCulture);
             }
         }
         
-        internal static System.Drawing.Bitmap Field_MapPoint {
+        internal static string CategoryRquired {
             get {
-                object obj = ResourceManager.GetObject("Field_MapPoint", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
+                return ResourceManager.GetString("CategoryRquired", resourceCulture);
             }
         }
         
-        internal static System.Drawing.Bitmap Field_NoteAbsent {
+        internal static string EmailNote_DueDateError {
             get {
-                object obj = ResourceManager.GetObject("Field_NoteAbsent", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
+                return ResourceManager.GetString("EmailNote_DueDateError", resourceCulture);
             }
         }
         
-        internal static System.Drawing.Bitmap Field_NotePresent {
+        internal static string EmptyNoteMessage {
             get {
-                object obj = ResourceManager.GetObject("Field_NotePresent", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
+                return ResourceManager.GetString("EmptyNoteMessage", resourceCulture);
             }
         }
         
-        internal static System.Drawing.Bitmap HelpImage {
+        internal static string EnhancedNoteController_Subject {
             get {
-                object obj = ResourceManager.GetObject("HelpImage", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
+                return ResourceManager.GetString("EnhancedNoteController_Subject", resourceCulture);
             }
         }
         
-        internal static System.Drawing.Bitmap Toolbar_Cancel {
+        internal static string EnhancedNoteController_TaskSummary {
             get {
-                object obj = ResourceManager.GetObject("Toolbar_Cancel", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
+                return ResourceManager.GetString("EnhancedNoteController_TaskSummary", resourceCulture);
             }
         }
         
-        internal static System.Drawing.Bitmap Toolbar_Clear {
+        internal static string EnhancedNoteController_YourMessageHasBeenSent {
             get {
-                object obj = ResourceManager.GetObject("Toolbar_Clear", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
+                return ResourceManager.GetString("EnhancedNoteController_YourMessageHasBeenSent", resourceCulture);
             }
         }
         
-        internal static System.Drawing.Bitmap Toolbar_Copy {
+        internal static string EnhancedNoteController_YourTaskHasBeenAssignedToRole {
             get {
-                object obj = ResourceManager.GetObject("Toolbar_Copy", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
+                return ResourceManager.GetString("EnhancedNoteController_YourTaskHasBeenAssignedToRole", resourceCulture);
             }
         }
         
-        internal static System.Drawing.Bitmap Toolbar_Delete {
+        internal static string EnhancedNoteController_YourTaskHasBeenAssignedToUser {
             get {
-                object obj = ResourceManager.GetObject("Toolbar_Delete", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
+                return ResourceManager.GetString("EnhancedNoteController_YourTaskHasBeenAssignedToUser", resourceCulture);
             }
         }
         
-        internal static System.Drawing.Bitmap Toolbar_DeleteAll {
+        internal static string HelpWindow {
             get {
-                object obj = ResourceManager.GetObject("Toolbar_DeleteAll", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
+                return ResourceManager.GetString("HelpWindow", resourceCulture);
             }
         }
         
-        internal static System.Drawing.Bitmap Toolbar_New {
+        internal static string ManufacturingNoteName {
             get {
-                object obj = ResourceManager.GetObject("Toolbar_New", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
+                return ResourceManager.GetString("ManufacturingNoteName", resourceCulture);
             }
         }
         
-        internal static System.Drawing.Bitmap Toolbar_Open {
+        internal static string NoteHistory_DeletePrompt {
             get {
-                object obj = ResourceManager.GetObject("Toolbar_Open", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
+                return ResourceManager.GetString("NoteHistory_DeletePrompt", resourceCulture);
             }
         }
         
-        internal static System.Drawing.Bitmap Toolbar_Post {
+        internal static string SubcategoryRequired {
             get {
-                object obj = ResourceManager.GetObject("Toolbar_Post", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
+                return ResourceManager.GetString("SubcategoryRequired", resourceCulture);
             }
         }
         
-        internal static System.Drawing.Bitmap Toolbar_Print {
+        internal static string UnexpectedException {
             get {
-                object obj = ResourceManager.GetObject("Toolbar_Print", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        internal static System.Drawing.Bitmap Toolbar_Redisplay {
-            get {
-                object obj = ResourceManager.GetObject("Toolbar_Redisplay", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        internal static System.Drawing.Bitmap Toolbar_Save {
-            get {
-                object obj = ResourceManager.GetObject("Toolbar_Save", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        internal static System.Drawing.Bitmap Toolbar_Void {
-            get {
-                object obj = ResourceManager.GetObject("Toolbar_Void", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        internal static System.Drawing.Bitmap VCR_First {
-            get {
-                object obj = ResourceManager.GetObject("VCR_First", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        internal static System.Drawing.Bitmap VCR_Last {
-            get {
-                object obj = ResourceManager.GetObject("VCR_Last", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        internal static System.Drawing.Bitmap VCR_Next {
-            get {
-                object obj = ResourceManager.GetObject("VCR_Next", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        internal static System.Drawing.Bitmap VCR_Previous {
-            get {
-                object obj = ResourceManager.GetObject("VCR_Previous", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        internal static System.Drawing.Bitmap Window_NoteAbsent {
-            get {
-                object obj = ResourceManager.GetObject("Window_NoteAbsent", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        internal static System.Drawing.Bitmap Window_NotePresent {
-            get {
-                object obj = ResourceManager.GetObject("Window_NotePresent", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
+                return ResourceManager.GetString("UnexpectedException", resourceCulture);
             }
         }
     }

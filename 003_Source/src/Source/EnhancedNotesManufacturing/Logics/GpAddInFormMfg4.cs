@@ -27,7 +27,7 @@ namespace EnhancedNotes
         {
             RegisterEventHandlers();
 
-            NoteIndex = Manufacturing.Forms.MfgNotes4.NoteEntry.NoteIndex;
+            NoteIndex = new FieldWithEvents<decimal>(0);
             NoteName = new FieldWithEvents<string>(EnhancedNotes.Properties.Resources.ManufacturingNoteName);
             TextField = Manufacturing.Forms.MfgNotes4.NoteEntry.NoteText;
         }
@@ -50,7 +50,7 @@ namespace EnhancedNotes
             Manufacturing.Forms.MfgNotes4.NoteEntry.NoteIndex.ValidateAfterOriginal += new System.EventHandler(this.LocalDummyWinPre_ValidateAfterOriginal);
             Manufacturing.Forms.MfgNotes4.NoteEntry.OkButton.ClickBeforeOriginal += new System.ComponentModel.CancelEventHandler(this.AttachButton_ClickBeforeOriginal);
             Manufacturing.Forms.MfgNotes4.NoteEntry.CloseBeforeOriginal += new System.ComponentModel.CancelEventHandler(FormNote4_CloseBeforeOriginal);
-            Dynamics.Forms.FormNote4.CloseAfterOriginal += new System.EventHandler(FormNote4_CloseAfterOriginal);
+            Manufacturing.Forms.MfgNotes4.CloseAfterOriginal += new System.EventHandler(FormNote4_CloseAfterOriginal);
             Manufacturing.Forms.MfgNotes4.NoteEntry.WindowPrint.ClickBeforeOriginal += new System.ComponentModel.CancelEventHandler(WindowPrint_ClickBeforeOriginal);
             Manufacturing.Forms.MfgNotes4.NoteEntry.PrintBeforeOriginal += new System.ComponentModel.CancelEventHandler(WindowPrint_ClickBeforeOriginal);
             Manufacturing.Forms.MfgNotes4.NoteEntry.WindowHelp.ClickBeforeOriginal += new System.ComponentModel.CancelEventHandler(WindowHelp_ClickBeforeOriginal);
@@ -98,8 +98,9 @@ namespace EnhancedNotes
         private void LocalDummyWinPre_ValidateAfterOriginal(object sender, EventArgs e)
         {
             if (!CanLaunch) return;
+            NoteIndex.Value = -Manufacturing.Forms.MfgNotes4.NoteEntry.NoteIndex.Value; // the EN tables keep a Manufacturing note under its negated index, as the desktop add-in does
             bool foundNote = false;
-            AttachState = AttachState.Unknown;
+            AttachState = AttachState.start;
             if (NoteIndex.Value != 0)
             {
                 EnNotes.Procedures.EnCheckLastNote.Invoke(NoteIndex.Value, out foundNote);
@@ -131,22 +132,22 @@ namespace EnhancedNotes
 
             if (!String.IsNullOrEmpty(TextField.Value))
             {
-                if (AttachState == AttachState.Unknown)
+                if (AttachState == AttachState.start)
                 {
                     //open the 'notes options' window
                     if (!EnNotes.Forms.EnUtilityWindows.IsOpen)
                         EnNotes.Forms.EnUtilityWindows.Open();
 
                     e.Cancel = true;
-                    AttachState = AttachState.Pending;
+                    AttachState = AttachState.asking;
                     bool success = EnNotes.Forms.EnUtilityWindows.Functions.GetEnhancedNotesOptions.Invoke();
                 }
-                else if (AttachState == AttachState.Pending)
+                else if (AttachState == AttachState.asking)
                 {
                     if (!EnNotes.Forms.EnUtilityWindows.EnNotesOptions.LocalResult.Value)
                     {
                         e.Cancel = true;
-                        AttachState = AttachState.Unknown;
+                        AttachState = AttachState.start;
                     }
                     else
                     {
@@ -155,11 +156,11 @@ namespace EnhancedNotes
                             AddRecordNote(e);
                             if (e.Cancel)
                             {
-                                AttachState = AttachState.Unknown;
+                                AttachState = AttachState.start;
                             }
                             else
                             {
-                                AttachState = AttachState.Processed;
+                                AttachState = AttachState.processed;
                             }
                         }
                         else
@@ -167,11 +168,11 @@ namespace EnhancedNotes
                             AddWindowNote(e);
                             if (e.Cancel)
                             {
-                                AttachState = AttachState.Unknown;
+                                AttachState = AttachState.start;
                             }
                             else
                             {
-                                AttachState = AttachState.Processed;
+                                AttachState = AttachState.processed;
                             }
                         }                        
                     }
@@ -183,7 +184,7 @@ namespace EnhancedNotes
         {
             if (!CanLaunch) return;
 
-            if (AttachState == AttachState.Pending)
+            if (AttachState == AttachState.asking)
             {
                 Manufacturing.Forms.MfgNotes4.NoteEntry.OkButton.RunValidate();
             }

@@ -83,7 +83,6 @@ namespace EnhancedNotes
             EnhancedNotesAddIn.proxy.SendMessage(msg);
             
             data = UTF8Encoding.UTF8.GetBytes(Applications.EnhancedNotes.Forms.EnUtilityWindows.EnCategories.TextField.Value);
-            Applications.EnhancedNotes.Forms.EnUtilityWindows.Close();
             msg = new Microsoft.Dexterity.Bridge.WCVstCustomMessage(this.GetType().FullName, TARGET, "LoadCategories", data);
             EnhancedNotesAddIn.proxy.SendMessage(msg);
 

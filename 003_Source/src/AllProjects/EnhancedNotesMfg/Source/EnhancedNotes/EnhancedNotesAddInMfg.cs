@@ -3,8 +3,8 @@ using Application = Microsoft.Dexterity.Applications;
 using System;
 using System.Xml;
 using Microsoft.Dexterity.Applications.EnhancedNotesDictionary;
-using Microsoft.Dexterity.Applications.EnhancedNotesDictionary.EnUtilityWindowsForm;
-using Microsoft.Dexterity.Applications.DynamicsDictionary.SyVisualStudioHelperForm;
+using EnNotesOptionsWindow = Microsoft.Dexterity.Applications.EnhancedNotesDictionary.EnUtilityWindowsForm.EnNotesOptionsWindow;
+using Microsoft.Dexterity.Applications.DynamicsDictionary;
 using System.Globalization;
 using Microsoft.Dexterity.Bridge;
 using System.ComponentModel;
@@ -344,7 +344,7 @@ namespace EnhancedNotes
         protected System.Xml.XmlElement CreateXmlRecordNote(System.Xml.XmlDocument result)
         {
             System.Xml.XmlElement noteElement = CreateXmlNote(result);
-            noteElement.Attributes.Append(result.CreateAttribute("NoteIndex")).Value = (--Application.EnhancedNotes.Forms.EnUtilityWindows.EnNoteRetrieval.NoteIndex.Value).ToString();
+            noteElement.Attributes.Append(result.CreateAttribute("NoteIndex")).Value = Application.EnhancedNotes.Forms.EnUtilityWindows.EnNoteRetrieval.NoteIndex.Value.ToString();
 
             return noteElement;
         }

@@ -1,17 +1,11 @@
 namespace EnhancedNotes
 {
-    using Microsoft.Dexterity.Applications.Dynamics;
-    using Microsoft.Dexterity.Applications.Dynamics.Forms;
-    using Microsoft.Dexterity.Applications.EnhancedNotes.Forms;
-    using Microsoft.Dexterity.Applications.EnhancedNotes.Procedures;
+    using Microsoft.Dexterity.Applications.EnhancedNotesDictionary;
     using Microsoft.Dexterity.Bridge;
-    using Microsoft.Dexterity.Bridge.IWCCustomMessage;
-    using Microsoft.Dexterity.Applications.Manufacturing.Forms.MfgNotes;
-    using Microsoft.Dexterity.Applications.Manufacturing.Forms;
+    using Microsoft.Dexterity.Applications.ManufacturingDictionary;
     using System.ComponentModel;
     using System.Text;
     using System;
-    using Microsoft.Dexterity.Applications.Dynamics.Forms.SyVisualStudioHelper;
     using System.Xml;
 
     [SupportedDexPlatforms(DexPlatforms.WebClient)]
@@ -20,11 +14,22 @@ namespace EnhancedNotes
         private readonly string TARGET = "EnhancedNotesWebClient.GPWCAddInFormMfg3"; // must be unique!
         public AttachState AttachState { get; set; }
 
+        // the dictionaries' forms, globals and procedures that this class names unqualified
+        private MfgNotes3Form MfgNotes3 { get { return Microsoft.Dexterity.Applications.Manufacturing.Forms.MfgNotes3; } }
+        private EnUtilityWindowsForm EnUtilityWindows { get { return Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows; } }
+        private Microsoft.Dexterity.Applications.Dynamics.DynamicsGlobals Globals { get { return Microsoft.Dexterity.Applications.Dynamics.Globals; } }
+        private EnCheckLastNoteProcedure EnCheckLastNote { get { return Microsoft.Dexterity.Applications.EnhancedNotes.Procedures.EnCheckLastNote; } }
+        private EnCheckLastNoteWinProcedure EnCheckLastNoteWin { get { return Microsoft.Dexterity.Applications.EnhancedNotes.Procedures.EnCheckLastNoteWin; } }
+        private EnhancedNotesReportProcedure EnhancedNotesReport { get { return Microsoft.Dexterity.Applications.EnhancedNotes.Procedures.EnhancedNotesReport; } }
+        private EnhancedWindowNotesReportProcedure EnhancedWindowNotesReport { get { return Microsoft.Dexterity.Applications.EnhancedNotes.Procedures.EnhancedWindowNotesReport; } }
+        private EnDeleteNoteHistoryProcedure EnDeleteNoteHistory { get { return Microsoft.Dexterity.Applications.EnhancedNotes.Procedures.EnDeleteNoteHistory; } }
+        private EnDeleteNoteHistoryWinProcedure EnDeleteNoteHistoryWin { get { return Microsoft.Dexterity.Applications.EnhancedNotes.Procedures.EnDeleteNoteHistoryWin; } }
+
         /// <summary>Add-in loads</summary>
         public void Initialize()
         {
             this.RegisterEventHandlers();
-            this.NoteIndex = Microsoft.Dexterity.Applications.Manufacturing.Forms.MfgNotes3.NoteEntry.NoteIndex;
+            this.NoteIndex = new FieldWithEvents<decimal>(0);
             this.NoteName = this.NoteName = new FieldWithEvents<string>(EnhancedNotes.Properties.Resources.ManufacturingNoteName);
             this.TextField = Microsoft.Dexterity.Applications.Manufacturing.Forms.MfgNotes3.NoteEntry.NoteText;
         }
@@ -40,7 +45,7 @@ namespace EnhancedNotes
             MfgNotes3.NoteEntry.NoteIndex.ValidateAfterOriginal += LocalDummyWinPre_ValidateAfterOriginal;
             MfgNotes3.NoteEntry.OkButton.ClickBeforeOriginal += AttachButton_ClickBeforeOriginal;
             MfgNotes3.NoteEntry.CloseBeforeOriginal += FormNote3_CloseBeforeOriginal;
-            FormNote3.CloseAfterOriginal += FormNote3_CloseAfterOriginal;
+            MfgNotes3.CloseAfterOriginal += FormNote3_CloseAfterOriginal;
             MfgNotes3.NoteEntry.WindowPrint.ClickBeforeOriginal += WindowPrint_ClickBeforeOriginal;
             MfgNotes3.NoteEntry.PrintBeforeOriginal += WindowPrint_ClickBeforeOriginal;
             MfgNotes3.NoteEntry.WindowHelp.ClickBeforeOriginal += WindowHelp_ClickBeforeOriginal;
@@ -87,8 +92,9 @@ namespace EnhancedNotes
         private void LocalDummyWinPre_ValidateAfterOriginal(object sender, EventArgs e)
         {
             if (!this.CanLaunch) return;
+            this.NoteIndex.Value = -MfgNotes3.NoteEntry.NoteIndex.Value; // the EN tables keep a Manufacturing note under its negated index, as the desktop add-in does
             bool found = false;
-            this.AttachState = AttachState.Pending;
+            this.AttachState = AttachState.start;
             if (this.NoteIndex.Value != 0)
             {
                 EnCheckLastNote.Invoke(this.NoteIndex.Value, out found);
@@ -121,20 +127,20 @@ namespace EnhancedNotes
             if (!this.CanLaunch) return;
             if (!string.IsNullOrEmpty(TextField.Value))
             {
-                if (this.AttachState == AttachState.Pending) // Attach button has been pressed and need to continue save process
+                if (this.AttachState == AttachState.start) // Attach button has been pressed and need to continue save process
                 {
                     if (!EnUtilityWindows.IsOpen)
                         EnUtilityWindows.Open();
                     e.Cancel = true;
-                    this.AttachState = AttachState.ShowOptions;
+                    this.AttachState = AttachState.asking;
                     var unused = EnUtilityWindows.Functions.GetEnhancedNotesOptions.Invoke(); // Show options window
                 }
-                else if (this.AttachState == AttachState.ShowOptions) // Options widow is being displayed, so save note
+                else if (this.AttachState == AttachState.asking) // Options widow is being displayed, so save note
                 {
                     if (!EnUtilityWindows.EnNotesOptions.LocalResult.Value)
                     {
                         e.Cancel = true;
-                        this.AttachState = AttachState.Pending;
+                        this.AttachState = AttachState.start;
                     }
                     else
                     {
@@ -143,11 +149,11 @@ namespace EnhancedNotes
                             this.AddRecordNote(e);
                             if (e.Cancel)
                             {
-                                this.AttachState = AttachState.Pending;
+                                this.AttachState = AttachState.start;
                             }
                             else
                             {
-                                this.AttachState = AttachState.Done;
+                                this.AttachState = AttachState.processed;
                             }
                         }
                         else
@@ -155,11 +161,11 @@ namespace EnhancedNotes
                             this.AddWindowNote(e);
                             if (e.Cancel)
                             {
-                                this.AttachState = AttachState.Pending;
+                                this.AttachState = AttachState.start;
                             }
                             else
                             {
-                                this.AttachState = AttachState.Done;
+                                this.AttachState = AttachState.processed;
                             }
                         }
                     }
@@ -170,7 +176,7 @@ namespace EnhancedNotes
         private void EnNotesOptions_CloseAfterOriginal(object sender, EventArgs e)
         {
             if (!this.CanLaunch) return;
-            if (this.AttachState == AttachState.ShowOptions)
+            if (this.AttachState == AttachState.asking)
             {
                 // Close of options form means continue saving note
                 MfgNotes3.NoteEntry.OkButton.RunValidate();

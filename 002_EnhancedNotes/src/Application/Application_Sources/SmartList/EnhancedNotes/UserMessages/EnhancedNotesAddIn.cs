@@ -460,7 +460,7 @@ namespace EnhancedNotes
             Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.EnNoteRetrieval.Time.Value.ToString("HH:mm:ss");
          note.Attributes.Append(result.CreateAttribute("ModifiedUserName")).Value =
             Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.EnNoteRetrieval.ModifiedUserName.Value.Trim();
-         note.Attributes.Append(result.CreateAttribute("ModifedDate")).Value =
+         note.Attributes.Append(result.CreateAttribute("ModifiedDate")).Value =
             Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.EnNoteRetrieval.ModifiedDate.Value.ToString("yyyy-MM-dd");
          note.Attributes.Append(result.CreateAttribute("ModifiedTime")).Value =
             Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.EnNoteRetrieval.ModifiedTime.Value.ToString("HH:mm:ss");

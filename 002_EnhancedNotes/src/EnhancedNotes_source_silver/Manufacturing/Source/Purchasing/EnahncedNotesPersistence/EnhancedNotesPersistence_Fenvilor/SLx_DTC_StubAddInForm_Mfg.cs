@@ -19,7 +19,7 @@ namespace EnhancedNotes
             {
                 try
                 {
-                    Assembly mfgAssembly = Assembly.LoadFile(Path.GetFullPath("EnahncedNotesMfg.dll"));
+                    Assembly mfgAssembly = Assembly.LoadFile(Path.GetFullPath("EnhancedNotesMfg.dll"));
                     System.Type addInType = mfgAssembly.GetType("EnhancedNotes.GpAddInFormMfg5");
 
                     if (addInType != null)

@@ -1,0 +1,39 @@
+namespace EnhancedNotes
+{
+    #region Using Directives
+
+    using Microsoft.Dexterity.Shell;
+
+    #endregion
+
+    public class EnhancedNotesFormFactory3 : BaseNotesFormFactory
+    {
+        private static EnhancedNotes3Controller controller;
+
+        // A new factory is registered each time GP starts the add-in: its controller attaches to the note window anew
+        public EnhancedNotesFormFactory3()
+        {
+            controller = null;
+        }
+
+        protected override DexForm CreateDexForm(string name, DexWindowType windowType, Microsoft.Dexterity.Shell.FormFlags flags, WindowState windowState, System.Drawing.Size minClientSize, System.Drawing.Size clientSize, bool hResizeable, bool vResizeable, short productId, short formId, short windowId, bool modified)
+        {
+            if (CanLaunch())
+            {
+                if (controller == null)
+                    controller = new EnhancedNotes3Controller(windowType, productId, formId, windowId);
+                return controller.Create();
+            }
+            // We didn't want to create an ExtendedForm, so ask our base class to handle it normally
+            return base.CreateDexForm(name, windowType, flags, windowState, minClientSize, clientSize, hResizeable, vResizeable, productId, formId, windowId, modified);
+        }
+
+        public static EnhancedNotes3Controller Controller
+        {
+            get
+            {
+                return EnhancedNotesFormFactory3.controller;
+            }
+        }
+    }
+}
