@@ -15,7 +15,7 @@ using Microsoft.Dexterity.Bridge;
 namespace GpClient
 {
     /// <summary>One GP session: the add-ins loaded for a platform, the windows the user has open.</summary>
-    public class Client : IWCCustomMessagingProxy
+    public partial class Client : IWCCustomMessagingProxy
     {
         private readonly List<IDexterityAddIn> addIns = new List<IDexterityAddIn>();
         private FormNoteWindow window;
@@ -71,6 +71,8 @@ namespace GpClient
             Func<int, string> rest = i => string.Join(" ", words.Skip(i));
             try
             {
+                if (Platform == DexPlatforms.DesktopClient && Desktop(words[0].ToLowerInvariant(), rest(1)))
+                    return true;
                 switch (words[0].ToLowerInvariant())
                 {
                     case "login":
@@ -79,6 +81,7 @@ namespace GpClient
                     case "open":
                         mfgWindow = null;
                         window = GpNotes.Window(int.Parse(words[1]));
+                        if (Platform == DexPlatforms.DesktopClient) ShowDesktopForm(int.Parse(words[1]));
                         if (words[2] == "record")
                             GpNotes.Open(int.Parse(words[1]), decimal.Parse(words[3]), words[4], rest(5));
                         else
@@ -125,13 +128,17 @@ namespace GpClient
                     case "quit":
                         return false;
                     default:
-                        GpHost.Show("Commands: login USER | open N record INDEX ID NAME | open N window ID | mfg N INDEX | type TEXT | attach | delete | print | help | close | show | category X | subcategory X | subject X | email | assign USER-OR-ROLE | due YYYY-MM-DD | ok | cancel | message ADDIN DESCRIPTION DATA | recover | quit");
+                        GpHost.Show("Commands: login USER | open N record INDEX ID NAME | open N window ID | mfg N INDEX | type TEXT | attach | delete | print | help | close | show | category X | subcategory X | subject X | email | assign USER-OR-ROLE | due YYYY-MM-DD | ok | cancel | message ADDIN DESCRIPTION DATA | recover | quit; desktop: filter X | subfilter X | history | edit LINE TEXT | save | remove LINE");
                         break;
                 }
             }
             catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is InvalidOperationException)
             {
                 GpHost.Show("Not understood: " + line + " (" + e.Message + ")");
+            }
+            finally
+            {
+                if (Platform == DexPlatforms.DesktopClient) System.Windows.Forms.Application.DoEvents();
             }
             return true;
         }

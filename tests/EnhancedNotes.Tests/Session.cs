@@ -22,6 +22,7 @@ namespace EnhancedNotes.Tests
         public Session(DexPlatforms platform = DexPlatforms.WebClient, bool licensed = true)
         {
             GpHost.Show = Shown.Add;
+            GpMail.Outbox = Path.Combine(Path.GetTempPath(), "enhancednotes-outbox");
             GpHost.Prompt = q => { Shown.Add(q); return Answers.Count > 0 ? Answers.Dequeue() : null; };
             Client = new GpClient.Client(platform, AddIns);
             Applications.EnhancedNotes.Functions.CanLaunch.InvokeBeforeOriginal += (s, e) => LaunchChecks++;
