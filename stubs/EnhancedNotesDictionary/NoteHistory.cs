@@ -169,6 +169,13 @@ namespace Microsoft.Dexterity.Applications
 
         public override string StoredText()
         {
+            // Manufacturing's notes go by their negated index, and Manufacturing keeps their text
+            if (noteIndex < 0)
+            {
+                var mfg = Microsoft.Dexterity.Bridge.Dictionary.Get(UtilityWindowsScripts.ManufacturingProductId).Tables["MFG_Notes"].Clone();
+                mfg.Fields["Note Index"].ObjectValue = -noteIndex;
+                return mfg.Get() == TableError.NoError ? (string)mfg.Fields["Note Text"].ObjectValue : null;
+            }
             var t = EnhancedNotes.Tables.SyRecordNotesMstr.Clone();
             t.NoteIndex.Value = noteIndex;
             return t.Get() == TableError.NoError ? t.TextField.Value : null;

@@ -25,6 +25,13 @@ namespace Microsoft.Dexterity.Applications
             var uw = Form;
 
             form.PreScript = Open;
+            // a Manufacturing note window opening gives its title to the open utility form
+            for (short n = 1; n <= 5; n++)
+            {
+                var number = n;
+                Microsoft.Dexterity.Bridge.Dictionary.Get(ManufacturingProductId).Forms["MfgNotes" + n].Windows["Note_Entry"].OpenAfterOriginal +=
+                    (s, e) => { if (uw.IsOpen) uw.EnUtilityWindow.LocalMfgTitle.Value = GetMfgTitle(number); };
+            }
 
             // EN_Note_Retrieval
             uw.EnNoteRetrieval.LocalBtnGetLines.ChangeScript = () =>

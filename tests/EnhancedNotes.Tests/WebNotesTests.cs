@@ -24,8 +24,8 @@ namespace EnhancedNotes.Tests
         [Fact]
         public void AttachStoresTheNoteWithItsOptionsMailTaskAndDueDate()
         {
-            GpMail.Outbox = Path.Combine(Path.GetTempPath(), "en-outbox-" + Guid.NewGuid());
             var gp = new Session();
+            GpMail.Outbox = Path.Combine(Path.GetTempPath(), "en-outbox-" + Guid.NewGuid());
             gp.Answers.Enqueue("jane@example.com");
             gp.Answers.Enqueue("ar@example.com");
             gp.Run("open 2 record 601 CUST601 Aaron Fitz", "type Promised payment Friday", "attach",
