@@ -3,9 +3,9 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Microsoft.Dexterity.Applications;
 using Microsoft.Dexterity.Applications.DynamicsDictionary;
-using Microsoft.Dexterity.Applications.EnhancedNotes.Procedures;
-using Microsoft.Dexterity.Applications.Manufacturing.Forms.MfgNotes2;
-using Microsoft.Dexterity.Applications.Manufacturing.Tables;
+using Microsoft.Dexterity.Applications.EnhancedNotesDictionary;
+using Microsoft.Dexterity.Applications.ManufacturingDictionary;
+using static Microsoft.Dexterity.Applications.EnhancedNotes;
 using Microsoft.Dexterity.Bridge;
 using Microsoft.Dexterity.Shell;
 
@@ -16,6 +16,11 @@ namespace EnhancedNotes
     public class ManufacturingEnhancedNotes2Controller : MfgEnhancedNotesController
     {
         private static EnhancedNotesWrapper wrapper = null;
+        private static NoteEntryWindow NoteEntry { get { return Manufacturing.Forms.MfgNotes2.NoteEntry; } }
+        private static MfgNotesNextIndexTable MfgNotesNextIndex { get { return Manufacturing.Tables.MfgNotesNextIndex; } }
+        private static EnhancedNotesReportProcedure EnhancedNotesReport { get { return Procedures.EnhancedNotesReport; } }
+        private static EnhancedWindowNotesReportProcedure EnhancedWindowNotesReport { get { return Procedures.EnhancedWindowNotesReport; } }
+        private static ShowWarningProcedure ShowWarning { get { return Procedures.ShowWarning; } }
 
         #region Form Events
         public ManufacturingEnhancedNotes2Controller(DexWindowType windowType, Int16 productId, Int16 formId, Int16 windowId) : 
@@ -93,7 +98,7 @@ namespace EnhancedNotes
         {
             if (NoteIndex.Value < 0)
             {
-                EnhancedNotesReport.Invoke(NoteEntry.NoteIndex.Value, Resources.ManufacturingNoteName);
+                EnhancedNotesReport.Invoke(NoteIndex.Value, Resources.ManufacturingNoteName);
             }
             else
             {
@@ -135,7 +140,7 @@ namespace EnhancedNotes
                 {
                     AddWindowNote(wrapper.Category, wrapper.Subcategory, e);
                 }
-                NoteIndex.Value = 0;
+                if (!e.Cancel) NoteIndex.Value = 0;
             }
             else
             {

@@ -61,9 +61,7 @@ namespace Microsoft.Dexterity.Bridge
             get
             {
                 foreach (var path in dictionary.FieldTypes.Keys.Where(p => p.StartsWith(Name + "|")).ToList())
-                {
-                    var f = Fields[path.Substring(Name.Length + 1)];
-                }
+                    _ = Fields[path.Substring(Name.Length + 1)];
                 return Fields.Items;
             }
         }

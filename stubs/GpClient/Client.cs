@@ -89,6 +89,7 @@ namespace GpClient
                         break;
                     case "mfg":
                         mfgWindow = MfgNotes.Window(int.Parse(words[1]));
+                        if (Platform == DexPlatforms.DesktopClient) ShowDesktopForm(int.Parse(words[1]), "MfgNotes", 346, 22049);
                         MfgNotes.Open(int.Parse(words[1]), decimal.Parse(words[2]));
                         break;
                     case "type":

@@ -14,10 +14,10 @@ namespace GpClient
         private Form desktopForm;
         private static Timer answerer;
 
-        /// <summary>What the Shell does when it opens Form_Note_N: the registered factory's form, if it makes one, is shown.</summary>
-        private void ShowDesktopForm(int number)
+        /// <summary>What the Shell does when it opens Form_Note_N (or Manufacturing's MfgNotesN): the registered factory's form, if it makes one, is shown.</summary>
+        private void ShowDesktopForm(int number, string name = "Form_Note_", short productId = 0, short firstFormId = 0)
         {
-            desktopForm = DexFormFactory.CreateForm("Form_Note_" + number, DexWindowType.Modeless, 0, (short)number, (short)number);
+            desktopForm = DexFormFactory.CreateForm(name + number, DexWindowType.Modeless, productId, (short)(firstFormId + number), (short)number);
             if (desktopForm != null) desktopForm.Show();
             if (answerer == null)
             {

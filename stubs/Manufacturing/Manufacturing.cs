@@ -83,6 +83,7 @@ namespace Microsoft.Dexterity.Applications
         {
             var next = root.Dictionary.Tables["MFG_Notes_Next_Index"];
             root.Dictionary.Tables["MFG_Notes"].DeclareKeys(new[] { "Note Index" });
+            next.DeclareKeys(new string[0]); // one row, saved in place when its index moves on
             if (next.GetFirst() != TableError.NoError)
             {
                 next.Fields["Next Note Index"].ObjectValue = 1m;

@@ -9,18 +9,6 @@ namespace EnhancedNotes
     using Microsoft.Dexterity.Applications.DynamicsDictionary;
     using Microsoft.Dexterity.Applications.EnhancedNotesDictionary;
     using Microsoft.Dexterity.Applications.ManufacturingDictionary;
-    using DictionaryConstants = Microsoft.Dexterity.Applications.Constants;
-    using Microsoft.Dexterity.Applications.EnhancedNotesDictionary.Forms;
-    using Microsoft.Dexterity.Applications.EnhancedNotesDictionary.Functions;
-    using Microsoft.Dexterity.Applications.EnhancedNotesDictionary.Procedures;
-    using Microsoft.Dexterity.Applications.EnhancedNotesDictionary.Resources.CursorID;
-    using Microsoft.Dexterity.Applications.EnhancedNotesDictionary.Resources.ErrorID;
-    using Microsoft.Dexterity.Applications.EnhancedNotesDictionary.Resources.ProcedureID;
-    using Microsoft.Dexterity.Applications.EnhancedNotesDictionary.Resources.RoutineID;
-    using Microsoft.Dexterity.Applications.EnhancedNotesDictionary.Resources.WindowID;
-    using Microsoft.Dexterity.Applications.ManufacturingDictionary.Forms;
-    using Microsoft.Dexterity.Applications.ManufacturingDictionary.Forms.MfgNotes5;
-    using Microsoft.Dexterity.Applications.ManufacturingDictionary.Tables;
     using EnhancedNotes.Properties;
     using System.Windows.Forms;
     
@@ -132,7 +120,7 @@ namespace EnhancedNotes
         {
             if (NoteIndex.Value < 0)
             {
-                Microsoft.Dexterity.Applications.EnhancedNotes.Procedures.EnhancedNotesReport.Invoke(Microsoft.Dexterity.Applications.Manufacturing.Forms.MfgNotes5.NoteEntry.NoteIndex.Value, EnhancedNotes.Properties.Resources.ManufacturingNoteName);
+                Microsoft.Dexterity.Applications.EnhancedNotes.Procedures.EnhancedNotesReport.Invoke(NoteIndex.Value, EnhancedNotes.Properties.Resources.ManufacturingNoteName);
             }
             else
             {
@@ -184,7 +172,7 @@ namespace EnhancedNotes
                     AddWindowNote(wrapper.Category, wrapper.Subcategory, e);
                 }
 
-                NoteIndex.Value = 0;
+                if (!e.Cancel) NoteIndex.Value = 0;
             }
             else
             {

@@ -5,9 +5,6 @@ namespace EnhancedNotes
     using System.Windows.Forms;
     using Microsoft.Dexterity.Bridge;
     using Microsoft.Dexterity.Shell;
-    using DictionaryConstants = Microsoft.Dexterity.Applications.Constants;
-    using Microsoft.Dexterity.Applications.EnhancedNotesDictionary.Forms;
-    using Microsoft.Dexterity.Applications.EnhancedNotesDictionary.Resources.RoutineID;
     using EnhancedNotes.Properties;
 
     #endregion
@@ -15,6 +12,12 @@ namespace EnhancedNotes
     public class ManufacturingNotesFormFactory5 : BaseNotesFormFactory
     {
         private static ManufacturingEnhancedNotes5Controller controller;
+
+        // A new factory is registered each time GP starts the add-in: its controller attaches to the note window anew
+        public ManufacturingNotesFormFactory5()
+        {
+            controller = null;
+        }
         
         protected override DexForm CreateDexForm(string name, DexWindowType windowType, Microsoft.Dexterity.Shell.FormFlags flags, WindowState windowState, System.Drawing.Size minClientSize, System.Drawing.Size clientSize, bool hResizeable, bool vResizeable, short productId, short formId, short windowId, bool modified)
         {
