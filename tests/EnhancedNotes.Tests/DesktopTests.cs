@@ -8,29 +8,15 @@ namespace EnhancedNotes.Tests
     /// <summary>The desktop jobs: the Enhanced Notes window the note-form factories make for Form_Note_1..5.</summary>
     public class DesktopTests
     {
-        private static Session Desktop(params string[] answers)
-        {
-            var gp = new Session(DexPlatforms.DesktopClient);
-            foreach (var a in answers) gp.Answers.Enqueue(a);
-            return gp;
-        }
-
-        private static string[] History(Session gp)
-        {
-            var shown = gp.Shown.Count;
-            gp.Run("history");
-            return gp.Shown.Skip(shown).ToArray();
-        }
-
         [Fact]
         public void AttachWithOptionsIsInTheHistoryWhenTheWindowOpensAgain()
         {
-            var gp = Desktop("ops@example.com", "", "OK");
+            var gp = Session.Desktop("ops@example.com", "", "OK");
             gp.Run("open 1 record 701 CUST701 Aaron Fitz", "type Credit hold lifted", "category Collections", "subcategory Payment Promise",
                 "email", "assign SALES MANAGER", "due 2099-03-01", "attach", "open 1 record 701 CUST701 Aaron Fitz");
 
             Assert.Contains(gp.Shown, s => s.Contains("Your message has been sent") && s.Contains("role Sales Manager"));
-            var line = History(gp).Single();
+            var line = gp.History().Single();
             Assert.Contains("Collections | Payment Promise | Credit hold lifted | ops@example.com", line);
             Assert.Contains("Jane Smith", line);
             Assert.Contains("Lesson User One", line);
@@ -39,7 +25,7 @@ namespace EnhancedNotes.Tests
         [Fact]
         public void RequiredCategoryRefusesTheAttachUntilOneIsChosen()
         {
-            var gp = Desktop("OK");
+            var gp = Session.Desktop("OK");
             var setup = Applications.EnhancedNotes.Tables.EnSetup;
             setup.GetFirst();
             setup.RequireCategory.Value = true;
@@ -47,27 +33,27 @@ namespace EnhancedNotes.Tests
 
             gp.Run("open 2 window Item Maintenance", "type Reorder point changed", "attach");
             Assert.Contains(gp.Shown, s => s.Contains("A category is required"));
-            Assert.Empty(History(gp));
+            Assert.Empty(gp.History());
 
             gp.Run("category Sales", "attach", "open 2 window Item Maintenance");
-            Assert.Contains("Sales |  | Reorder point changed", History(gp).Single());
+            Assert.Contains("Sales |  | Reorder point changed", gp.History().Single());
         }
 
         [Fact]
         public void PastDueDateAsksFirstAndNoStopsTheAttach()
         {
-            var gp = Desktop("No");
+            var gp = Session.Desktop("No");
             gp.Run("open 3 record 703 CUST703 Aaron Fitz", "type Overdue", "assign JANE", "due 2000-01-01", "attach");
 
             Assert.Contains(gp.Shown, s => s.Contains("is before today"));
-            Assert.Empty(History(gp));
+            Assert.Empty(gp.History());
             Assert.True(Applications.Dynamics.Forms.FormNote3.FormNote3.IsOpen);
         }
 
         [Fact]
         public void NoteChangedElsewhereIsRefused()
         {
-            var gp = Desktop("OK").Run("open 4 record 704 CUST704 Aaron Fitz", "type Mine");
+            var gp = Session.Desktop("OK").Run("open 4 record 704 CUST704 Aaron Fitz", "type Mine");
             Applications.Dynamics.Tables.SyRecordNotesMstr.NoteIndex.Value = 704;
             Applications.Dynamics.Tables.SyRecordNotesMstr.TextField.Value = "Theirs";
             Applications.Dynamics.Tables.SyRecordNotesMstr.Save();
@@ -81,23 +67,23 @@ namespace EnhancedNotes.Tests
         [Fact]
         public void EditAndDeleteALineAndClosingWhileEditingIsRefused()
         {
-            var gp = Desktop("OK", "OK", "Yes");
+            var gp = Session.Desktop("OK", "OK", "Yes");
             gp.Run("open 5 record 705 CUST705 Aaron Fitz", "type Frist call", "attach", "open 5 record 705 CUST705 Aaron Fitz",
                 "edit 1 First call", "close");
             Assert.Contains(gp.Shown, s => s.Contains("Save or cancel the edit"));
             Assert.True(Applications.Dynamics.Forms.FormNote5.FormNote5.IsOpen);
 
             gp.Run("save");
-            Assert.Contains("First call", History(gp).Single());
+            Assert.Contains("First call", gp.History().Single());
 
             gp.Run("remove 1");
-            Assert.Empty(History(gp));
+            Assert.Empty(gp.History());
         }
 
         [Fact]
         public void PrintPrintsTheReportAndHelpAsksForTheEnhancedNotesTopic()
         {
-            var gp = Desktop("OK", "OK");
+            var gp = Session.Desktop("OK", "OK");
             gp.Run("open 1 record 706 CUST706 Aaron Fitz", "type Printed", "attach", "open 1 record 706 CUST706 Aaron Fitz", "print", "help");
 
             Assert.Contains(gp.Shown, s => s.Contains("Printed") && s.Contains("CUST706"));

@@ -9,44 +9,8 @@ using Xunit;
 namespace EnhancedNotes.Tests
 {
     /// <summary>The desktop jobs of 003's ManufacturingNotesFormFactory1..5 and their controllers on Manufacturing's note windows, as 002's desktop start registers them.</summary>
-    public class MfgDesktopTests : IDisposable
+    public class MfgDesktopTests : ManufacturingFolder
     {
-        private readonly string directory = Directory.GetCurrentDirectory();
-
-        public MfgDesktopTests()
-        {
-            // GP's folder, where the desktop start looks for Application.Manufacturing.dll and EnhancedNotesMfg.dll
-            Directory.SetCurrentDirectory(Path.GetDirectoryName(Session.AddIns));
-        }
-
-        public void Dispose()
-        {
-            // the next session finds Manufacturing's note windows closed
-            for (var n = 1; n <= 5; n++)
-                MfgNotes.Window(n).Close();
-            Directory.SetCurrentDirectory(directory);
-        }
-
-        private static Session Desktop(params string[] answers)
-        {
-            var gp = new Session(DexPlatforms.DesktopClient);
-            foreach (var a in answers) gp.Answers.Enqueue(a);
-            return gp;
-        }
-
-        private static string[] History(Session gp)
-        {
-            var shown = gp.Shown.Count;
-            gp.Run("history");
-            return gp.Shown.Skip(shown).ToArray();
-        }
-
-        private static string MfgNoteText(decimal index)
-        {
-            Manufacturing.Tables.MfgNotes.NoteIndex.Value = index;
-            return Manufacturing.Tables.MfgNotes.Get() == TableError.NoError ? Manufacturing.Tables.MfgNotes.NoteText.Value : null;
-        }
-
         private static decimal NextIndex()
         {
             Manufacturing.Tables.MfgNotesNextIndex.GetFirst();
@@ -58,23 +22,23 @@ namespace EnhancedNotes.Tests
         {
             new Session().Run("mfg " + form + " " + (760 + form), "type Routing checked", "attach", "category Sales", "subcategory Quote", "ok");
 
-            var gp = Desktop().Run("mfg " + form + " " + (760 + form));
+            var gp = Session.Desktop().Run("mfg " + form + " " + (760 + form));
 
-            Assert.Contains("Sales | Quote | Routing checked", History(gp).Single());
+            Assert.Contains("Sales | Quote | Routing checked", gp.History().Single());
         }
 
         [Fact]
         public void AttachWithOptionsIsInTheHistoryOnReopenAndTheWebClientSeesTheSameLine()
         {
-            var gp = Desktop("ops@example.com", "", "OK");
+            var gp = Session.Desktop("ops@example.com", "", "OK");
             gp.Run("mfg 1 771", "type Check the routing", "category Collections", "subcategory Payment Promise",
                 "email", "assign SALES MANAGER", "due 2099-03-01", "attach", "mfg 1 771");
 
             Assert.Contains(gp.Shown, s => s.Contains("Your message has been sent") && s.Contains("role Sales Manager"));
-            var line = History(gp).Single();
+            var line = gp.History().Single();
             Assert.Contains("Collections | Payment Promise | Check the routing | ops@example.com", line);
             Assert.Contains("Jane Smith", line);
-            Assert.Equal("Check the routing", MfgNoteText(771));
+            Assert.Equal("Check the routing", NoteText(771));
 
             var web = new Session().Run("mfg 1 771");
             var note = XElement.Parse(web.Sent("LoadNotes").Last()).Elements("Note").Single();
@@ -84,31 +48,31 @@ namespace EnhancedNotes.Tests
         [Fact]
         public void OkWithAnEmptyNoteWarnsAndStops()
         {
-            var gp = Desktop().Run("mfg 2 772", "attach");
+            var gp = Session.Desktop().Run("mfg 2 772", "attach");
 
             Assert.Contains("Warning: There is no note text to attach. Type the note first.", gp.Shown);
             Assert.True(MfgNotes.Window(2).IsOpen);
-            Assert.Empty(History(gp));
-            Assert.Null(MfgNoteText(772));
+            Assert.Empty(gp.History());
+            Assert.Null(NoteText(772));
         }
 
         [Fact]
         public void TheFirstNoteOfARecordTakesTheNextIndexFromMfgNotesNextIndex()
         {
-            var gp = Desktop();
+            var gp = Session.Desktop();
             var index = NextIndex();
             gp.Run("mfg 3 0", "type First note", "attach");
 
             Assert.Equal(index + 1, NextIndex());
-            Assert.Equal("First note", MfgNoteText(index));
+            Assert.Equal("First note", NoteText(index));
             gp.Run("mfg 3 " + index);
-            Assert.Contains("First note", History(gp).Single());
+            Assert.Contains("First note", gp.History().Single());
         }
 
         [Fact]
         public void AnAttachRefusedForAPastDueDateKeepsTheNoteIndexForTheNextTry()
         {
-            var gp = Desktop("No", "Yes", "OK");
+            var gp = Session.Desktop("No", "Yes", "OK");
             var index = NextIndex();
             gp.Run("mfg 3 0", "type Overdue", "assign JANE", "due 2000-01-01", "attach");
             Assert.Contains(gp.Shown, s => s.Contains("is before today"));
@@ -116,13 +80,13 @@ namespace EnhancedNotes.Tests
 
             gp.Run("attach", "mfg 3 " + index);
             Assert.Equal(index + 1, NextIndex());
-            Assert.Contains("Overdue", History(gp).Single());
+            Assert.Contains("Overdue", gp.History().Single());
         }
 
         [Fact]
         public void PrintPrintsTheHistoryReportInsteadOfManufacturingsNote()
         {
-            var gp = Desktop().Run("mfg 5 775", "type Printed line", "attach", "mfg 5 775", "print");
+            var gp = Session.Desktop().Run("mfg 5 775", "type Printed line", "attach", "mfg 5 775", "print");
 
             Assert.Contains(gp.Shown, s => s.StartsWith("Enhanced Notes report: Manufacturing Note") && s.Contains("Printed line"));
             Assert.DoesNotContain(gp.Shown, s => s.StartsWith("Manufacturing note "));
@@ -131,10 +95,10 @@ namespace EnhancedNotes.Tests
         [Fact]
         public void ClosingClosesTheEnhancedNotesWindowWithManufacturingsWindow()
         {
-            var gp = Desktop().Run("mfg 4 774", "close");
+            var gp = Session.Desktop().Run("mfg 4 774", "close");
 
             Assert.False(MfgNotes.Window(4).IsOpen);
-            Assert.StartsWith("Not understood: history (the Enhanced Notes window is not open)", History(gp).Single());
+            Assert.StartsWith("Not understood: history (the Enhanced Notes window is not open)", gp.History().Single());
         }
     }
 }

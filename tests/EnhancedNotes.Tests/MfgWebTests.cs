@@ -9,39 +9,12 @@ using Applications = Microsoft.Dexterity.Applications;
 namespace EnhancedNotes.Tests
 {
     /// <summary>The web-client jobs of 003's GpAddInFormMfg1..5 on Manufacturing's note windows, loaded by 002's shims as GP creates them.</summary>
-    public class MfgWebTests : IDisposable
+    public class MfgWebTests : ManufacturingFolder
     {
-        private readonly string directory = Directory.GetCurrentDirectory();
-
-        public MfgWebTests()
-        {
-            // GP's folder, where the shims look for Application.Manufacturing.dll and EnhancedNotesMfg.dll
-            Directory.SetCurrentDirectory(Path.GetDirectoryName(Session.AddIns));
-        }
-
-        public void Dispose()
-        {
-            // the next session finds Manufacturing's note windows closed
-            for (var n = 1; n <= 5; n++)
-                MfgNotes.Window(n).Close();
-            Directory.SetCurrentDirectory(directory);
-        }
-
-        private static XElement[] Notes(Session gp)
-        {
-            return XElement.Parse(gp.Sent("LoadNotes").Last()).Elements("Note").ToArray();
-        }
-
         private static Session Attached(int form, int index, string text, params string[] options)
         {
             var gp = new Session().Run("mfg " + form + " " + index, "type " + text, "attach");
             return gp.Run(options).Run("ok");
-        }
-
-        private static string MfgNoteText(decimal index)
-        {
-            Manufacturing.Tables.MfgNotes.NoteIndex.Value = index;
-            return Manufacturing.Tables.MfgNotes.Get() == Microsoft.Dexterity.Bridge.TableError.NoError ? Manufacturing.Tables.MfgNotes.NoteText.Value : null;
         }
 
         [Theory, InlineData(1), InlineData(2), InlineData(3), InlineData(4), InlineData(5)]
@@ -60,15 +33,15 @@ namespace EnhancedNotes.Tests
             var gp = Attached(1, 711, "Check the routing", "category Sales", "subcategory Quote");
             gp.Run("mfg 1 711");
 
-            var note = Notes(gp).Single();
+            var note = gp.Notes().Single();
             Assert.Equal(new[] { "Check the routing", "Sales", "Quote", "sa", "-711" },
                 new[] { "NoteValue", "Category", "Subcategory", "UserName", "NoteIndex" }.Select(a => (string)note.Attribute(a)));
-            Assert.Equal("Check the routing", MfgNoteText(711));
-            Assert.Null(MfgNoteText(-711));
+            Assert.Equal("Check the routing", NoteText(711));
+            Assert.Null(NoteText(-711));
 
             // GP's own record note with the same index has a history of its own
             gp.Run("open 1 record 711 CUST711 Aaron Fitz");
-            Assert.Empty(Notes(gp));
+            Assert.Empty(gp.Notes());
         }
 
         [Fact]
@@ -79,11 +52,11 @@ namespace EnhancedNotes.Tests
             const string shim = "EnhancedNotes.GpAddInFormMfg3Shim";
 
             gp.Run("message " + shim + " CategoryChanged Sales");
-            Assert.Equal("Quote sent", (string)Notes(gp).Single().Attribute("NoteValue"));
+            Assert.Equal("Quote sent", (string)gp.Notes().Single().Attribute("NoteValue"));
             gp.Run("message " + shim + " SubcategoryChanged Sales,Follow-up");
-            Assert.Empty(Notes(gp));
+            Assert.Empty(gp.Notes());
             gp.Run("message " + shim + " SubcategoryChanged ,No Subcategory");
-            Assert.Equal("Called back", (string)Notes(gp).Single().Attribute("NoteValue"));
+            Assert.Equal("Called back", (string)gp.Notes().Single().Attribute("NoteValue"));
         }
 
         [Fact]
@@ -94,7 +67,7 @@ namespace EnhancedNotes.Tests
                 "message EnhancedNotes.GpAddInFormMfg5Shim SaveSingleNote <SaveSingleNote LineNumber=\"1\"><![CDATA[First draft]]></SaveSingleNote>",
                 "mfg 5 715");
 
-            var note = Notes(gp).Single();
+            var note = gp.Notes().Single();
             Assert.Equal("First draft", (string)note.Attribute("NoteValue"));
             Assert.Equal("JANE", (string)note.Attribute("ModifiedUserName"));
         }
@@ -113,7 +86,7 @@ namespace EnhancedNotes.Tests
 
             gp.Answers.Enqueue("Yes");
             gp.Run("message EnhancedNotes.GpAddInFormMfg2Shim DeleteSingleNote 1,,");
-            Assert.Empty(Notes(gp));
+            Assert.Empty(gp.Notes());
         }
 
         [Fact]
@@ -152,7 +125,7 @@ namespace EnhancedNotes.Tests
             var gp = Attached(2, 0, "No index yet");
             gp.Run("mfg 2 0");
 
-            var note = Notes(gp).Last();
+            var note = gp.Notes().Last();
             Assert.Equal("No index yet", (string)note.Attribute("NoteValue"));
             Assert.Equal("Manufacturing Note", (string)note.Attribute("NoteName"));
         }

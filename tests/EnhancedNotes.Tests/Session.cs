@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Xml.Linq;
 using Microsoft.Dexterity.Applications;
 using Microsoft.Dexterity.Applications.EnhancedNotesDictionary;
 using Microsoft.Dexterity.Bridge;
@@ -37,9 +38,57 @@ namespace EnhancedNotes.Tests
             return this;
         }
 
+        /// <summary>A desktop session whose user will answer these, in order.</summary>
+        public static Session Desktop(params string[] answers)
+        {
+            var gp = new Session(DexPlatforms.DesktopClient);
+            foreach (var a in answers) gp.Answers.Enqueue(a);
+            return gp;
+        }
+
+        /// <summary>The notes of the last history sent to the web client.</summary>
+        public XElement[] Notes()
+        {
+            return XElement.Parse(Sent("LoadNotes").Last()).Elements("Note").ToArray();
+        }
+
+        /// <summary>The lines of the desktop Enhanced Notes window's history.</summary>
+        public string[] History()
+        {
+            var shown = Shown.Count;
+            Run("history");
+            return Shown.Skip(shown).ToArray();
+        }
+
         public IEnumerable<string> Sent(string description)
         {
             return Client.Sent.Where(m => m.Description == description).Select(m => Encoding.UTF8.GetString(m.Data));
+        }
+    }
+
+    /// <summary>Manufacturing's tests run in GP's folder, where the add-ins look for Application.Manufacturing.dll and EnhancedNotesMfg.dll.</summary>
+    public abstract class ManufacturingFolder : System.IDisposable
+    {
+        private readonly string directory = Directory.GetCurrentDirectory();
+
+        protected ManufacturingFolder()
+        {
+            Directory.SetCurrentDirectory(Path.GetDirectoryName(Session.AddIns));
+        }
+
+        public void Dispose()
+        {
+            // the next session finds Manufacturing's note windows closed
+            for (var n = 1; n <= 5; n++)
+                MfgNotes.Window(n).Close();
+            Directory.SetCurrentDirectory(directory);
+        }
+
+        /// <summary>The text Manufacturing keeps for a note index, null when it keeps none.</summary>
+        public static string NoteText(decimal index)
+        {
+            Manufacturing.Tables.MfgNotes.NoteIndex.Value = index;
+            return Manufacturing.Tables.MfgNotes.Get() == TableError.NoError ? Manufacturing.Tables.MfgNotes.NoteText.Value : null;
         }
     }
 }

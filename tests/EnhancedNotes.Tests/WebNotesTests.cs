@@ -10,11 +10,6 @@ namespace EnhancedNotes.Tests
     /// <summary>The web-client jobs of 002's GPAddInForm1..5 on GP's note windows.</summary>
     public class WebNotesTests
     {
-        private static XElement[] Notes(Session gp)
-        {
-            return XElement.Parse(gp.Sent("LoadNotes").Last()).Elements("Note").ToArray();
-        }
-
         private static Session Attached(int form, int index, string text, params string[] options)
         {
             var gp = new Session().Run("open " + form + " record " + index + " CUST" + index + " Aaron Fitz", "type " + text, "attach");
@@ -35,7 +30,7 @@ namespace EnhancedNotes.Tests
             Assert.Contains("Promised payment Friday", File.ReadAllText(Directory.GetFiles(GpMail.Outbox).Single()));
 
             gp.Run("open 2 record 601 CUST601 Aaron Fitz");
-            var note = Notes(gp).Single();
+            var note = gp.Notes().Single();
             Assert.Equal("Promised payment Friday", (string)note.Attribute("NoteValue"));
             Assert.Equal(new[] { "Sales", "Quote", "2099-01-31", "sa" },
                 new[] { "Category", "Subcategory", "DueDate", "UserName" }.Select(a => (string)note.Attribute(a)));
@@ -52,8 +47,8 @@ namespace EnhancedNotes.Tests
                 gp.Client.Sent.Skip(gp.Client.Sent.Count - 4).Select(m => m.Description));
             Assert.Contains("<Category>Sales</Category>", gp.Sent("LoadCategories").Last());
             Assert.Contains("category=\"Sales\">Quote<", gp.Sent("LoadSubcategories").Last());
-            Assert.Equal("Check credit limit", (string)Notes(gp).Last().Attribute("NoteValue"));
-            Assert.Equal("Customer Maintenance", (string)Notes(gp).Last().Attribute("NoteName"));
+            Assert.Equal("Check credit limit", (string)gp.Notes().Last().Attribute("NoteValue"));
+            Assert.Equal("Customer Maintenance", (string)gp.Notes().Last().Attribute("NoteName"));
         }
 
         [Fact]
@@ -64,13 +59,13 @@ namespace EnhancedNotes.Tests
             const string form = "EnhancedNotes.GPAddInForm3";
 
             gp.Run("message " + form + " CategoryChanged Sales");
-            Assert.Equal("Quote sent", (string)Notes(gp).Single().Attribute("NoteValue"));
+            Assert.Equal("Quote sent", (string)gp.Notes().Single().Attribute("NoteValue"));
             gp.Run("message " + form + " CategoryChanged No Category");
-            Assert.Equal("Called back", (string)Notes(gp).Single().Attribute("NoteValue"));
+            Assert.Equal("Called back", (string)gp.Notes().Single().Attribute("NoteValue"));
             gp.Run("message " + form + " SubcategoryChanged Sales,Follow-up");
-            Assert.Empty(Notes(gp));
+            Assert.Empty(gp.Notes());
             gp.Run("message " + form + " SubcategoryChanged ,No Subcategory");
-            Assert.Equal("Called back", (string)Notes(gp).Single().Attribute("NoteValue"));
+            Assert.Equal("Called back", (string)gp.Notes().Single().Attribute("NoteValue"));
         }
 
         [Fact]
@@ -81,7 +76,7 @@ namespace EnhancedNotes.Tests
                 "message EnhancedNotes.GPAddInForm5 SaveSingleNote <SaveSingleNote LineNumber=\"1\"><![CDATA[First draft]]></SaveSingleNote>",
                 "open 5 record 605 CUST605 Aaron Fitz");
 
-            var note = Notes(gp).Single();
+            var note = gp.Notes().Single();
             Assert.Equal("First draft", (string)note.Attribute("NoteValue"));
             Assert.Equal("JANE", (string)note.Attribute("ModifiedUserName"));
             Assert.Equal(DateTime.Today.ToString("yyyy-MM-dd"), (string)note.Attribute("ModifiedDate"));
@@ -100,7 +95,7 @@ namespace EnhancedNotes.Tests
 
             gp.Answers.Enqueue("1");
             gp.Run("message EnhancedNotes.GPAddInForm1 DeleteSingleNote 1,,");
-            Assert.Empty(Notes(gp));
+            Assert.Empty(gp.Notes());
         }
 
         [Fact]
@@ -136,7 +131,7 @@ namespace EnhancedNotes.Tests
             var gp = Attached(1, 609, "Review terms", "assign SALES MANAGER");
             gp.Run("open 1 record 609 CUST609 Aaron Fitz");
 
-            Assert.Equal(new[] { "Jane Smith", "Lesson User One" }, Notes(gp).Single().Descendants("Task").Select(t => t.Value).OrderBy(t => t));
+            Assert.Equal(new[] { "Jane Smith", "Lesson User One" }, gp.Notes().Single().Descendants("Task").Select(t => t.Value).OrderBy(t => t));
             Assert.Contains(gp.Shown, s => s.Contains("role SALES MANAGER"));
         }
 
