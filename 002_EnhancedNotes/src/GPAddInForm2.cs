@@ -62,6 +62,7 @@ namespace EnhancedNotes
         private void ShowNotesHistory(object sender, System.EventArgs e)
         {
             categoryFilter = string.Empty;
+            subcategoryFilter = string.Empty;
             XmlDocument xDoc = new XmlDocument();
             XmlElement xDocElement = xDoc.CreateElement("OpenNoteHistory");
             xDoc.AppendChild(xDocElement);

@@ -256,6 +256,7 @@ namespace EnhancedNotes
 		void ShowNotesHistory(object sender, EventArgs e)
 		{
 			categoryFilter = string.Empty;
+			subcategoryFilter = string.Empty;
 
 			XmlDocument xmldoc = new XmlDocument();
 			XmlElement xmlnode = xmldoc.CreateElement("OpenNoteHistory");

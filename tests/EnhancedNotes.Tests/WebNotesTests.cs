@@ -66,6 +66,9 @@ namespace EnhancedNotes.Tests
             Assert.Empty(gp.Notes());
             gp.Run("message " + form + " SubcategoryChanged ,No Subcategory");
             Assert.Equal("Called back", (string)gp.Notes().Single().Attribute("NoteValue"));
+            // the next note window starts unfiltered
+            gp.Run("close", "open 3 record 603 CUST603 Aaron Fitz");
+            Assert.Equal(2, gp.Notes().Length);
         }
 
         [Fact]

@@ -73,6 +73,7 @@ namespace EnhancedNotes
         void ShowNotesHistory(object sender, EventArgs e)
         {
             categoryFilter = string.Empty;
+            subcategoryFilter = string.Empty;
             XmlDocument doc = new XmlDocument();
             XmlElement parent = doc.CreateElement("OpenNoteHistory");
             doc.AppendChild(parent);

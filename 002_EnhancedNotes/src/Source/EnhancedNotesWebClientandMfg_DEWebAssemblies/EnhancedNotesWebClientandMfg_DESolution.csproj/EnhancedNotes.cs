@@ -58,6 +58,7 @@ namespace EnhancedNotes
         private void ShowNotesHistory(object sender, EventArgs e)
         {
             categoryFilter = string.Empty;
+            subcategoryFilter = string.Empty;
             XmlDocument document = new XmlDocument();
             XmlElement root = document.CreateElement("OpenNoteHistory");
             document.AppendChild(root);

@@ -68,6 +68,7 @@ namespace EnhancedNotes
         {
             //Method to build soft popup and xml
             categoryFilter = String.Empty;
+            subcategoryFilter = String.Empty;
             var doc = new XmlDocument();
             var lastChild = doc.CreateElement("OpenNoteHistory");
             doc.AppendChild(lastChild);
