@@ -115,7 +115,12 @@ namespace EnhancedNotes
                 {
                     try
                     {
-                        MfgNotesNextIndex.ChangeFirst();
+                        if (MfgNotesNextIndex.ChangeFirst() != TableError.NoError)
+                        {
+                            ShowWarning.Invoke(Resources.NextNoteIndexError);
+                            e.Cancel = true;
+                            return;
+                        }
 
                         decimal index = MfgNotesNextIndex.MfgNoteIndex.Value;
 

@@ -67,6 +67,18 @@ namespace EnhancedNotes.Tests
             Assert.Equal("First note", NoteText(index));
             gp.Run("mfg 3 " + index);
             Assert.Contains("First note", gp.History().Single());
+
+            // without its next-index record the attach is refused, and OK tries again
+            var next = Manufacturing.Tables.MfgNotesNextIndex;
+            next.GetFirst();
+            next.Remove();
+            gp.Run("close", "mfg 3 0", "type Second note", "attach");
+            Assert.Contains("Warning: The next note index could not be read. Try again.", gp.Shown);
+            Assert.True(MfgNotes.Window(3).IsOpen);
+            next.MfgNoteIndex.Value = index + 1;
+            next.Save();
+            gp.Run("attach");
+            Assert.Equal("Second note", NoteText(index + 1));
         }
 
         [Fact]

@@ -57,6 +57,9 @@ namespace EnhancedNotes.Tests
             Assert.Empty(gp.Notes());
             gp.Run("message " + shim + " SubcategoryChanged ,No Subcategory");
             Assert.Equal("Called back", (string)gp.Notes().Single().Attribute("NoteValue"));
+            // the next note window starts unfiltered
+            gp.Run("close", "mfg 3 713");
+            Assert.Equal(2, gp.Notes().Length);
         }
 
         [Fact]

@@ -45,6 +45,7 @@ namespace EnhancedNotes
         private void ShowNotesHistory(object sender, EventArgs e)
         {
             categoryFilter = string.Empty;
+            subcategoryFilter = string.Empty;
 
             XmlDocument document = new XmlDocument();
             var root = document.CreateElement("OpenNoteHistory");

@@ -70,6 +70,7 @@ namespace EnhancedNotes
         private void ShowNotesHistory(object sender, EventArgs e)
         {
             categoryFilter = string.Empty;
+            subcategoryFilter = string.Empty;
             XmlDocument doc = new XmlDocument();
             XmlElement node = doc.CreateElement("OpenNoteHistory");
             doc.AppendChild(node);

@@ -77,6 +77,7 @@ namespace EnhancedNotes
         void ShowNotesHistory(object sender, EventArgs e)
         {
             categoryFilter = string.Empty;
+            subcategoryFilter = string.Empty;
 
             // Prepare the XML. Include the title of the note 
 			XmlDocument doc = new XmlDocument();

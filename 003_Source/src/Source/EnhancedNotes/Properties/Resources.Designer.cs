@@ -131,6 +131,12 @@ namespace EnhancedNotes.Properties {
             }
         }
         
+        internal static string NextNoteIndexError {
+            get {
+                return ResourceManager.GetString("NextNoteIndexError", resourceCulture);
+            }
+        }
+        
         internal static string NoteHistory_DeletePrompt {
             get {
                 return ResourceManager.GetString("NoteHistory_DeletePrompt", resourceCulture);

@@ -66,6 +66,7 @@ namespace EnhancedNotes
         private void ShowNotesHistory(object sender, EventArgs e)
         {
             categoryFilter = string.Empty;
+            subcategoryFilter = string.Empty;
 
             //open window stream and send it to the web client host
             System.Xml.XmlDocument xmlRoot = new System.Xml.XmlDocument();

@@ -62,6 +62,7 @@ namespace EnhancedNotes
         private void ShowNotesHistory(object sender, EventArgs e)
         {
             this.categoryFilter = string.Empty;
+            this.subcategoryFilter = string.Empty;
             XmlDocument doc = new XmlDocument();
             XmlElement rootElement = doc.CreateElement("OpenNoteHistory");
             doc.AppendChild(rootElement);

@@ -148,7 +148,12 @@ namespace EnhancedNotes
                 {
                     try
                     {
-                        Microsoft.Dexterity.Applications.Manufacturing.Tables.MfgNotesNextIndex.ChangeFirst();
+                        if (Microsoft.Dexterity.Applications.Manufacturing.Tables.MfgNotesNextIndex.ChangeFirst() != TableError.NoError)
+                        {
+                            Microsoft.Dexterity.Applications.EnhancedNotes.Procedures.ShowWarning.Invoke(EnhancedNotes.Properties.Resources.NextNoteIndexError);
+                            e.Cancel = true;
+                            return;
+                        }
                         decimal jValue = Microsoft.Dexterity.Applications.Manufacturing.Tables.MfgNotesNextIndex.MfgNoteIndex.Value;
                         NoteIndex.Value = jValue;
                         Microsoft.Dexterity.Applications.Manufacturing.Forms.MfgNotes5.NoteEntry.NoteIndex.Value = jValue;
