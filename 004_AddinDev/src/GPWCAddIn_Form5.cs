@@ -66,6 +66,7 @@ namespace EnhancedNotesWebClient
 				case "LoadSubcategories":
 					LoadSubcategories(messageText);
                     GetNoteWindow("Form_Note_5");
+                    notesHistory.SubcategoryChanged -= new NotesHistory.SubcategoryChangedEvent(notesHistory_SubcategoryChanged);
                     notesHistory.SubcategoryChanged += new NotesHistory.SubcategoryChangedEvent(notesHistory_SubcategoryChanged);
 					break;
 				case "LoadNotes":

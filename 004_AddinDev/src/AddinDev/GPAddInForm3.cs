@@ -54,6 +54,7 @@ namespace EnhancedNotesWebClient
                 case "LoadSubcategories":
                     LoadSubcategories(data);
                     GetNoteWindow("Form_Note_3");
+                    notesHistory.SubcategoryChanged -= new NotesHistory.SubcategoryChangedEvent(notesHistory_SubcategoryChanged);
                     notesHistory.SubcategoryChanged += new NotesHistory.SubcategoryChangedEvent(notesHistory_SubcategoryChanged);
                     break;
 

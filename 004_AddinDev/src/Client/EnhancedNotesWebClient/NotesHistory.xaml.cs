@@ -220,8 +220,10 @@ namespace EnhancedNotesWebClient
             if (spNotes.Children.Count == 0)
             {
                 Label lblNoNotes = new Label();
-                if (cmbCategoryFilter.IsEnabled)
+                if (cmbCategoryFilter.IsEnabled || cmbCategoryFilter.SelectedIndex > 0) //a category filtered out every note, though nh_DeleteNote disabled it
                 {
+                    cmbCategoryFilter.IsEnabled = true;
+                    cmbSubcategoryFilter.IsEnabled = cmbCategoryFilter.SelectedIndex > 1;
                     lblNoNotes.Content = "No note history for this record with category " + cmbCategoryFilter.SelectedItem.ToString();
                     if (cmbSubcategoryFilter.IsEnabled && cmbSubcategoryFilter.SelectedIndex > 0)
                         lblNoNotes.Content += "\nand a subcategory of " + cmbSubcategoryFilter.SelectedItem.ToString();

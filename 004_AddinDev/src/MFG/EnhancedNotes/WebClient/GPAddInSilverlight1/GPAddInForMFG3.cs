@@ -57,6 +57,7 @@ namespace EnhancedNotesWebClient
                 case "LoadSubcategories":
                     LoadSubcategories(xmlInput);
                     GetNoteWindow("Note_Entry");
+                    notesHistory.SubcategoryChanged -= new NotesHistory.SubcategoryChangedEvent(notesHistory_SubcategoryChanged);
                     notesHistory.SubcategoryChanged += new NotesHistory.SubcategoryChangedEvent(notesHistory_SubcategoryChanged);
                     return;
                 case "LoadNotes":

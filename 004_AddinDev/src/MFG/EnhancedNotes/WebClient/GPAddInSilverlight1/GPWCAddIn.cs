@@ -140,8 +140,11 @@ namespace EnhancedNotesWebClient
                     {
                         window = tmpWindow;
                         RepositionNotesHistory();
+                        window.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(window_PropertyChanged);
                         window.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(window_PropertyChanged);
+                        notesHistory.Moved -= new NotesHistory.MovedEvent(notesHistory_Moved);
                         notesHistory.Moved += new NotesHistory.MovedEvent(notesHistory_Moved);
+                        notesHistory.GotFocus -= new RoutedEventHandler(notesHistory_GotFocus);
                         notesHistory.GotFocus += new RoutedEventHandler(notesHistory_GotFocus);
                     }
                 }
