@@ -220,7 +220,7 @@ namespace EnhancedNotesWebClient
             if (spNotes.Children.Count == 0)
             {
                 Label lblNoNotes = new Label();
-                if (cmbCategoryFilter.IsEnabled || cmbCategoryFilter.SelectedIndex > 0) //a category filtered out every note, though nh_DeleteNote disabled it
+                if (cmbCategoryFilter.IsEnabled || cmbCategoryFilter.SelectedIndex > 0) //a category is chosen: name it, and undo nh_DeleteNote's disabling
                 {
                     cmbCategoryFilter.IsEnabled = true;
                     cmbSubcategoryFilter.IsEnabled = cmbCategoryFilter.SelectedIndex > 1;
