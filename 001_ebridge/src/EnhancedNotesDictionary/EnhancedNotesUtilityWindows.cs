@@ -1058,7 +1058,7 @@ namespace Microsoft.Dexterity.Applications.EnhancedNotesDictionary {
                 Field<string> OReplacedString = null;
                 args[0] = PrimitiveToArgument(OReplacedString);
                 args[1] = PrimitiveToArgument(Username);
-                WrappedScript.Invoke(args, 0);
+                WrappedScript.Invoke(args, InvokeOptions.None);
                 if (!(OReplacedString.IsAnchored)) {
                     OReplacedString.Value = ((string)(args[0].Value));
                 }
@@ -1216,7 +1216,7 @@ namespace Microsoft.Dexterity.Applications.EnhancedNotesDictionary {
                 Argument[] args = new Argument[1];
                 Field<bool> Ok = false;
                 args[0] = PrimitiveToArgument(Ok);
-                WrappedScript.Invoke(args, 0);
+                WrappedScript.Invoke(args, InvokeOptions.None);
                 if (!(Ok.IsAnchored)) {
                     Ok.Value = ((bool)(args[0].Value));
                 }
@@ -1366,7 +1366,7 @@ namespace Microsoft.Dexterity.Applications.EnhancedNotesDictionary {
                 Field<string> Xml = null;
                 args[0] = PrimitiveToArgument(Xml);
                 args[1] = PrimitiveToArgument(SecurityRoleId);
-                WrappedScript.Invoke(args, 0);
+                WrappedScript.Invoke(args, InvokeOptions.None);
                 if (!(Xml.IsAnchored)) {
                     Xml.Value = ((string)(args[0].Value));
                 }
@@ -1524,7 +1524,7 @@ namespace Microsoft.Dexterity.Applications.EnhancedNotesDictionary {
                 Argument[] args = new Argument[1];
                 Field<int> ItemData = 0;
                 args[0] = PrimitiveToArgument(ItemData);
-                WrappedScript.Invoke(args, 0);
+                WrappedScript.Invoke(args, InvokeOptions.None);
                 if (!(ItemData.IsAnchored)) {
                     ItemData.Value = ((int)(args[0].Value));
                 }
@@ -1674,7 +1674,7 @@ namespace Microsoft.Dexterity.Applications.EnhancedNotesDictionary {
                 Field<string> UserName = null;
                 args[0] = PrimitiveToArgument(UserName);
                 args[1] = PrimitiveToArgument(UserId);
-                WrappedScript.Invoke(args, 0);
+                WrappedScript.Invoke(args, InvokeOptions.None);
                 if (!(UserName.IsAnchored)) {
                     UserName.Value = ((string)(args[0].Value));
                 }
@@ -1833,7 +1833,7 @@ namespace Microsoft.Dexterity.Applications.EnhancedNotesDictionary {
                 Field<string> NoteTitle = null;
                 args[0] = PrimitiveToArgument(NoteTitle);
                 args[1] = PrimitiveToArgument(NoteNumber);
-                WrappedScript.Invoke(args, 0);
+                WrappedScript.Invoke(args, InvokeOptions.None);
                 if (!(NoteTitle.IsAnchored)) {
                     NoteTitle.Value = ((string)(args[0].Value));
                 }
