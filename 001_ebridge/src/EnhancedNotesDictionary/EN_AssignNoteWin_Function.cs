@@ -92,14 +92,14 @@ namespace Microsoft.Dexterity.Applications.EnhancedNotesDictionary {
         }
         
         public bool Invoke(string NoteName, string UserName, string OpenParms, string Category, string Subcategory, out int LineNumber) {
-            FieldReadOnly<string> f0 = ((FieldReadOnly<string>)(NoteName));
-            FieldReadOnly<string> f1 = ((FieldReadOnly<string>)(UserName));
-            FieldReadOnly<string> f2 = ((FieldReadOnly<string>)(OpenParms));
-            FieldReadOnly<string> f3 = ((FieldReadOnly<string>)(Category));
-            FieldReadOnly<string> f4 = ((FieldReadOnly<string>)(Subcategory));
-            Field<int> f5 = ((Field<int>)(0));
-            bool ret = this.Invoke(f0, f1, f2, f3, f4, ref f5);
-            LineNumber = ((int)(f5));
+            FieldReadOnly<string> NoteName_field = NoteName;
+            FieldReadOnly<string> UserName_field = UserName;
+            FieldReadOnly<string> OpenParms_field = OpenParms;
+            FieldReadOnly<string> Category_field = Category;
+            FieldReadOnly<string> Subcategory_field = Subcategory;
+            Field<int> LineNumber_field = 0;
+            bool ret = this.Invoke(NoteName_field, UserName_field, OpenParms_field, Category_field, Subcategory_field, ref LineNumber_field);
+            LineNumber = LineNumber_field;
             return ret;
         }
         
