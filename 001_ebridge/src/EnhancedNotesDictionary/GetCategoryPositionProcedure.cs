@@ -85,14 +85,14 @@ namespace Microsoft.Dexterity.Applications.EnhancedNotesDictionary {
         }
 
         public void Invoke(ref short PosLeft, ref short PosTop, ref short SzWidth, short FormId) {
-            global::Microsoft.Dexterity.Bridge.Field<short> tempRefParam = ((global::Microsoft.Dexterity.Bridge.Field<short>)(PosLeft));
-            global::Microsoft.Dexterity.Bridge.Field<short> tempRefParam1 = ((global::Microsoft.Dexterity.Bridge.Field<short>)(PosTop));
-            global::Microsoft.Dexterity.Bridge.Field<short> tempRefParam2 = ((global::Microsoft.Dexterity.Bridge.Field<short>)(SzWidth));
-            global::Microsoft.Dexterity.Bridge.FieldReadOnly<short> tempRefParam3 = ((global::Microsoft.Dexterity.Bridge.FieldReadOnly<short>)(FormId));
-            this.Invoke(ref tempRefParam, ref tempRefParam1, ref tempRefParam2, tempRefParam3);
-            PosLeft = ((short)(tempRefParam));
-            PosTop = ((short)(tempRefParam1));
-            SzWidth = ((short)(tempRefParam2));
+            global::Microsoft.Dexterity.Bridge.Field<short> PosLeft_Field = PosLeft;
+            global::Microsoft.Dexterity.Bridge.Field<short> PosTop_Field = PosTop;
+            global::Microsoft.Dexterity.Bridge.Field<short> SzWidth_Field = SzWidth;
+            global::Microsoft.Dexterity.Bridge.FieldReadOnly<short> FormId_Field = FormId;
+            this.Invoke(ref PosLeft_Field, ref PosTop_Field, ref SzWidth_Field, FormId_Field);
+            PosLeft = PosLeft_Field;
+            PosTop = PosTop_Field;
+            SzWidth = SzWidth_Field;
         }
         
         public class InvokeEventArgs : global::Microsoft.Dexterity.Bridge.ProcedureEventArgs {
