@@ -68,7 +68,7 @@ namespace Microsoft.Dexterity.Applications.EnhancedNotesDictionary {
 
         public void Invoke(SyRecordNotesMstrTable SyRecordNotesMstr) {
             global::Microsoft.Dexterity.Bridge.Argument[] arguments = new global::Microsoft.Dexterity.Bridge.Argument[1];
-            arguments[0] = global::Microsoft.Dexterity.Bridge.Table.ToArgument(((global::Microsoft.Dexterity.Bridge.TableProxy)(SyRecordNotesMstr)));
+            arguments[0] = global::Microsoft.Dexterity.Bridge.Table.ToArgument(SyRecordNotesMstr);
             this.WrappedScript.Invoke(arguments, global::Microsoft.Dexterity.Bridge.InvokeOptions.Optimized);
         }
         
