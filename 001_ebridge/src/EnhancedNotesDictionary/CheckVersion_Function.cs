@@ -73,7 +73,7 @@ namespace Microsoft.Dexterity.Applications.EnhancedNotesDictionary {
         
         public short Invoke() {
             Argument[] args = new Argument[1];
-            Field<short> ret = ((Field<short>)((short)(0)));
+            Field<short> ret = 0;
             args[0] = base.PrimitiveToArgument(ret);
             this.WrappedScript.Invoke(args, InvokeOptions.None);
             if ((ret.IsAnchored == false)) {

@@ -73,7 +73,7 @@ namespace Microsoft.Dexterity.Applications.EnhancedNotesDictionary {
         
         public bool Invoke(FieldReadOnly<string> NoteName, FieldReadOnly<string> UserName, FieldReadOnly<string> OpenParms, FieldReadOnly<string> Category, FieldReadOnly<string> Subcategory, ref Field<int> LineNumber) {
             Argument[] args = new Argument[7];
-            Field<bool> ret = ((Field<bool>)(false));
+            Field<bool> ret = false;
             args[0] = base.PrimitiveToArgument(ret);
             args[1] = base.PrimitiveToArgument(NoteName);
             args[2] = base.PrimitiveToArgument(UserName);

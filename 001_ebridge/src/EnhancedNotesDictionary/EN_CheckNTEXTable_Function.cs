@@ -73,7 +73,7 @@ namespace Microsoft.Dexterity.Applications.EnhancedNotesDictionary {
         
         public bool Invoke() {
             Argument[] args = new Argument[1];
-            Field<bool> ret = ((Field<bool>)(false));
+            Field<bool> ret = false;
             args[0] = base.PrimitiveToArgument(ret);
             this.WrappedScript.Invoke(args, InvokeOptions.None);
             if ((ret.IsAnchored == false)) {

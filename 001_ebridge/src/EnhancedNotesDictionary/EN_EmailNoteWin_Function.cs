@@ -73,7 +73,7 @@ namespace Microsoft.Dexterity.Applications.EnhancedNotesDictionary {
         
         public string Invoke(FieldReadOnly<string> Subject, FieldReadOnly<string> NoteName, FieldReadOnly<int> LineSequence, FieldReadOnly<System.DateTime> DueDate) {
             Argument[] args = new Argument[5];
-            Field<string> ret = ((Field<string>)(null));
+            Field<string> ret = null;
             args[0] = base.PrimitiveToArgument(ret);
             args[1] = base.PrimitiveToArgument(Subject);
             args[2] = base.PrimitiveToArgument(NoteName);
