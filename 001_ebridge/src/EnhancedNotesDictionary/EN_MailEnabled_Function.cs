@@ -147,7 +147,7 @@ namespace Microsoft.Dexterity.Applications.EnhancedNotesDictionary
             {
                 returnValue.Value = ((bool)(args[0].Value));
             }
-            return ((bool)(returnValue));
+            return returnValue;
         }
         
         /// <summary>
