@@ -6,7 +6,7 @@ namespace Microsoft.Dexterity.Applications.EnhancedNotesDictionary
     
     
     /// <summary>
-    /// LngTtlThis procedure is called from user defined menu items.@n It is used to open a note with one of the user defined menu selections.
+    /// This procedure is called from user defined menu items.@n It is used to open a note with one of the user defined menu selections.
     /// </summary>
     public class EnhancedNotesIcOpenNoteProcedure : ProcedureBase
     {
