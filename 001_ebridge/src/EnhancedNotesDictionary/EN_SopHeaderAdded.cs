@@ -95,9 +95,7 @@ namespace Microsoft.Dexterity.Applications.EnhancedNotesDictionary {
         public Dictionary<string, string> UserProperties {
             get {
                 if ((this.userProperties == null)) {
-                    Dictionary<string, string> _userProperties = new Dictionary<string, string>();
-
-                    this.userProperties = _userProperties;
+                    this.userProperties = new Dictionary<string, string>();
                 }
                 return this.userProperties;
             }

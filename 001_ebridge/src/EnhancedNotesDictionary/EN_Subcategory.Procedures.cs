@@ -130,8 +130,7 @@ namespace Microsoft.Dexterity.Applications {
                 private Dictionary<string,string> userProperties;
                 public Dictionary<string,string> UserProperties { get {
                     if(userProperties == null) {
-                        Dictionary<string,string> m = new Dictionary<string,string>();
-                        userProperties = m;
+                        userProperties = new Dictionary<string,string>();
                     }
                     return userProperties;
                 } }

@@ -27,8 +27,7 @@ namespace Microsoft.Dexterity.Applications.EnhancedNotesDictionary {
 		public System.Collections.Generic.Dictionary<string, string> UserProperties {
 			get {
 				if (userProperties == null) {
-					System.Collections.Generic.Dictionary<string, string> _ = new System.Collections.Generic.Dictionary<string, string>();
-					userProperties = _;
+					userProperties = new System.Collections.Generic.Dictionary<string, string>();
 				}
 				return userProperties;
 			}

@@ -45,8 +45,7 @@ namespace Microsoft.Dexterity.Applications.EnhancedNotesDictionary {
         public System.Collections.Generic.Dictionary<string, string> UserProperties {
             get {
                 if ((this.userProperties == null)) {
-                    System.Collections.Generic.Dictionary<string, string> d = new System.Collections.Generic.Dictionary<string, string>();
-                    this.userProperties = d;
+                    this.userProperties = new System.Collections.Generic.Dictionary<string, string>();
                 }
                 return this.userProperties;
             }

@@ -1020,8 +1020,7 @@ namespace Microsoft.Dexterity.Applications.EnhancedNotesDictionary {
             public Dictionary<string, string> UserProperties {
                 get {
                     if ((this.userProperties == null)) {
-                        Dictionary<string, string> temp = new Dictionary<string, string>();
-                        this.userProperties = temp;
+                        this.userProperties = new Dictionary<string, string>();
                     }
                     return this.userProperties;
                 }
@@ -1179,8 +1178,7 @@ namespace Microsoft.Dexterity.Applications.EnhancedNotesDictionary {
             public Dictionary<string, string> UserProperties {
                 get {
                     if ((this.userProperties == null)) {
-                        Dictionary<string, string> temp = new Dictionary<string, string>();
-                        this.userProperties = temp;
+                        this.userProperties = new Dictionary<string, string>();
                     }
                     return this.userProperties;
                 }
@@ -1328,8 +1326,7 @@ namespace Microsoft.Dexterity.Applications.EnhancedNotesDictionary {
             public Dictionary<string, string> UserProperties {
                 get {
                     if ((this.userProperties == null)) {
-                        Dictionary<string, string> temp = new Dictionary<string, string>();
-                        this.userProperties = temp;
+                        this.userProperties = new Dictionary<string, string>();
                     }
                     return this.userProperties;
                 }
@@ -1487,8 +1484,7 @@ namespace Microsoft.Dexterity.Applications.EnhancedNotesDictionary {
             public Dictionary<string, string> UserProperties {
                 get {
                     if ((this.userProperties == null)) {
-                        Dictionary<string, string> temp = new Dictionary<string, string>();
-                        this.userProperties = temp;
+                        this.userProperties = new Dictionary<string, string>();
                     }
                     return this.userProperties;
                 }
@@ -1636,8 +1632,7 @@ namespace Microsoft.Dexterity.Applications.EnhancedNotesDictionary {
             public Dictionary<string, string> UserProperties {
                 get {
                     if ((this.userProperties == null)) {
-                        Dictionary<string, string> temp = new Dictionary<string, string>();
-                        this.userProperties = temp;
+                        this.userProperties = new Dictionary<string, string>();
                     }
                     return this.userProperties;
                 }
@@ -1795,8 +1790,7 @@ namespace Microsoft.Dexterity.Applications.EnhancedNotesDictionary {
             public Dictionary<string, string> UserProperties {
                 get {
                     if ((this.userProperties == null)) {
-                        Dictionary<string, string> temp = new Dictionary<string, string>();
-                        this.userProperties = temp;
+                        this.userProperties = new Dictionary<string, string>();
                     }
                     return this.userProperties;
                 }

@@ -67,8 +67,7 @@ namespace Microsoft.Dexterity.Applications.EnhancedNotesDictionary {
         public System.Collections.Generic.Dictionary<string, string> UserProperties {
             get {
                 if ((userProperties == null)) {
-                    System.Collections.Generic.Dictionary<string, string> dictionary = new System.Collections.Generic.Dictionary<string, string>();
-                    userProperties = dictionary;
+                    userProperties = new System.Collections.Generic.Dictionary<string, string>();
                 }
                 return userProperties;
             }
@@ -181,8 +180,7 @@ namespace Microsoft.Dexterity.Applications.EnhancedNotesDictionary {
         public System.Collections.Generic.Dictionary<string, string> UserProperties {
             get {
                 if ((userProperties == null)) {
-                    System.Collections.Generic.Dictionary<string, string> dictionary = new System.Collections.Generic.Dictionary<string, string>();
-                    userProperties = dictionary;
+                    userProperties = new System.Collections.Generic.Dictionary<string, string>();
                 }
                 return userProperties;
             }
@@ -295,8 +293,7 @@ namespace Microsoft.Dexterity.Applications.EnhancedNotesDictionary {
         public System.Collections.Generic.Dictionary<string, string> UserProperties {
             get {
                 if ((userProperties == null)) {
-                    System.Collections.Generic.Dictionary<string, string> dictionary = new System.Collections.Generic.Dictionary<string, string>();
-                    userProperties = dictionary;
+                    userProperties = new System.Collections.Generic.Dictionary<string, string>();
                 }
                 return userProperties;
             }
@@ -419,8 +416,7 @@ namespace Microsoft.Dexterity.Applications.EnhancedNotesDictionary {
         public System.Collections.Generic.Dictionary<string, string> UserProperties {
             get {
                 if ((userProperties == null)) {
-                    System.Collections.Generic.Dictionary<string, string> dictionary = new System.Collections.Generic.Dictionary<string, string>();
-                    userProperties = dictionary;
+                    userProperties = new System.Collections.Generic.Dictionary<string, string>();
                 }
                 return userProperties;
             }
@@ -533,8 +529,7 @@ namespace Microsoft.Dexterity.Applications.EnhancedNotesDictionary {
         public System.Collections.Generic.Dictionary<string, string> UserProperties {
             get {
                 if ((userProperties == null)) {
-                    System.Collections.Generic.Dictionary<string, string> dictionary = new System.Collections.Generic.Dictionary<string, string>();
-                    userProperties = dictionary;
+                    userProperties = new System.Collections.Generic.Dictionary<string, string>();
                 }
                 return userProperties;
             }
@@ -677,8 +672,7 @@ namespace Microsoft.Dexterity.Applications.EnhancedNotesDictionary {
         public System.Collections.Generic.Dictionary<string, string> UserProperties {
             get {
                 if ((userProperties == null)) {
-                    System.Collections.Generic.Dictionary<string, string> dictionary = new System.Collections.Generic.Dictionary<string, string>();
-                    userProperties = dictionary;
+                    userProperties = new System.Collections.Generic.Dictionary<string, string>();
                 }
                 return userProperties;
             }
@@ -791,8 +785,7 @@ namespace Microsoft.Dexterity.Applications.EnhancedNotesDictionary {
         public System.Collections.Generic.Dictionary<string, string> UserProperties {
             get {
                 if ((userProperties == null)) {
-                    System.Collections.Generic.Dictionary<string, string> dictionary = new System.Collections.Generic.Dictionary<string, string>();
-                    userProperties = dictionary;
+                    userProperties = new System.Collections.Generic.Dictionary<string, string>();
                 }
                 return userProperties;
             }
@@ -1025,8 +1018,7 @@ namespace Microsoft.Dexterity.Applications.EnhancedNotesDictionary {
         public System.Collections.Generic.Dictionary<string, string> UserProperties {
             get {
                 if ((userProperties == null)) {
-                    System.Collections.Generic.Dictionary<string, string> dictionary = new System.Collections.Generic.Dictionary<string, string>();
-                    userProperties = dictionary;
+                    userProperties = new System.Collections.Generic.Dictionary<string, string>();
                 }
                 return userProperties;
             }

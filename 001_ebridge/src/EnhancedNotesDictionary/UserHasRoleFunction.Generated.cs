@@ -96,9 +96,7 @@ namespace Microsoft.Dexterity.Applications.EnhancedNotesDictionary {
 		public System.Collections.Generic.Dictionary<System.String, System.String> UserProperties {
 			get {
 				if (this.userProperties == null) {
-					System.Collections.Generic.Dictionary<System.String, System.String> __dictionary
-						 = new System.Collections.Generic.Dictionary<System.String, System.String>();
-					this.userProperties = __dictionary;
+					this.userProperties = new System.Collections.Generic.Dictionary<System.String, System.String>();
 				}
 				return this.userProperties;
 			}

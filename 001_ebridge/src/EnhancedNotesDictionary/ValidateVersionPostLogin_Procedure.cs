@@ -99,8 +99,7 @@ namespace Microsoft.Dexterity.Applications.EnhancedNotesDictionary
             {
                 if ((this.userProperties == null))
                 {
-                    Dictionary<string, string> temp = new Dictionary<string, string>();
-                    this.userProperties = temp;
+                    this.userProperties = new Dictionary<string, string>();
                 }
                 return this.userProperties;
             }
