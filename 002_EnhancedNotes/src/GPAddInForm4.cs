@@ -14,12 +14,12 @@ namespace EnhancedNotes
     {
         #region IDexterityAddIn Members
 
-        private AttachState p;
+        private AttachState attachState;
         private readonly string TARGET = "EnhancedNotesWebClient.GPWCAddInForm4";
         public AttachState AttachState
         { 
-            get { return p; } 
-            set { p = value; } 
+            get { return attachState; } 
+            set { attachState = value; } 
         }
 
 		#region Initialize()

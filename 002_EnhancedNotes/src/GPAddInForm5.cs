@@ -13,8 +13,8 @@ namespace EnhancedNotes
     public partial class GPAddInForm5 : EnhancedNotesAddIn, IDexterityAddIn, IWCCustomMessagingAddIn
     {
         private readonly string TARGET = "EnhancedNotesWebClient.GPWCAddInForm5";
-        private AttachState q;
-        public AttachState AttachState { get => q; set => q = value; }
+        private AttachState attachState;
+        public AttachState AttachState { get => attachState; set => attachState = value; }
 
         public void Initialize()
         {
