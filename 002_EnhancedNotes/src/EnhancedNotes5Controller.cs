@@ -50,21 +50,21 @@ namespace EnhancedNotes
             //When returning from Lookup window, LocalDummyWin PreValidateAfter is fired, copying back all values            
             wrapper.LoadControlValues();
             bool isNoteAdded = false;
-            bool isSecondNote = false;
+            bool clearNote = false;
             if (NoteIndex.Value != 0)
             {
                 isNoteAdded = wrapper.AddEnhancedRecordNotes(NoteIndex.Value);
-                EnCheckLastNote.Invoke(NoteIndex.Value, out isSecondNote);
+                EnCheckLastNote.Invoke(NoteIndex.Value, out clearNote);
             }
             else
             {
                 isNoteAdded = wrapper.AddEnhancedWindowNotes(NoteName.Value);
-                EnCheckLastNoteWin.Invoke(NoteName.Value, out isSecondNote);
+                EnCheckLastNoteWin.Invoke(NoteName.Value, out clearNote);
             }
 
             initialNoteText = TextField.Value;
 
-            if (isSecondNote) { TextField.Clear(); WindowProxy.IsChanged = false; }
+            if (clearNote) { TextField.Clear(); WindowProxy.IsChanged = false; }
 
             cmdFormId = 0;
             cmdId = 0;

@@ -98,22 +98,22 @@ namespace EnhancedNotes
                 return;
             }
 
-            bool NoteExistence = false;
+            bool clearNote = false;
 
             AttachState = AttachState.start;
 
             if (NoteIndex.Value != 0)
             {
-                EnhancedNotesApp.Procedures.EnCheckLastNote.Invoke(NoteIndex.Value, out NoteExistence);
+                EnhancedNotesApp.Procedures.EnCheckLastNote.Invoke(NoteIndex.Value, out clearNote);
             }
             else
             {
-                EnhancedNotesApp.Procedures.EnCheckLastNoteWin.Invoke(NoteId.Value, out NoteExistence);
+                EnhancedNotesApp.Procedures.EnCheckLastNoteWin.Invoke(NoteId.Value, out clearNote);
             }
 
             initialNoteText = Dynamics.Forms.FormNote2.FormNote2.TextField.Value;
 
-            if (NoteExistence)
+            if (clearNote)
             {
                 Dynamics.Forms.FormNote2.FormNote2.TextField.Clear();
                 Dynamics.Forms.FormNote2.FormNote2.IsChanged = false;

@@ -105,18 +105,18 @@ namespace EnhancedNotes
         {
             if (!CanLaunch)
                 return;
-            bool noNote = false;
+            bool clearNote = false;
             this.AttachState = AttachState.start;
             if (NoteIndex.Value != 0)
             {
-                EnNotes.Procedures.EnCheckLastNote.Invoke(this.NoteIndex.Value, out noNote);
+                EnNotes.Procedures.EnCheckLastNote.Invoke(this.NoteIndex.Value, out clearNote);
             }
             else
             {
-                EnNotes.Procedures.EnCheckLastNoteWin.Invoke(this.NoteId.Value, out noNote);
+                EnNotes.Procedures.EnCheckLastNoteWin.Invoke(this.NoteId.Value, out clearNote);
             }
             initialNoteText = Dynamics.Forms.FormNote3.FormNote3.TextField.Value;
-            if (noNote)
+            if (clearNote)
             {
                 Dynamics.Forms.FormNote3.FormNote3.TextField.Clear();
                 Dynamics.Forms.FormNote3.FormNote3.IsChanged = false;

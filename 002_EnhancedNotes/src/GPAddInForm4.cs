@@ -65,24 +65,24 @@ namespace EnhancedNotes
 		{
 			if(!CanLaunch) return;
 
-			bool newNote = false;
+			bool clearNote = false;
 
             this.AttachState = AttachState.start;
 
 			if (NoteIndex.Value != 0)
 			{
 				//case where the note is associated with something.
-				EnhancedNotesApp.Procedures.EnCheckLastNote.Invoke(NoteIndex.Value, out newNote);
+				EnhancedNotesApp.Procedures.EnCheckLastNote.Invoke(NoteIndex.Value, out clearNote);
 
 			}
 			else
 			{
-				EnhancedNotesApp.Procedures.EnCheckLastNoteWin.Invoke(NoteId.Value, out newNote);
+				EnhancedNotesApp.Procedures.EnCheckLastNoteWin.Invoke(NoteId.Value, out clearNote);
 			}
 
 			initialNoteText = Dynamics.Forms.FormNote4.FormNote4.TextField.Value;
 
-			if (newNote)
+			if (clearNote)
 			{
 				Dynamics.Forms.FormNote4.FormNote4.TextField.Clear();
 				Dynamics.Forms.FormNote4.FormNote4.IsChanged = false;

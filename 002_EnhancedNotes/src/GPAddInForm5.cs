@@ -83,18 +83,18 @@ namespace EnhancedNotes
         {
             if (!CanLaunch) return;
 
-            bool flag = false;
+            bool clearNote = false;
             this.AttachState = AttachState.start;
             if (NoteIndex.Value != 0)
             {
-                Microsoft.Dexterity.Applications.EnhancedNotes.Procedures.EnCheckLastNote.Invoke(NoteIndex.Value, out flag);
+                Microsoft.Dexterity.Applications.EnhancedNotes.Procedures.EnCheckLastNote.Invoke(NoteIndex.Value, out clearNote);
             }
             else
             {
-                Microsoft.Dexterity.Applications.EnhancedNotes.Procedures.EnCheckLastNoteWin.Invoke(NoteId.Value, out flag);
+                Microsoft.Dexterity.Applications.EnhancedNotes.Procedures.EnCheckLastNoteWin.Invoke(NoteId.Value, out clearNote);
             }
             initialNoteText = Microsoft.Dexterity.Applications.Dynamics.Forms.FormNote5.FormNote5.TextField.Value;
-            if (flag)
+            if (clearNote)
             {
                 Microsoft.Dexterity.Applications.Dynamics.Forms.FormNote5.FormNote5.TextField.Clear();
                 Microsoft.Dexterity.Applications.Dynamics.Forms.FormNote5.FormNote5.IsChanged = false;
