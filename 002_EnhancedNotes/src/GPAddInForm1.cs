@@ -336,9 +336,9 @@ namespace EnhancedNotes
                     var doc = new XmlDocument();
                     doc.LoadXml(messageText);
                     var node = doc.LastChild as XmlElement;
-                    var rawls = node.Attributes["LineNumber"].Value;
+                    var lineNumberText = node.Attributes["LineNumber"].Value;
 
-                    var li = Int32.Parse(rawls);
+                    var lineItemSequence = Int32.Parse(lineNumberText);
                     var aCData = node.LastChild as XmlCDataSection;
                     var change = aCData.InnerText;
 
@@ -346,7 +346,7 @@ namespace EnhancedNotes
                     {
                         Applications.EnhancedNotes.Forms.EnUtilityWindows.Open();
                         Applications.EnhancedNotes.Forms.EnUtilityWindows.EnUpdateNote.NoteIndex.Value = NoteIndex.Value;
-                        Applications.EnhancedNotes.Forms.EnUtilityWindows.EnUpdateNote.LineItemSequence.Value = li;
+                        Applications.EnhancedNotes.Forms.EnUtilityWindows.EnUpdateNote.LineItemSequence.Value = lineItemSequence;
                         Applications.EnhancedNotes.Forms.EnUtilityWindows.EnUpdateNote.TextField.Value = change;
                         Applications.EnhancedNotes.Forms.EnUtilityWindows.EnUpdateNote.UserName.Value = Dynamics.Globals.UserName.Value;
                         Applications.EnhancedNotes.Forms.EnUtilityWindows.EnUpdateNote.LocalBtnSave.RunValidate();
@@ -356,7 +356,7 @@ namespace EnhancedNotes
                     {
                         Applications.EnhancedNotes.Forms.EnUtilityWindows.Open();
                         Applications.EnhancedNotes.Forms.EnUtilityWindows.EnUpdateNote.NoteName.Value = NoteId.Value;
-                        Applications.EnhancedNotes.Forms.EnUtilityWindows.EnUpdateNote.LineItemSequence.Value = li;
+                        Applications.EnhancedNotes.Forms.EnUtilityWindows.EnUpdateNote.LineItemSequence.Value = lineItemSequence;
                         Applications.EnhancedNotes.Forms.EnUtilityWindows.EnUpdateNote.TextField.Value = change;
                         Applications.EnhancedNotes.Forms.EnUtilityWindows.EnUpdateNote.UserName.Value = Dynamics.Globals.UserName.Value;
                         Applications.EnhancedNotes.Forms.EnUtilityWindows.EnUpdateNote.LocalBtnSaveWin.RunValidate();

@@ -344,7 +344,7 @@ namespace EnhancedNotes
                     doc.LoadXml(data);
                     XmlElement xmlDocElement = doc.LastChild as XmlElement;
 
-                    Int32 LineNumber1 = Int32.Parse(xmlDocElement.Attributes["LineNumber"].Value);
+                    Int32 lineItemSequence = Int32.Parse(xmlDocElement.Attributes["LineNumber"].Value);
                     XmlCDataSection pCDataSec = xmlDocElement.LastChild as XmlCDataSection;
                     string pData = pCDataSec.InnerText;
                     if (NoteIndex.Value != 0)
@@ -352,7 +352,7 @@ namespace EnhancedNotes
 
                         EnhancedNotesApp.Forms.EnUtilityWindows.Open();
                         EnhancedNotesApp.Forms.EnUtilityWindows.EnUpdateNote.NoteIndex.Value = NoteIndex.Value;
-                        EnhancedNotesApp.Forms.EnUtilityWindows.EnUpdateNote.LineItemSequence.Value = LineNumber1;
+                        EnhancedNotesApp.Forms.EnUtilityWindows.EnUpdateNote.LineItemSequence.Value = lineItemSequence;
                         EnhancedNotesApp.Forms.EnUtilityWindows.EnUpdateNote.TextField.Value = pData;
                         EnhancedNotesApp.Forms.EnUtilityWindows.EnUpdateNote.UserName.Value = Dynamics.Globals.UserName.Value;
 
@@ -364,7 +364,7 @@ namespace EnhancedNotes
 
                         EnhancedNotesApp.Forms.EnUtilityWindows.Open();
                         EnhancedNotesApp.Forms.EnUtilityWindows.EnUpdateNote.NoteName.Value = NoteId.Value;
-                        EnhancedNotesApp.Forms.EnUtilityWindows.EnUpdateNote.LineItemSequence.Value = LineNumber1;
+                        EnhancedNotesApp.Forms.EnUtilityWindows.EnUpdateNote.LineItemSequence.Value = lineItemSequence;
                         EnhancedNotesApp.Forms.EnUtilityWindows.EnUpdateNote.TextField.Value = pData;
                         EnhancedNotesApp.Forms.EnUtilityWindows.EnUpdateNote.UserName.Value = Dynamics.Globals.UserName.Value;
 

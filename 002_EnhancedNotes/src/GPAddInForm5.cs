@@ -265,7 +265,7 @@ namespace EnhancedNotes
                     document.XmlResolver = null;
                     document.LoadXml(messageText);
                     XmlElement element = document.LastChild as XmlElement;
-                    int lineNumber1 = int.Parse(element.Attributes["LineNumber"].Value);
+                    int lineItemSequence = int.Parse(element.Attributes["LineNumber"].Value);
                     XmlCDataSection cdataSection = element.LastChild as XmlCDataSection;
                     string text = cdataSection.InnerText;
 
@@ -273,7 +273,7 @@ namespace EnhancedNotes
                     {
                         Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.Open();
                         Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.EnUpdateNote.NoteIndex.Value = NoteIndex.Value;
-                        Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.EnUpdateNote.LineItemSequence.Value = lineNumber1;
+                        Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.EnUpdateNote.LineItemSequence.Value = lineItemSequence;
                         Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.EnUpdateNote.TextField.Value = text;
                         Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.EnUpdateNote.UserName.Value = Microsoft.Dexterity.Applications.Dynamics.Globals.UserName.Value;
 
@@ -284,7 +284,7 @@ namespace EnhancedNotes
                     {
                         Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.Open();
                         Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.EnUpdateNote.NoteName.Value = NoteId.Value;
-                        Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.EnUpdateNote.LineItemSequence.Value = lineNumber1;
+                        Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.EnUpdateNote.LineItemSequence.Value = lineItemSequence;
                         Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.EnUpdateNote.TextField.Value = text;
                         Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.EnUpdateNote.UserName.Value = Microsoft.Dexterity.Applications.Dynamics.Globals.UserName.Value;
                         Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.EnUpdateNote.LocalBtnSaveWin.RunValidate();
