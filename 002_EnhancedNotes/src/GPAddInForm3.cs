@@ -300,10 +300,10 @@ namespace EnhancedNotes
                 case "SaveSingleNote":
                     var doc = new XmlDocument();
                     doc.LoadXml(message);
-                    var parent1 = doc.LastChild as XmlElement;
-                    int LineNumber = int.Parse(parent1.Attributes["LineNumber"].Value);
+                    var parent = doc.LastChild as XmlElement;
+                    int LineNumber = int.Parse(parent.Attributes["LineNumber"].Value);
 
-                    var child = parent1.LastChild as XmlCDataSection;
+                    var child = parent.LastChild as XmlCDataSection;
                     string NoteTextSelected = child.InnerText;
 
                     if (NoteIndex.Value != 0)

@@ -349,8 +349,8 @@ namespace EnhancedNotes
 					xmldoc.LoadXml(sData);
 					XmlElement el = xmldoc.LastChild as XmlElement;
 					int line = int.Parse(el.Attributes["LineNumber"].Value);
-					XmlCDataSection ddd = el.LastChild as XmlCDataSection;
-					string txt = ddd.InnerText;
+					XmlCDataSection cdata = el.LastChild as XmlCDataSection;
+					string txt = cdata.InnerText;
 
 					if (NoteIndex.Value != 0)
 					{
