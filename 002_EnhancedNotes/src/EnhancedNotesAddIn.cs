@@ -636,16 +636,16 @@ namespace EnhancedNotes
           XmlDocument taskAssignees = new XmlDocument();
           taskAssignees.LoadXml(Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.EnNotified.LocalTasks.Value);
 
-          bool taskultimateNode = false;
+          bool hasTasks = false;
           XmlElement taskNode = result.OwnerDocument.CreateElement("TaskAssignees");
           foreach (XmlElement note in ((XmlElement)taskAssignees.LastChild).GetElementsByTagName("Task"))
           {
-              taskultimateNode = true;
+              hasTasks = true;
               XmlElement notified = result.OwnerDocument.CreateElement("Task");
               notified.InnerText = note.InnerText;
               taskNode.AppendChild(notified);
           }
-          if(taskultimateNode) result.AppendChild(taskNode);
+          if(hasTasks) result.AppendChild(taskNode);
 
 
          Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.Close();
@@ -704,16 +704,16 @@ namespace EnhancedNotes
          XmlDocument taskAssignees = new XmlDocument();
          taskAssignees.LoadXml(Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.EnNotified.LocalTasks.Value);
 
-         bool taskultimateNode = false;
+         bool hasTasks = false;
          XmlElement taskNode = result.OwnerDocument.CreateElement("TaskAssignees");
          foreach (XmlElement note in ((XmlElement)taskAssignees.LastChild).GetElementsByTagName("Task"))
          {
-            taskultimateNode = true;
+            hasTasks = true;
             XmlElement notified = result.OwnerDocument.CreateElement("Task");
             notified.InnerText = note.InnerText;
             taskNode.AppendChild(notified);
          }
-         if (taskultimateNode) result.AppendChild(taskNode);
+         if (hasTasks) result.AppendChild(taskNode);
 
          Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.Close();
       }
