@@ -605,9 +605,9 @@ namespace EnhancedNotes
             string[] emails = toEmailList.Split(new string[] { "#CCTO#" }, StringSplitOptions.None);
 
             string[] values = emails[0].Split(new char[] { ';' });
-            foreach (string toString in values)
+            foreach (string address in values)
             {
-               string email_address = toString;
+               string email_address = address;
                string str = email_address.Trim();
 
                if (!string.IsNullOrEmpty(str))
@@ -619,9 +619,9 @@ namespace EnhancedNotes
             }
 
             values = emails[1].Split(new char[] { ';' });
-            foreach (string toString in values)
+            foreach (string address in values)
             {
-               string email_address = toString;
+               string email_address = address;
                string str = email_address.Trim();
 
                if (!string.IsNullOrEmpty(str))
@@ -673,9 +673,9 @@ namespace EnhancedNotes
             string[] emails = toEmailList.Split(new string[] { "#CCTO#" }, StringSplitOptions.None);
 
             string[] values = emails[0].Split(new char[] { ';' });
-            foreach (string toString in values)
+            foreach (string address in values)
             {
-               string email_address = toString;
+               string email_address = address;
                string str = email_address.Trim();
 
                if (!string.IsNullOrEmpty(str))
@@ -687,9 +687,9 @@ namespace EnhancedNotes
             }
 
             values = emails[1].Split(new char[] { ';' });
-            foreach (string toString in values)
+            foreach (string address in values)
             {
-               string email_address = toString;
+               string email_address = address;
                string str = email_address.Trim();
 
                if (!string.IsNullOrEmpty(str))
