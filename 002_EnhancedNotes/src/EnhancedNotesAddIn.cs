@@ -607,8 +607,7 @@ namespace EnhancedNotes
             string[] values = emails[0].Split(new char[] { ';' });
             foreach (string address in values)
             {
-               string email_address = address;
-               string str = email_address.Trim();
+               string str = address.Trim();
 
                if (!string.IsNullOrEmpty(str))
                {
@@ -621,8 +620,7 @@ namespace EnhancedNotes
             values = emails[1].Split(new char[] { ';' });
             foreach (string address in values)
             {
-               string email_address = address;
-               string str = email_address.Trim();
+               string str = address.Trim();
 
                if (!string.IsNullOrEmpty(str))
                {
@@ -675,8 +673,7 @@ namespace EnhancedNotes
             string[] values = emails[0].Split(new char[] { ';' });
             foreach (string address in values)
             {
-               string email_address = address;
-               string str = email_address.Trim();
+               string str = address.Trim();
 
                if (!string.IsNullOrEmpty(str))
                {
@@ -689,8 +686,7 @@ namespace EnhancedNotes
             values = emails[1].Split(new char[] { ';' });
             foreach (string address in values)
             {
-               string email_address = address;
-               string str = email_address.Trim();
+               string str = address.Trim();
 
                if (!string.IsNullOrEmpty(str))
                {
