@@ -247,13 +247,13 @@ namespace EnhancedNotes
                   XmlDocument xmlDoc = new XmlDocument();
                   xmlDoc.LoadXml(Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.Functions.GetUsersInRole.Invoke(taskOwner));
 
-                  XmlElement Users = xmlDoc.LastChild as XmlElement;
-                  foreach (XmlElement result in Users.ChildNodes)
+                  XmlElement users = xmlDoc.LastChild as XmlElement;
+                  foreach (XmlElement userNode in users.ChildNodes)
                   {
                      GPUser user = null;
-                     if (result != null)
+                     if (userNode != null)
                      {
-                        user = new GPUser(result.Attributes["Name"].Value, result.Attributes["ID"].Value);
+                        user = new GPUser(userNode.Attributes["Name"].Value, userNode.Attributes["ID"].Value);
                         AddRecordNoteTask(user, dueDateTime, lineNumber, category);
                      }
                   }
@@ -336,10 +336,10 @@ namespace EnhancedNotes
                   XmlDocument xmlDoc = new XmlDocument();
                   xmlDoc.LoadXml(Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.Functions.GetUsersInRole.Invoke(taskOwner));
 
-                  XmlElement Users = xmlDoc.LastChild as XmlElement;
-                  foreach (XmlElement result in Users.ChildNodes)
+                  XmlElement users = xmlDoc.LastChild as XmlElement;
+                  foreach (XmlElement userNode in users.ChildNodes)
                   {
-                     GPUser user = new GPUser(result.Attributes["Name"].Value, result.Attributes["ID"].Value);
+                     GPUser user = new GPUser(userNode.Attributes["Name"].Value, userNode.Attributes["ID"].Value);
                      AddWindowNoteTask(user, dueDateTime, lineNumber, category);
                   }
                   results += String.Format(CultureInfo.CurrentCulture, Properties.Resources.EnhancedNoteController_YourTaskHasBeenAssignedToRole, taskOwner);
