@@ -311,7 +311,7 @@ namespace EnhancedNotes {
 			private void ProcessEmailandTasksForRecordNote(int lineNumber, string category) {
 				EnhancedNotesWrapper wrapper = this.GetWrapper();
 				string subject, SearchSummary;
-				bool DoSpFolderReset;
+				bool hasAssignments;
 				DateTime chosenDate;
 				string success;
 				GPUserClass assigneeclass;
@@ -320,7 +320,7 @@ namespace EnhancedNotes {
 				try {
 					subject = string.Empty;
 					SearchSummary = global::EnhancedNotes.Properties.Resources.EnhancedNoteController_TaskSummary;
-					DoSpFolderReset = false;
+					hasAssignments = false;
 					chosenDate = new DateTime(1900, 1, 1, 0, 0, 0);
 
 					// Set Email subject and Task Name
@@ -345,7 +345,7 @@ namespace EnhancedNotes {
 							// Record the notified users
 							Microsoft.Dexterity.Applications.EnhancedNotes.Procedures.EnAddNotified.Invoke(this.NoteIndex.Value, lineNumber, txtResult);
 
-							DoSpFolderReset = true;
+							hasAssignments = true;
 
 							success = global::EnhancedNotes.Properties.Resources.EnhancedNoteController_YourMessageHasBeenSent;
 						}
@@ -361,7 +361,7 @@ namespace EnhancedNotes {
 
 							success += string.Format(System.Globalization.CultureInfo.CurrentCulture, global::EnhancedNotes.Properties.Resources.EnhancedNoteController_YourTaskHasBeenAssignedToRole, assigneeclass.Name);
 							
-							DoSpFolderReset = true;
+							hasAssignments = true;
 						}
 						else {
 							assigneeuser = wrapper.TaskAssignee;
@@ -370,11 +370,11 @@ namespace EnhancedNotes {
 
 							success += string.Format(System.Globalization.CultureInfo.CurrentCulture, global::EnhancedNotes.Properties.Resources.EnhancedNoteController_YourTaskHasBeenAssignedToUser, assigneeuser.Name);
 
-							DoSpFolderReset = true;
+							hasAssignments = true;
 						}
 					}
 
-					if (chosenDate > DateTime.MinValue && DoSpFolderReset) {
+					if (chosenDate > DateTime.MinValue && hasAssignments) {
 						Microsoft.Dexterity.Applications.EnhancedNotes.Procedures.EnAddDueDate.Invoke(chosenDate, this.NoteIndex.Value, lineNumber);
 					}
 
@@ -391,7 +391,7 @@ namespace EnhancedNotes {
 			private void ProcessEmailandTasksForWindowNote(int lineNumber, string category) {
 				EnhancedNotesWrapper wrapper = this.GetWrapper();
 				string subject, SearchSummary;
-				bool DoSpFolderReset;
+				bool hasAssignments;
 				DateTime chosenDate;
 				string success;
 				GPUserClass assigneeclass;
@@ -400,7 +400,7 @@ namespace EnhancedNotes {
 				try {
 					subject = global::EnhancedNotes.Properties.Resources.EnhancedNoteController_Subject;
 					SearchSummary = global::EnhancedNotes.Properties.Resources.EnhancedNoteController_TaskSummary;
-					DoSpFolderReset = false;
+					hasAssignments = false;
 					chosenDate = new System.DateTime(1900, 1, 1);
 
 					subject += (string)this.NoteName;
@@ -421,7 +421,7 @@ namespace EnhancedNotes {
 							// Record the notified users
 							Microsoft.Dexterity.Applications.EnhancedNotes.Procedures.EnAddNotifiedWin.Invoke(this.NoteName.Value, lineNumber, txtResult);
 
-							DoSpFolderReset = true;
+							hasAssignments = true;
 
 							success = global::EnhancedNotes.Properties.Resources.EnhancedNoteController_YourMessageHasBeenSent;
 						}
@@ -437,7 +437,7 @@ namespace EnhancedNotes {
 
 							success += string.Format(System.Globalization.CultureInfo.CurrentCulture, global::EnhancedNotes.Properties.Resources.EnhancedNoteController_YourTaskHasBeenAssignedToRole, assigneeclass.Name);
 
-							DoSpFolderReset = true;
+							hasAssignments = true;
 						}
 						else {
 							assigneeuser = wrapper.TaskAssignee;
@@ -446,11 +446,11 @@ namespace EnhancedNotes {
 
 							success += string.Format(System.Globalization.CultureInfo.CurrentCulture, global::EnhancedNotes.Properties.Resources.EnhancedNoteController_YourTaskHasBeenAssignedToUser, assigneeuser.Name);
 
-							DoSpFolderReset = true;
+							hasAssignments = true;
 						}
 					}
 
-					if (chosenDate > DateTime.MinValue && DoSpFolderReset) {
+					if (chosenDate > DateTime.MinValue && hasAssignments) {
 						Microsoft.Dexterity.Applications.EnhancedNotes.Procedures.EnAddDueDateWin.Invoke(chosenDate, this.NoteName.Value, lineNumber);
 					}
 
