@@ -310,7 +310,7 @@ namespace EnhancedNotes {
 
 			private void ProcessEmailandTasksForRecordNote(int lineNumber, string category) {
 				EnhancedNotesWrapper wrapper = this.GetWrapper();
-				string subject, SearchSummary;
+				string subject, taskSummary;
 				bool hasAssignments;
 				DateTime chosenDate;
 				string success;
@@ -319,7 +319,7 @@ namespace EnhancedNotes {
 
 				try {
 					subject = string.Empty;
-					SearchSummary = global::EnhancedNotes.Properties.Resources.EnhancedNoteController_TaskSummary;
+					taskSummary = global::EnhancedNotes.Properties.Resources.EnhancedNoteController_TaskSummary;
 					hasAssignments = false;
 					chosenDate = new DateTime(1900, 1, 1, 0, 0, 0);
 
@@ -329,7 +329,7 @@ namespace EnhancedNotes {
 					else
 						subject = wrapper.Subject.Trim();
 
-					SearchSummary += (string)this.NoteName;
+					taskSummary += (string)this.NoteName;
 
 					if (wrapper.IsDueDateSelected) {
 						if (wrapper.DueDate >= System.DateTime.Today) {
@@ -390,7 +390,7 @@ namespace EnhancedNotes {
 
 			private void ProcessEmailandTasksForWindowNote(int lineNumber, string category) {
 				EnhancedNotesWrapper wrapper = this.GetWrapper();
-				string subject, SearchSummary;
+				string subject, taskSummary;
 				bool hasAssignments;
 				DateTime chosenDate;
 				string success;
@@ -399,13 +399,13 @@ namespace EnhancedNotes {
 
 				try {
 					subject = global::EnhancedNotes.Properties.Resources.EnhancedNoteController_Subject;
-					SearchSummary = global::EnhancedNotes.Properties.Resources.EnhancedNoteController_TaskSummary;
+					taskSummary = global::EnhancedNotes.Properties.Resources.EnhancedNoteController_TaskSummary;
 					hasAssignments = false;
 					chosenDate = new System.DateTime(1900, 1, 1);
 
 					subject += (string)this.NoteName;
 
-					SearchSummary += (string)this.NoteName;
+					taskSummary += (string)this.NoteName;
 
 					if (wrapper.IsDueDateSelected) {
 						if (wrapper.DueDate >= System.DateTime.Today) {
