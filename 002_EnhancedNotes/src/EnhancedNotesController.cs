@@ -465,9 +465,9 @@ namespace EnhancedNotes {
 			}
 			
 			protected void AddRecordNoteTask(GPUser user, DateTime dueDate, int lineSeq, string category) {
-				decimal lineIndex = new decimal(0);
+				decimal taskNumber = new decimal(0);
 
-				Microsoft.Dexterity.Applications.Dynamics.Procedures.GetNextNoteIndex.Invoke(out lineIndex);
+				Microsoft.Dexterity.Applications.Dynamics.Procedures.GetNextNoteIndex.Invoke(out taskNumber);
 
 				string formattedNote = string.Format(System.Globalization.CultureInfo.CurrentCulture, "{0}\r\r{1} {2} {3} {4}",
 					this.TextField.Value,
@@ -482,12 +482,12 @@ namespace EnhancedNotes {
 						category);
 				}
 
-				Microsoft.Dexterity.Applications.EnhancedNotes.Procedures.EnAddTask.Invoke(this.NoteIndex.Value, lineSeq, user.Id, user.Name, this.cmdDictionaryId, this.cmdFormId, this.cmdId, dueDate > DateTime.MinValue, dueDate, this.linkTo, formattedNote, lineIndex);
+				Microsoft.Dexterity.Applications.EnhancedNotes.Procedures.EnAddTask.Invoke(this.NoteIndex.Value, lineSeq, user.Id, user.Name, this.cmdDictionaryId, this.cmdFormId, this.cmdId, dueDate > DateTime.MinValue, dueDate, this.linkTo, formattedNote, taskNumber);
 			}
 
 			protected void AddWindowNoteTask(GPUser user, DateTime dueDate, int lineSeq, string category) {
-				decimal lineIndex = new decimal(0);
-				Microsoft.Dexterity.Applications.Dynamics.Procedures.GetNextNoteIndex.Invoke(out lineIndex);
+				decimal taskNumber = new decimal(0);
+				Microsoft.Dexterity.Applications.Dynamics.Procedures.GetNextNoteIndex.Invoke(out taskNumber);
 
 				string formattedNote = string.Format(System.Globalization.CultureInfo.CurrentCulture, "{0}\r\r{1} {2} {3} {4}",
 					this.TextField.Value,
@@ -502,7 +502,7 @@ namespace EnhancedNotes {
 						category);
 				}
 
-				Microsoft.Dexterity.Applications.EnhancedNotes.Procedures.EnAddTaskWin.Invoke(this.NoteName.Value, lineSeq, user.Id, user.Name, this.cmdDictionaryId, this.cmdFormId, this.cmdId, dueDate > DateTime.MinValue, dueDate, this.linkTo, formattedNote, lineIndex);
+				Microsoft.Dexterity.Applications.EnhancedNotes.Procedures.EnAddTaskWin.Invoke(this.NoteName.Value, lineSeq, user.Id, user.Name, this.cmdDictionaryId, this.cmdFormId, this.cmdId, dueDate > DateTime.MinValue, dueDate, this.linkTo, formattedNote, taskNumber);
 			}
 			
 			protected bool HasRecordNoteChanged() {
