@@ -268,12 +268,12 @@ namespace EnhancedNotes {
 				return returnVal;
 			}
 
-			private bool CheckSubcategory(string category)
+			private bool CheckSubcategory(string subcategory)
 			{
 				bool returnVal = true;
 				Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.Open();
 
-				if (Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.EnSetup.RequireSubcategory.Value && string.IsNullOrEmpty(category.Trim()))
+				if (Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.EnSetup.RequireSubcategory.Value && string.IsNullOrEmpty(subcategory.Trim()))
 				{
 					returnVal = false;
 				}
