@@ -2,11 +2,11 @@ namespace EnhancedNotes
 {
     internal class CategoryItem
     {
-        private string _vendo;
-        private string _descrp;
+        private string _category;
+        private string _subject;
 
-        internal string Category { get => _vendo; private set => _vendo = value; }
-        internal string Subject { get => _descrp; private set => _descrp = value; }
+        internal string Category { get => _category; private set => _category = value; }
+        internal string Subject { get => _subject; private set => _subject = value; }
 
         internal CategoryItem(string category, string subject)
         {
