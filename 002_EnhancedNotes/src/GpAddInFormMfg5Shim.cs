@@ -41,32 +41,32 @@ namespace EnhancedNotes
 
         public void InitializeMessaging(IWCCustomMessagingProxy proxy)
         {
-            IWCCustomMessagingAddIn shim = this.addIn as IWCCustomMessagingAddIn;
+            IWCCustomMessagingAddIn addInWithMessaging = this.addIn as IWCCustomMessagingAddIn;
 
-            if (null != shim)
+            if (null != addInWithMessaging)
             {
-                shim.InitializeMessaging(proxy);
+                addInWithMessaging.InitializeMessaging(proxy);
             }
         }
 
         public void ProcessMessage(WCVstCustomMessage msg)
         {
-            IWCCustomMessagingAddIn shim = this.addIn as IWCCustomMessagingAddIn;
+            IWCCustomMessagingAddIn addInWithMessaging = this.addIn as IWCCustomMessagingAddIn;
 
-            if (null != shim)
+            if (null != addInWithMessaging)
             {
-                shim.ProcessMessage(msg);
+                addInWithMessaging.ProcessMessage(msg);
             }
         }
 
         public void Recover()
         {
 
-            IWCCustomMessagingAddIn shim = this.addIn as IWCCustomMessagingAddIn;
+            IWCCustomMessagingAddIn addInWithMessaging = this.addIn as IWCCustomMessagingAddIn;
 
-            if (null != shim)
+            if (null != addInWithMessaging)
             {
-                shim.Recover();
+                addInWithMessaging.Recover();
             }
         }
 
