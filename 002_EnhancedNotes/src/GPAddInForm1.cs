@@ -70,15 +70,15 @@ namespace EnhancedNotes
             categoryFilter = String.Empty;
             subcategoryFilter = String.Empty;
             var doc = new XmlDocument();
-            var lastChild = doc.CreateElement("OpenNoteHistory");
-            doc.AppendChild(lastChild);
-            lastChild.InnerText = String.IsNullOrEmpty(DisplayName.Value) ? NoteId.Value : DisplayName.Value;
+            var root = doc.CreateElement("OpenNoteHistory");
+            doc.AppendChild(root);
+            root.InnerText = String.IsNullOrEmpty(DisplayName.Value) ? NoteId.Value : DisplayName.Value;
 
             if (!Applications.EnhancedNotes.Forms.EnUtilityWindows.IsOpen)
                 Applications.EnhancedNotes.Forms.EnUtilityWindows.Open();
 
-            lastChild.Attributes.Append(doc.CreateAttribute("AllowEdit")).Value = Applications.EnhancedNotes.Forms.EnUtilityWindows.EnSetup.AllowEdit.Value.ToString();
-            lastChild.Attributes.Append(doc.CreateAttribute("AllowDelete")).Value = Applications.EnhancedNotes.Forms.EnUtilityWindows.EnSetup.AllowDelete.Value.ToString();
+            root.Attributes.Append(doc.CreateAttribute("AllowEdit")).Value = Applications.EnhancedNotes.Forms.EnUtilityWindows.EnSetup.AllowEdit.Value.ToString();
+            root.Attributes.Append(doc.CreateAttribute("AllowDelete")).Value = Applications.EnhancedNotes.Forms.EnUtilityWindows.EnSetup.AllowDelete.Value.ToString();
             var data = UTF8Encoding.UTF8.GetBytes(doc.OuterXml);
             var msg = new Microsoft.Dexterity.Bridge.WCVstCustomMessage(this.GetType().FullName, TARGET, "OpenNotesHistory", data);
             EnhancedNotesAddIn.proxy.SendMessage(msg);
