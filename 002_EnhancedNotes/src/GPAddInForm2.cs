@@ -45,12 +45,12 @@ namespace EnhancedNotes
         {
             Dynamics.Forms.FormNote2.FormNote2.LocalDummyWinPre.ValidateAfterOriginal += new EventHandler(LocalDummyWinPre_ValidateAfterOriginal);
             Dynamics.Forms.FormNote2.FormNote2.AttachButton.ClickBeforeOriginal += new CancelEventHandler(AttachButton_ClickBeforeOriginal);
-            ((WindowProxy)Dynamics.Forms.FormNote2.FormNote2).CloseBeforeOriginal += new CancelEventHandler(FormNote2_CloseBeforeOriginal);
-            ((FormProxy)Dynamics.Forms.FormNote2).CloseAfterOriginal += new EventHandler(FormNote2_CloseAfterOriginal);
+            Dynamics.Forms.FormNote2.FormNote2.CloseBeforeOriginal += new CancelEventHandler(FormNote2_CloseBeforeOriginal);
+            Dynamics.Forms.FormNote2.CloseAfterOriginal += new EventHandler(FormNote2_CloseAfterOriginal);
             Dynamics.Forms.FormNote2.FormNote2.WindowPrint.ClickBeforeOriginal += new CancelEventHandler(WindowPrint_ClickBeforeOriginal);
-            ((WindowProxy)Dynamics.Forms.FormNote2.FormNote2).PrintBeforeOriginal += new CancelEventHandler(WindowPrint_ClickBeforeOriginal);
+            Dynamics.Forms.FormNote2.FormNote2.PrintBeforeOriginal += new CancelEventHandler(WindowPrint_ClickBeforeOriginal);
             Dynamics.Forms.FormNote2.FormNote2.WindowHelp.ClickBeforeOriginal += new CancelEventHandler(WindowHelp_ClickBeforeOriginal);
-            ((WindowProxy)EnhancedNotesApp.Forms.EnUtilityWindows.EnNotesOptions).CloseAfterOriginal += new EventHandler(EnNotesOptions_CloseAfterOriginal);
+            EnhancedNotesApp.Forms.EnUtilityWindows.EnNotesOptions.CloseAfterOriginal += new EventHandler(EnNotesOptions_CloseAfterOriginal);
         }
 
         private void FormNote2_CloseAfterOriginal(object sender, System.EventArgs e)
