@@ -352,7 +352,7 @@ namespace EnhancedNotes {
 					}
 
 					if (wrapper.IsAssignSelected) {
-						assigneeclass = (object)wrapper.TaskAssignee as GPUserClass;
+						assigneeclass = wrapper.TaskAssignee as GPUserClass;
 						
 						if ( assigneeclass != null ) {
 							foreach (GPUser item in assigneeclass.Users) {
@@ -428,7 +428,7 @@ namespace EnhancedNotes {
 					}
 
 					if (wrapper.IsAssignSelected) {
-						assigneeclass = ((object)wrapper.TaskAssignee as GPUserClass);
+						assigneeclass = wrapper.TaskAssignee as GPUserClass;
 
 						if (assigneeclass != null) {
 							foreach (GPUser item in assigneeclass.Users) {
