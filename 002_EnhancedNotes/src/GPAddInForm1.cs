@@ -182,7 +182,7 @@ namespace EnhancedNotes
                         this.AttachState = AttachState.asking;
 
                         //call the Asktype function
-                        var result = Applications.EnhancedNotes.Forms.EnUtilityWindows.Functions.GetEnhancedNotesOptions.Invoke();
+                        Applications.EnhancedNotes.Forms.EnUtilityWindows.Functions.GetEnhancedNotesOptions.Invoke();
                     }
 
                 }

@@ -182,7 +182,7 @@ namespace EnhancedNotes
                         e.Cancel = true;
                         this.AttachState = AttachState.asking;
 
-                        bool DummyValue = EnhancedNotesApp.Forms.EnUtilityWindows.Functions.GetEnhancedNotesOptions.Invoke();
+                        EnhancedNotesApp.Forms.EnUtilityWindows.Functions.GetEnhancedNotesOptions.Invoke();
                     }
                 }
                 else if (AttachState == AttachState.asking)

@@ -165,7 +165,7 @@ namespace EnhancedNotes
                         if(!EnNotes.Forms.EnUtilityWindows.IsOpen) EnNotes.Forms.EnUtilityWindows.Open();
                         e.Cancel = true;
                         AttachState = AttachState.asking;
-                        bool saveNote = EnNotes.Forms.EnUtilityWindows.Functions.GetEnhancedNotesOptions.Invoke();
+                        EnNotes.Forms.EnUtilityWindows.Functions.GetEnhancedNotesOptions.Invoke();
                     }
                 }
                 else if (AttachState == AttachState.asking)

@@ -145,7 +145,7 @@ namespace EnhancedNotes
 
                     this.AttachState = AttachState.asking;
 
-                    bool play = EnhancedNotesApp.Forms.EnUtilityWindows.Functions.GetEnhancedNotesOptions.Invoke(); //Show note options
+                    EnhancedNotesApp.Forms.EnUtilityWindows.Functions.GetEnhancedNotesOptions.Invoke(); //Show note options
                 }
             }
             else if (this.AttachState == AttachState.asking)

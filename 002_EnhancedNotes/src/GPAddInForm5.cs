@@ -140,7 +140,7 @@ namespace EnhancedNotes
                     {
                         e.Cancel = true;
                         this.AttachState = AttachState.asking;
-                        bool result = Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.Functions.GetEnhancedNotesOptions.Invoke();
+                        Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.Functions.GetEnhancedNotesOptions.Invoke();
                     }
                 }
                 else if (this.AttachState == AttachState.asking)
