@@ -24,7 +24,7 @@ namespace EnhancedNotes
             {
                 try
                 {
-                    Assembly asm = Assembly.LoadFile(@System.IO.Path.GetFullPath(@"EnhancedNotesMfg.dll"));
+                    Assembly asm = Assembly.LoadFile(System.IO.Path.GetFullPath(@"EnhancedNotesMfg.dll"));
                     Type type = asm.GetType("EnhancedNotes.GpAddInFormMfg1");
                     if (type != null)
                     {
@@ -75,7 +75,7 @@ namespace EnhancedNotes
             {
                 try
                 {
-                    Assembly asm = Assembly.LoadFile(@System.IO.Path.GetFullPath(@"EnhancedNotesMfg.dll"));
+                    Assembly asm = Assembly.LoadFile(System.IO.Path.GetFullPath(@"EnhancedNotesMfg.dll"));
                     Type type = asm.GetType("EnhancedNotes.GpAddInFormMfg2");
                     if (type != null)
                     {
@@ -126,7 +126,7 @@ namespace EnhancedNotes
             {
                 try
                 {
-                    Assembly asm = Assembly.LoadFile(@System.IO.Path.GetFullPath(@"EnhancedNotesMfg.dll"));
+                    Assembly asm = Assembly.LoadFile(System.IO.Path.GetFullPath(@"EnhancedNotesMfg.dll"));
                     Type type = asm.GetType("EnhancedNotes.GpAddInFormMfg3");
                     if (type != null)
                     {
@@ -177,7 +177,7 @@ namespace EnhancedNotes
             {
                 try
                 {
-                    Assembly asm = Assembly.LoadFile(@System.IO.Path.GetFullPath(@"EnhancedNotesMfg.dll"));
+                    Assembly asm = Assembly.LoadFile(System.IO.Path.GetFullPath(@"EnhancedNotesMfg.dll"));
                     Type type = asm.GetType("EnhancedNotes.GpAddInFormMfg4");
                     if (type != null)
                     {
