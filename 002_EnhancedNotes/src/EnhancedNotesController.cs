@@ -153,7 +153,7 @@ namespace EnhancedNotes {
 				string userId;
 
 				if (!this.CheckCategory(category)) {
-                    System.Windows.Forms.MessageBox.Show(global::EnhancedNotes.Properties.Resources.CategoryRquired, global::EnhancedNotes.Properties.Resources.ApplicationTitle, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.None, System.Windows.Forms.MessageBoxDefaultButton.Button1, EnhancedNotes.UtilityFunctions.GetRightToLeftMessageBoxOption(null));
+                    System.Windows.Forms.MessageBox.Show(global::EnhancedNotes.Properties.Resources.CategoryRequired, global::EnhancedNotes.Properties.Resources.ApplicationTitle, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.None, System.Windows.Forms.MessageBoxDefaultButton.Button1, EnhancedNotes.UtilityFunctions.GetRightToLeftMessageBoxOption(null));
 					e.Cancel = true;
 				}
 				else if (!this.CheckSubcategory(subcategory)) {
@@ -208,7 +208,7 @@ namespace EnhancedNotes {
 				string userId;
 
 				if (!this.CheckCategory(category)) {
-                    System.Windows.Forms.MessageBox.Show(global::EnhancedNotes.Properties.Resources.CategoryRquired, global::EnhancedNotes.Properties.Resources.ApplicationTitle, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.None, System.Windows.Forms.MessageBoxDefaultButton.Button1, EnhancedNotes.UtilityFunctions.GetRightToLeftMessageBoxOption(null));
+                    System.Windows.Forms.MessageBox.Show(global::EnhancedNotes.Properties.Resources.CategoryRequired, global::EnhancedNotes.Properties.Resources.ApplicationTitle, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.None, System.Windows.Forms.MessageBoxDefaultButton.Button1, EnhancedNotes.UtilityFunctions.GetRightToLeftMessageBoxOption(null));
 					e.Cancel = true;
 				}
 				else if (!this.CheckSubcategory(subcategory)) {

@@ -41,8 +41,8 @@ namespace EnhancedNotes.Properties {
             get { return ResourceManager.GetString("ApplicationTitle", resourceCulture); }
         }
 
-        internal static string CategoryRquired {
-            get { return ResourceManager.GetString("CategoryRquired", resourceCulture); }
+        internal static string CategoryRequired {
+            get { return ResourceManager.GetString("CategoryRequired", resourceCulture); }
         }
 
         internal static string EditingMessage {
