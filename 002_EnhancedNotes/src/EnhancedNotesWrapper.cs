@@ -431,7 +431,7 @@ namespace EnhancedNotes
 
         #endregion
 
-        #region Windows Form Designer generated code
+        #region Layout
 
         private void InitializeComponent()
         {
