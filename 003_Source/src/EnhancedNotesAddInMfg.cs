@@ -58,7 +58,7 @@ namespace EnhancedNotes
                 if (NoteIndex.Value > 0)
                     NoteIndex.Value = NoteIndex.Value * -1;
 
-                if (Application.EnhancedNotes.Functions.EnAssignNote.Invoke((decimal)NoteIndex.Value, userId, (string)NoteName.Value, category, subcategory, out maxLine))
+                if (Application.EnhancedNotes.Functions.EnAssignNote.Invoke(NoteIndex.Value, userId, NoteName.Value, category, subcategory, out maxLine))
                 {
                     ProcessEmailandTasksForRecordNote(notesHistoryWrapper, maxLine, category);
                 }
@@ -100,7 +100,7 @@ namespace EnhancedNotes
                 Application.EnhancedNotes.Forms.EnUtilityWindows.Open();
                 Application.EnhancedNotes.Forms.EnUtilityWindows.EnUpdateNote.TextField.Value = TextField.Value;
 
-                if (Application.EnhancedNotes.Functions.EnAssignNoteWin.Invoke((string)NoteName.Value, userId, "", category, subcategory, out maxLine))
+                if (Application.EnhancedNotes.Functions.EnAssignNoteWin.Invoke(NoteName.Value, userId, "", category, subcategory, out maxLine))
                 {
                     ProcessEmailandTasksForWindowNote(notesHistoryWrapper, maxLine, category);
                 }
@@ -139,11 +139,11 @@ namespace EnhancedNotes
 
                 if (wrapper.LocalSendEmail.Value)
                 {
-                    string notified = Application.EnhancedNotes.Functions.EnEMailNote.Invoke(subject, (decimal)NoteIndex.Value, (int)lineNumber, dueDate);
+                    string notified = Application.EnhancedNotes.Functions.EnEMailNote.Invoke(subject, NoteIndex.Value, lineNumber, dueDate);
 
                     if (!string.IsNullOrEmpty(notified))
                     {
-                        Application.EnhancedNotes.Procedures.EnAddNotified.Invoke((decimal)NoteIndex.Value, (int)lineNumber, notified);
+                        Application.EnhancedNotes.Procedures.EnAddNotified.Invoke(NoteIndex.Value, lineNumber, notified);
                         showNotification = true;
                         message = Properties.Resources.EnhancedNoteController_YourMessageHasBeenSent;
                     }
@@ -183,7 +183,7 @@ namespace EnhancedNotes
 
                 if (dueDate > DateTime.MinValue && showNotification)
                 {
-                    Application.EnhancedNotes.Procedures.EnAddDueDate.Invoke(dueDate, (decimal)NoteIndex.Value, (int)lineNumber);
+                    Application.EnhancedNotes.Procedures.EnAddDueDate.Invoke(dueDate, NoteIndex.Value, lineNumber);
                 }
 
                 if (!string.IsNullOrEmpty(message.Trim()))
@@ -219,11 +219,11 @@ namespace EnhancedNotes
 
                 if (wrapper.LocalSendEmail.Value)
                 {
-                    string notified = Application.EnhancedNotes.Functions.EnEmailNoteWin.Invoke(subject, (string)NoteName, (int)lineNumber, dueDate);
+                    string notified = Application.EnhancedNotes.Functions.EnEmailNoteWin.Invoke(subject, (string)NoteName, lineNumber, dueDate);
 
                     if (!string.IsNullOrEmpty(notified))
                     {
-                        Application.EnhancedNotes.Procedures.EnAddNotifiedWin.Invoke((string)NoteName, (int)lineNumber, notified);
+                        Application.EnhancedNotes.Procedures.EnAddNotifiedWin.Invoke((string)NoteName, lineNumber, notified);
                         showNotification = true;
                         message = Properties.Resources.EnhancedNoteController_YourMessageHasBeenSent;
                     }
@@ -260,7 +260,7 @@ namespace EnhancedNotes
 
                 if (dueDate > DateTime.MinValue && showNotification)
                 {
-                    Application.EnhancedNotes.Procedures.EnAddDueDateWin.Invoke(dueDate, (string)NoteName, (int)lineNumber);
+                    Application.EnhancedNotes.Procedures.EnAddDueDateWin.Invoke(dueDate, (string)NoteName, lineNumber);
                 }
 
                 if (!string.IsNullOrEmpty(message.Trim()))
@@ -281,7 +281,7 @@ namespace EnhancedNotes
             if (!string.IsNullOrEmpty(category))
                 taskNote = taskNote + string.Format(CultureInfo.CurrentCulture, " {0} {1}", Properties.Resources.AddTaskAssignedCategory, category);
 
-            Application.EnhancedNotes.Procedures.EnAddTask.Invoke((decimal)NoteIndex.Value, (int)lineSeq, user.Id, user.Name, 0, 0, 0, (dueDate > DateTime.MinValue), dueDate, 0, taskNote, (decimal)taskNoteIndex);
+            Application.EnhancedNotes.Procedures.EnAddTask.Invoke(NoteIndex.Value, lineSeq, user.Id, user.Name, 0, 0, 0, (dueDate > DateTime.MinValue), dueDate, 0, taskNote, taskNoteIndex);
         }
 
         protected void AddWindowNoteTask(GPUser user, DateTime dueDate, int lineSeq, string category)
@@ -293,7 +293,7 @@ namespace EnhancedNotes
             if (!string.IsNullOrEmpty(category))
                 taskNote = taskNote + string.Format(CultureInfo.CurrentCulture, " {0} {1}", Properties.Resources.AddTaskAssignedCategory, category);
 
-            Application.EnhancedNotes.Procedures.EnAddTaskWin.Invoke((string)NoteName, (int)lineSeq, user.Id, user.Name, 0, 0, 0, (dueDate > DateTime.MinValue), dueDate, 0, taskNote, (decimal)taskNoteIndex);
+            Application.EnhancedNotes.Procedures.EnAddTaskWin.Invoke((string)NoteName, lineSeq, user.Id, user.Name, 0, 0, 0, (dueDate > DateTime.MinValue), dueDate, 0, taskNote, taskNoteIndex);
         }
 
         protected void SendNotesHistory(string source, string dest)
@@ -303,7 +303,7 @@ namespace EnhancedNotes
             if (!Application.EnhancedNotes.Forms.EnUtilityWindows.IsOpen)
                 Application.EnhancedNotes.Forms.EnUtilityWindows.Open();
 
-            if ((decimal)NoteIndex.Value != 0)
+            if (NoteIndex.Value != 0)
             {
                 result = LoadRecordNotes();
             }
@@ -324,7 +324,7 @@ namespace EnhancedNotes
             DateTime dtDueDate = DateTime.MinValue;
 
             if (!Application.EnhancedNotes.Forms.EnUtilityWindows.EnNoteRetrieval.DueDate.IsEmpty)
-                dtDueDate = (DateTime)Application.EnhancedNotes.Forms.EnUtilityWindows.EnNoteRetrieval.DueDate.Value;
+                dtDueDate = Application.EnhancedNotes.Forms.EnUtilityWindows.EnNoteRetrieval.DueDate.Value;
 
             noteElement.Attributes.Append(result.CreateAttribute("UserName")).Value = Application.EnhancedNotes.Forms.EnUtilityWindows.EnNoteRetrieval.UserName.Value.TrimEnd();
             noteElement.Attributes.Append(result.CreateAttribute("Date")).Value = Application.EnhancedNotes.Forms.EnUtilityWindows.EnNoteRetrieval.Date.Value.ToString("yyyy-MM-dd");
@@ -382,7 +382,7 @@ namespace EnhancedNotes
                         XmlElement noteElement = CreateXmlRecordNote(result);
                         notesHistory.AppendChild(noteElement);
 
-                        GetNotifiedListForRecordNote(NoteIndex.Value, (int)Application.EnhancedNotes.Forms.EnUtilityWindows.EnNoteRetrieval.LineItemSequence.Value, noteElement);
+                        GetNotifiedListForRecordNote(NoteIndex.Value, Application.EnhancedNotes.Forms.EnUtilityWindows.EnNoteRetrieval.LineItemSequence.Value, noteElement);
                     }
                 }
             }
@@ -396,7 +396,7 @@ namespace EnhancedNotes
             System.Xml.XmlElement notesHistory = result.CreateElement("NotesHistory");
             result.AppendChild(notesHistory);
 
-            Application.EnhancedNotes.Forms.EnUtilityWindows.EnNoteRetrieval.NoteName.Value = (string)NoteName.Value;
+            Application.EnhancedNotes.Forms.EnUtilityWindows.EnNoteRetrieval.NoteName.Value = NoteName.Value;
             Application.EnhancedNotes.Forms.EnUtilityWindows.EnNoteRetrieval.LocalBtnGetWinLines.RunValidate();
 
             XmlDocument resultDocument = new XmlDocument();
@@ -404,7 +404,7 @@ namespace EnhancedNotes
 
             foreach (XmlElement lineNumber in ((XmlElement)resultDocument.LastChild).GetElementsByTagName("LineNumber"))
             {
-                Application.EnhancedNotes.Forms.EnUtilityWindows.EnNoteRetrieval.NoteName.Value = (string)NoteName.Value;
+                Application.EnhancedNotes.Forms.EnUtilityWindows.EnNoteRetrieval.NoteName.Value = NoteName.Value;
                 Application.EnhancedNotes.Forms.EnUtilityWindows.EnNoteRetrieval.LineItemSequence.Value = int.Parse(lineNumber.InnerText);
                 Application.EnhancedNotes.Forms.EnUtilityWindows.EnNoteRetrieval.LocalBtnGetWinNote.RunValidate();
 
@@ -415,7 +415,7 @@ namespace EnhancedNotes
                         XmlElement noteElement = CreateXmlWindowNote(result);
                         notesHistory.AppendChild(noteElement);
 
-                        GetNotifiedListForWindowNote((string)NoteName.Value, (int)Application.EnhancedNotes.Forms.EnUtilityWindows.EnNoteRetrieval.LineItemSequence.Value, noteElement);
+                        GetNotifiedListForWindowNote(NoteName.Value, Application.EnhancedNotes.Forms.EnUtilityWindows.EnNoteRetrieval.LineItemSequence.Value, noteElement);
                     }
                 }
             }
