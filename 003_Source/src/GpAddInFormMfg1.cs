@@ -250,7 +250,7 @@ namespace EnhancedNotes
                 return;
             if (!Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.IsOpen)
                 Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.Open();
-            string win = Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.Functions.GetMfgTitle.Invoke((short)1);
+            Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.Functions.GetMfgTitle.Invoke((short)1);
             if (NoteIndex.Value != 0)
             {
                 Microsoft.Dexterity.Applications.EnhancedNotes.Procedures.EnhancedNotesReport.Invoke(NoteIndex.Value, Resources.ManufacturingNoteName);

@@ -134,7 +134,7 @@ namespace EnhancedNotes
                         EnUtilityWindows.Open();
                     e.Cancel = true;
                     this.AttachState = AttachState.asking;
-                    var unused = EnUtilityWindows.Functions.GetEnhancedNotesOptions.Invoke(); // Show options window
+                    EnUtilityWindows.Functions.GetEnhancedNotesOptions.Invoke(); // Show options window
                 }
                 else if (this.AttachState == AttachState.asking) // Options widow is being displayed, so save note
                 {

@@ -141,7 +141,7 @@ namespace EnhancedNotes
 
                     e.Cancel = true;
                     AttachState = AttachState.asking;
-                    bool success = EnNotes.Forms.EnUtilityWindows.Functions.GetEnhancedNotesOptions.Invoke();
+                    EnNotes.Forms.EnUtilityWindows.Functions.GetEnhancedNotesOptions.Invoke();
                 }
                 else if (AttachState == AttachState.asking)
                 {

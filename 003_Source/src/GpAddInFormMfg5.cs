@@ -119,7 +119,7 @@ namespace EnhancedNotes
                         EnNotesDictionary.Forms.EnUtilityWindows.Open();
                     e.Cancel = true;
                     AttachState = AttachState.asking;
-                    bool enhancedNotesOptionsParameter = EnNotesDictionary.Forms.EnUtilityWindows.Functions.GetEnhancedNotesOptions.Invoke();
+                    EnNotesDictionary.Forms.EnUtilityWindows.Functions.GetEnhancedNotesOptions.Invoke();
                 }
                 else if (AttachState == AttachState.asking)
                 {
