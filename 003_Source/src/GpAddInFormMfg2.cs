@@ -77,7 +77,7 @@ namespace EnhancedNotes
             // open the Enhanced Notes Utility EnUtilityWindow (if not already open)
             if (!Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.IsOpen)
                 Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.Open();
-            node.InnerText = node.InnerText = Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.EnUtilityWindow.LocalMfgTitle.Value;
+            node.InnerText = Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.EnUtilityWindow.LocalMfgTitle.Value;
             node.Attributes.Append(doc.CreateAttribute("AllowEdit")).Value = Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.EnSetup.AllowEdit.Value.ToString();
             node.Attributes.Append(doc.CreateAttribute("AllowDelete")).Value = Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.EnSetup.AllowDelete.Value.ToString();
             var data = System.Text.Encoding.UTF8.GetBytes(doc.OuterXml);

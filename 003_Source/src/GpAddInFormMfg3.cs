@@ -30,7 +30,7 @@ namespace EnhancedNotes
         {
             this.RegisterEventHandlers();
             this.NoteIndex = new FieldWithEvents<decimal>(0);
-            this.NoteName = this.NoteName = new FieldWithEvents<string>(EnhancedNotes.Properties.Resources.ManufacturingNoteName);
+            this.NoteName = new FieldWithEvents<string>(EnhancedNotes.Properties.Resources.ManufacturingNoteName);
             this.TextField = Microsoft.Dexterity.Applications.Manufacturing.Forms.MfgNotes3.NoteEntry.NoteText;
         }
 
@@ -70,7 +70,7 @@ namespace EnhancedNotes
             if (!EnUtilityWindows.IsOpen)
                 EnUtilityWindows.Open();
 
-            rootElement.InnerText = rootElement.InnerText = EnUtilityWindows.EnUtilityWindow.LocalMfgTitle.Value;
+            rootElement.InnerText = EnUtilityWindows.EnUtilityWindow.LocalMfgTitle.Value;
             rootElement.Attributes.Append(doc.CreateAttribute("AllowEdit")).Value = EnUtilityWindows.EnSetup.AllowEdit.Value.ToString();
             rootElement.Attributes.Append(doc.CreateAttribute("AllowDelete")).Value = EnUtilityWindows.EnSetup.AllowDelete.Value.ToString();
 

@@ -74,7 +74,7 @@ namespace EnhancedNotes
             xmlRoot.AppendChild(xmlNode1);
             if (!EnNotes.Forms.EnUtilityWindows.IsOpen)
                 EnNotes.Forms.EnUtilityWindows.Open();
-            xmlNode1.InnerText = xmlNode1.InnerText = EnNotes.Forms.EnUtilityWindows.EnUtilityWindow.LocalMfgTitle.Value;
+            xmlNode1.InnerText = EnNotes.Forms.EnUtilityWindows.EnUtilityWindow.LocalMfgTitle.Value;
             xmlNode1.Attributes.Append(xmlRoot.CreateAttribute("AllowEdit")).Value = EnNotes.Forms.EnUtilityWindows.EnSetup.AllowEdit.Value.ToString();
             xmlNode1.Attributes.Append(xmlRoot.CreateAttribute("AllowDelete")).Value = EnNotes.Forms.EnUtilityWindows.EnSetup.AllowDelete.Value.ToString();
             byte[] xmlData = System.Text.Encoding.UTF8.GetBytes(xmlRoot.OuterXml);

@@ -53,7 +53,7 @@ namespace EnhancedNotes
 
             if (!EnNotesDictionary.Forms.EnUtilityWindows.IsOpen)
                 EnNotesDictionary.Forms.EnUtilityWindows.Open();
-            root.InnerText = root.InnerText = EnNotesDictionary.Forms.EnUtilityWindows.EnUtilityWindow.LocalMfgTitle.Value;
+            root.InnerText = EnNotesDictionary.Forms.EnUtilityWindows.EnUtilityWindow.LocalMfgTitle.Value;
 
             root.Attributes.Append(document.CreateAttribute("AllowEdit")).Value = EnNotesDictionary.Forms.EnUtilityWindows.EnSetup.AllowEdit.Value.ToString();
             root.Attributes.Append(document.CreateAttribute("AllowDelete")).Value = EnNotesDictionary.Forms.EnUtilityWindows.EnSetup.AllowDelete.Value.ToString();
