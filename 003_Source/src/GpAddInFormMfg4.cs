@@ -40,7 +40,7 @@ namespace EnhancedNotes
         /// </param>
         public void InitializeMessaging(IWCCustomMessagingProxy proxy)
         {
-            GpAddInFormMfg4.proxy = proxy;
+            EnhancedNotesAddInMfg.proxy = proxy;
         }
         /// <summary>
         /// Registers the event handler for the AddIn being developed.
