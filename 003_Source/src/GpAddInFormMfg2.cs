@@ -263,8 +263,7 @@ namespace EnhancedNotes
                         string lineIndex = values[0];
                         if (!string.IsNullOrEmpty(values[1])) categoryFilter = values[1];
                         if (!string.IsNullOrEmpty(values[2])) subcategoryFilter = values[2];
-                        var strDeleteConfirmation = Microsoft.Dexterity.Applications.Dynamics.Forms.SyVisualStudioHelper.Functions.DexAsk.Invoke(Resources.NoteHistory_DeletePrompt,"Yes", "No", string.Empty);
-                        if (strDeleteConfirmation == 1)
+                        if (Microsoft.Dexterity.Applications.Dynamics.Forms.SyVisualStudioHelper.Functions.DexAsk.Invoke(Resources.NoteHistory_DeletePrompt,"Yes", "No", string.Empty) == 1)
                         {
                             int index = int.Parse(lineIndex);
                             if (NoteIndex.Value != 0)
