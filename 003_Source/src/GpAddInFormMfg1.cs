@@ -341,20 +341,20 @@ namespace EnhancedNotes
                     if (this.NoteIndex.Value != 0)
                     {
                         Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.Open();
-                        (Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.EnUpdateNote.NoteIndex).Value = this.NoteIndex.Value;
-                        (Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.EnUpdateNote.LineItemSequence).Value = lineNumber;
-                        (Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.EnUpdateNote.TextField).Value = noteText;
-                        (Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.EnUpdateNote.UserName).Value = Microsoft.Dexterity.Applications.Dynamics.Globals.UserName.Value;
+                        Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.EnUpdateNote.NoteIndex.Value = this.NoteIndex.Value;
+                        Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.EnUpdateNote.LineItemSequence.Value = lineNumber;
+                        Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.EnUpdateNote.TextField.Value = noteText;
+                        Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.EnUpdateNote.UserName.Value = Microsoft.Dexterity.Applications.Dynamics.Globals.UserName.Value;
                         Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.EnUpdateNote.LocalBtnSave.RunValidate();
                         Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.Close();
                     }
                     else
                     {
                         Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.Open();
-                        (Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.EnUpdateNote.NoteName).Value = this.NoteName.Value;
-                        (Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.EnUpdateNote.LineItemSequence).Value = lineNumber;
-                        (Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.EnUpdateNote.TextField).Value = noteText;
-                        (Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.EnUpdateNote.UserName).Value = Microsoft.Dexterity.Applications.Dynamics.Globals.UserName.Value;
+                        Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.EnUpdateNote.NoteName.Value = this.NoteName.Value;
+                        Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.EnUpdateNote.LineItemSequence.Value = lineNumber;
+                        Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.EnUpdateNote.TextField.Value = noteText;
+                        Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.EnUpdateNote.UserName.Value = Microsoft.Dexterity.Applications.Dynamics.Globals.UserName.Value;
                         Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.EnUpdateNote.LocalBtnSaveWin.RunValidate();
                         Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.Close();
                     }
