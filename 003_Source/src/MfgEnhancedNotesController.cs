@@ -151,7 +151,7 @@ namespace EnhancedNotes
 
 		protected void AddRecordNote(string category, string subcategory, CancelEventArgs e)
 		{
-			EnhancedNotesWrapper enhancedNotePeriod = this.GetWrapper();
+			EnhancedNotesWrapper wrapper = this.GetWrapper();
 
 			if (this.NoteIndex.Value == 0) return;
 
@@ -169,12 +169,12 @@ namespace EnhancedNotes
                 }
                 else
                 {
-                    if (enhancedNotePeriod.IsDueDateSelected == true)
+                    if (wrapper.IsDueDateSelected == true)
                     {
-                        if (enhancedNotePeriod.DueDate < DateTime.Today)
+                        if (wrapper.DueDate < DateTime.Today)
                         {
-                            string confirmmsg = String.Format(System.Globalization.CultureInfo.CurrentCulture, EnhancedNotes.Properties.Resources.EmailNote_DueDateError, enhancedNotePeriod.DueDate.ToShortDateString());
-                            if (MessageBox.Show(confirmmsg, enhancedNotePeriod.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, UtilityFunctions.GetRightToLeftMessageBoxOption(enhancedNotePeriod)) == DialogResult.Yes) e.Cancel = false; else e.Cancel = true;
+                            string confirmmsg = String.Format(System.Globalization.CultureInfo.CurrentCulture, EnhancedNotes.Properties.Resources.EmailNote_DueDateError, wrapper.DueDate.ToShortDateString());
+                            if (MessageBox.Show(confirmmsg, wrapper.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, UtilityFunctions.GetRightToLeftMessageBoxOption(wrapper)) == DialogResult.Yes) e.Cancel = false; else e.Cancel = true;
                         }
                     }
                 }
@@ -237,7 +237,7 @@ namespace EnhancedNotes
 		/// </summary>
 		protected void AddWindowNote(string category, string subcategory, CancelEventArgs e)
 		{
-			EnhancedNotesWrapper enhancedNotePeriod = this.GetWrapper();
+			EnhancedNotesWrapper wrapper = this.GetWrapper();
 
 			if (this.NoteIndex.Value == 0) return;
 
@@ -255,12 +255,12 @@ namespace EnhancedNotes
                 }
                 else
                 {
-                    if (enhancedNotePeriod.IsDueDateSelected == true)
+                    if (wrapper.IsDueDateSelected == true)
                     {
-                        if (enhancedNotePeriod.DueDate < DateTime.Today)
+                        if (wrapper.DueDate < DateTime.Today)
                         {
-                            string confirmmsg = String.Format(System.Globalization.CultureInfo.CurrentCulture, EnhancedNotes.Properties.Resources.EmailNote_DueDateError, enhancedNotePeriod.DueDate.ToShortDateString());
-                            if (MessageBox.Show(confirmmsg, enhancedNotePeriod.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, UtilityFunctions.GetRightToLeftMessageBoxOption(enhancedNotePeriod)) == DialogResult.Yes) e.Cancel = false; else e.Cancel = true;
+                            string confirmmsg = String.Format(System.Globalization.CultureInfo.CurrentCulture, EnhancedNotes.Properties.Resources.EmailNote_DueDateError, wrapper.DueDate.ToShortDateString());
+                            if (MessageBox.Show(confirmmsg, wrapper.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, UtilityFunctions.GetRightToLeftMessageBoxOption(wrapper)) == DialogResult.Yes) e.Cancel = false; else e.Cancel = true;
                         }
                     }
                 }
@@ -327,7 +327,7 @@ namespace EnhancedNotes
 		/// </summary>
 		private void ProcessEmailandTasksForRecordNote(int LineNumber, string Category, short CmdDictId, short CmdFormId, short CmdId, short LinkTo)
 		{
-			EnhancedNotesWrapper enhancedNotePeriod = this.GetWrapper();
+			EnhancedNotesWrapper wrapper = this.GetWrapper();
 			try
 			{
 				string strSubject = string.Empty;
@@ -337,19 +337,19 @@ namespace EnhancedNotes
 
 				strSummary = strSummary + this.NoteName.Value;
 
-				if (string.IsNullOrEmpty(enhancedNotePeriod.Subject.Trim())) strSubject = EnhancedNotes.Properties.Resources.EnhancedNoteController_Subject + this.NoteName.Value; else strSubject = enhancedNotePeriod.Subject.Trim();
+				if (string.IsNullOrEmpty(wrapper.Subject.Trim())) strSubject = EnhancedNotes.Properties.Resources.EnhancedNoteController_Subject + this.NoteName.Value; else strSubject = wrapper.Subject.Trim();
 
-				if (enhancedNotePeriod.IsDueDateSelected == true)
+				if (wrapper.IsDueDateSelected == true)
 				{
-					if (enhancedNotePeriod.DueDate >= System.DateTime.Today)
+					if (wrapper.DueDate >= System.DateTime.Today)
 					{
-						d = enhancedNotePeriod.DueDate;
+						d = wrapper.DueDate;
 					}
 				}
 
 				string addMessages = string.Empty;
 
-				if (enhancedNotePeriod.IsEmailSelected)
+				if (wrapper.IsEmailSelected)
 				{
 
                     string EmailAddress = Microsoft.Dexterity.Applications.EnhancedNotes.Functions.EnEMailNote.Invoke(strSubject, this.NoteIndex.Value, LineNumber, d);
@@ -361,9 +361,9 @@ namespace EnhancedNotes
 					}
 
 				}
-				if (enhancedNotePeriod.IsAssignSelected == true)
+				if (wrapper.IsAssignSelected == true)
 				{
-					GPUserClass role = enhancedNotePeriod.TaskAssignee as GPUserClass;
+					GPUserClass role = wrapper.TaskAssignee as GPUserClass;
 					if (role != null)
 					{
 						foreach (GPUser thisUser in role.Users)
@@ -375,7 +375,7 @@ namespace EnhancedNotes
 					}
 					else
 					{
-						GPUser thisUser = enhancedNotePeriod.TaskAssignee;
+						GPUser thisUser = wrapper.TaskAssignee;
 						AddTaskForRecordNote(thisUser, d, LineNumber, Category, CmdDictId, CmdFormId, CmdId, LinkTo);
 						addMessages = addMessages + string.Format(System.Globalization.CultureInfo.CurrentCulture, EnhancedNotes.Properties.Resources.EnhancedNoteController_YourTaskHasBeenAssignedToUser, thisUser.Name);
 						AssignDone = true;
@@ -402,7 +402,7 @@ namespace EnhancedNotes
         /// </summary>
         private void ProcessEmailandTasksForWindowNote(int LineNumber, string Category, short CmdDictId, short CmdFormId, short CmdId, short LinkTo)
         {
-            EnhancedNotesWrapper enhancedNotePeriod = this.GetWrapper();
+            EnhancedNotesWrapper wrapper = this.GetWrapper();
             try
             {
                 string strSubject = string.Empty;
@@ -410,21 +410,21 @@ namespace EnhancedNotes
                 bool AssignDone = false;
                 DateTime d = new DateTime(1900, 1, 1);
 
-                if (string.IsNullOrEmpty(enhancedNotePeriod.Subject.Trim())) strSubject = EnhancedNotes.Properties.Resources.EnhancedNoteController_Subject + this.NoteName.Value; else strSubject = enhancedNotePeriod.Subject.Trim();
+                if (string.IsNullOrEmpty(wrapper.Subject.Trim())) strSubject = EnhancedNotes.Properties.Resources.EnhancedNoteController_Subject + this.NoteName.Value; else strSubject = wrapper.Subject.Trim();
 
                 strSummary = strSummary + this.NoteName.Value;
 
-                if (enhancedNotePeriod.IsDueDateSelected == true)
+                if (wrapper.IsDueDateSelected == true)
                 {
-                    if (enhancedNotePeriod.DueDate >= System.DateTime.Today)
+                    if (wrapper.DueDate >= System.DateTime.Today)
                     {
-                        d = enhancedNotePeriod.DueDate;
+                        d = wrapper.DueDate;
                     }
                 }
 
                 string addMessages = string.Empty;
 
-                if (enhancedNotePeriod.IsEmailSelected)
+                if (wrapper.IsEmailSelected)
                 {
 
                     string EmailAddress = Microsoft.Dexterity.Applications.EnhancedNotes.Functions.EnEmailNoteWin.Invoke(strSubject, this.NoteName.Value, LineNumber, d);
@@ -436,9 +436,9 @@ namespace EnhancedNotes
                     }
 
                 }
-                if (enhancedNotePeriod.IsAssignSelected == true)
+                if (wrapper.IsAssignSelected == true)
                 {
-                    GPUserClass role = enhancedNotePeriod.TaskAssignee as GPUserClass;
+                    GPUserClass role = wrapper.TaskAssignee as GPUserClass;
                     if (role != null)
                     {
                         foreach (GPUser thisUser in role.Users)
@@ -450,7 +450,7 @@ namespace EnhancedNotes
                     }
                     else
                     {
-                        GPUser thisUser = enhancedNotePeriod.TaskAssignee;
+                        GPUser thisUser = wrapper.TaskAssignee;
                         AddTaskForWindowNote(thisUser, d, LineNumber, Category, CmdDictId, CmdFormId, CmdId, LinkTo);
                         addMessages = addMessages + string.Format(System.Globalization.CultureInfo.CurrentCulture, EnhancedNotes.Properties.Resources.EnhancedNoteController_YourTaskHasBeenAssignedToUser, thisUser.Name);
                         AssignDone = true;
