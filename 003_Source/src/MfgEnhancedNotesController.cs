@@ -184,7 +184,7 @@ namespace EnhancedNotes
 
 			System.CodeDom.Compiler.TempFileCollection tempFiles = new System.CodeDom.Compiler.TempFileCollection();
 			tempFiles.KeepFiles = false; // Delete files after processing
-			int enhancedNoteIndex = 10000;
+			int newLineNumber = 10000;
 			try
 			{
 				string UserName = UtilityFunctions.UserName;
@@ -193,9 +193,9 @@ namespace EnhancedNotes
 				
 				if (this.NoteIndex.Value > 0) this.NoteIndex.Value = this.NoteIndex.Value * (-1);
 
-                if (Microsoft.Dexterity.Applications.EnhancedNotes.Functions.EnAssignNote.Invoke(this.NoteIndex.Value, UserName, openParms, category, subcategory, out enhancedNoteIndex) == true)
+                if (Microsoft.Dexterity.Applications.EnhancedNotes.Functions.EnAssignNote.Invoke(this.NoteIndex.Value, UserName, openParms, category, subcategory, out newLineNumber) == true)
 				{
-					ProcessEmailandTasksForRecordNote(enhancedNoteIndex, category, this.cmdDictId, this.cmdFormId, this.cmdId, this.linkTo);
+					ProcessEmailandTasksForRecordNote(newLineNumber, category, this.cmdDictId, this.cmdFormId, this.cmdId, this.linkTo);
 				}
 
                 Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.Close();
@@ -270,16 +270,16 @@ namespace EnhancedNotes
 
             System.CodeDom.Compiler.TempFileCollection tempFiles = new System.CodeDom.Compiler.TempFileCollection();
             tempFiles.KeepFiles = false; // Delete files after processing
-            int enhancedNoteIndex = 10000;
+            int newLineNumber = 10000;
             try
             {
                 string UserName = UtilityFunctions.UserName;
                 Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.Open();
                 Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.EnUpdateNote.TextField.Value = this.TextField.Value;
 
-                if (Microsoft.Dexterity.Applications.EnhancedNotes.Functions.EnAssignNoteWin.Invoke(this.NoteName.Value, UserName, openParms, category, subcategory, out enhancedNoteIndex))
+                if (Microsoft.Dexterity.Applications.EnhancedNotes.Functions.EnAssignNoteWin.Invoke(this.NoteName.Value, UserName, openParms, category, subcategory, out newLineNumber))
                 {
-                    ProcessEmailandTasksForWindowNote(enhancedNoteIndex, category, this.cmdDictId, this.cmdFormId, this.cmdId, this.linkTo);
+                    ProcessEmailandTasksForWindowNote(newLineNumber, category, this.cmdDictId, this.cmdFormId, this.cmdId, this.linkTo);
                 }
 
                 Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.Close();
