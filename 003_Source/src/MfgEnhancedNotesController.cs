@@ -333,7 +333,7 @@ namespace EnhancedNotes
 				string strSubject = string.Empty;
 				string strSummary = EnhancedNotes.Properties.Resources.EnhancedNoteController_TaskSummary;
 				bool AssignDone = false;
-				DateTime d = new DateTime(1900, 1, 1);
+				DateTime dueDate = new DateTime(1900, 1, 1);
 
 				strSummary = strSummary + this.NoteName.Value;
 
@@ -343,7 +343,7 @@ namespace EnhancedNotes
 				{
 					if (wrapper.DueDate >= System.DateTime.Today)
 					{
-						d = wrapper.DueDate;
+						dueDate = wrapper.DueDate;
 					}
 				}
 
@@ -352,7 +352,7 @@ namespace EnhancedNotes
 				if (wrapper.IsEmailSelected)
 				{
 
-                    string EmailAddress = Microsoft.Dexterity.Applications.EnhancedNotes.Functions.EnEMailNote.Invoke(strSubject, this.NoteIndex.Value, LineNumber, d);
+                    string EmailAddress = Microsoft.Dexterity.Applications.EnhancedNotes.Functions.EnEMailNote.Invoke(strSubject, this.NoteIndex.Value, LineNumber, dueDate);
 					if (string.IsNullOrEmpty(EmailAddress) == false)
 					{
                         Microsoft.Dexterity.Applications.EnhancedNotes.Procedures.EnAddNotified.Invoke(this.NoteIndex.Value, LineNumber, EmailAddress);
@@ -368,7 +368,7 @@ namespace EnhancedNotes
 					{
 						foreach (GPUser thisUser in role.Users)
 						{
-							AddTaskForRecordNote(thisUser, d, LineNumber, Category, CmdDictId, CmdFormId, CmdId, LinkTo);
+							AddTaskForRecordNote(thisUser, dueDate, LineNumber, Category, CmdDictId, CmdFormId, CmdId, LinkTo);
 						}
 						addMessages = addMessages + string.Format(System.Globalization.CultureInfo.CurrentCulture, EnhancedNotes.Properties.Resources.EnhancedNoteController_YourTaskHasBeenAssignedToRole, role.Name);
 						AssignDone = true;
@@ -376,16 +376,16 @@ namespace EnhancedNotes
 					else
 					{
 						GPUser thisUser = wrapper.TaskAssignee;
-						AddTaskForRecordNote(thisUser, d, LineNumber, Category, CmdDictId, CmdFormId, CmdId, LinkTo);
+						AddTaskForRecordNote(thisUser, dueDate, LineNumber, Category, CmdDictId, CmdFormId, CmdId, LinkTo);
 						addMessages = addMessages + string.Format(System.Globalization.CultureInfo.CurrentCulture, EnhancedNotes.Properties.Resources.EnhancedNoteController_YourTaskHasBeenAssignedToUser, thisUser.Name);
 						AssignDone = true;
 					}
 				}
 
 				//forces due date to note
-				if (d > DateTime.MinValue && AssignDone == true)
+				if (dueDate > DateTime.MinValue && AssignDone == true)
 				{
-                    Microsoft.Dexterity.Applications.EnhancedNotes.Procedures.EnAddDueDate.Invoke(d, this.NoteIndex.Value, LineNumber);
+                    Microsoft.Dexterity.Applications.EnhancedNotes.Procedures.EnAddDueDate.Invoke(dueDate, this.NoteIndex.Value, LineNumber);
 				}
 
 				if (string.IsNullOrEmpty(addMessages.Trim()) == false) MessageBox.Show(addMessages, EnhancedNotes.Properties.Resources.ApplicationTitle, MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1, UtilityFunctions.GetRightToLeftMessageBoxOption(null));
@@ -408,7 +408,7 @@ namespace EnhancedNotes
                 string strSubject = string.Empty;
                 string strSummary = EnhancedNotes.Properties.Resources.EnhancedNoteController_TaskSummary;
                 bool AssignDone = false;
-                DateTime d = new DateTime(1900, 1, 1);
+                DateTime dueDate = new DateTime(1900, 1, 1);
 
                 if (string.IsNullOrEmpty(wrapper.Subject.Trim())) strSubject = EnhancedNotes.Properties.Resources.EnhancedNoteController_Subject + this.NoteName.Value; else strSubject = wrapper.Subject.Trim();
 
@@ -418,7 +418,7 @@ namespace EnhancedNotes
                 {
                     if (wrapper.DueDate >= System.DateTime.Today)
                     {
-                        d = wrapper.DueDate;
+                        dueDate = wrapper.DueDate;
                     }
                 }
 
@@ -427,7 +427,7 @@ namespace EnhancedNotes
                 if (wrapper.IsEmailSelected)
                 {
 
-                    string EmailAddress = Microsoft.Dexterity.Applications.EnhancedNotes.Functions.EnEmailNoteWin.Invoke(strSubject, this.NoteName.Value, LineNumber, d);
+                    string EmailAddress = Microsoft.Dexterity.Applications.EnhancedNotes.Functions.EnEmailNoteWin.Invoke(strSubject, this.NoteName.Value, LineNumber, dueDate);
                     if (string.IsNullOrEmpty(EmailAddress) == false)
                     {
                         Microsoft.Dexterity.Applications.EnhancedNotes.Procedures.EnAddNotifiedWin.Invoke(this.NoteName.Value, LineNumber, EmailAddress);
@@ -443,7 +443,7 @@ namespace EnhancedNotes
                     {
                         foreach (GPUser thisUser in role.Users)
                         {
-                            AddTaskForWindowNote(thisUser, d, LineNumber, Category, CmdDictId, CmdFormId, CmdId, LinkTo);
+                            AddTaskForWindowNote(thisUser, dueDate, LineNumber, Category, CmdDictId, CmdFormId, CmdId, LinkTo);
                         }
                         addMessages = addMessages + string.Format(System.Globalization.CultureInfo.CurrentCulture, EnhancedNotes.Properties.Resources.EnhancedNoteController_YourTaskHasBeenAssignedToRole, role.Name);
                         AssignDone = true;
@@ -451,13 +451,13 @@ namespace EnhancedNotes
                     else
                     {
                         GPUser thisUser = wrapper.TaskAssignee;
-                        AddTaskForWindowNote(thisUser, d, LineNumber, Category, CmdDictId, CmdFormId, CmdId, LinkTo);
+                        AddTaskForWindowNote(thisUser, dueDate, LineNumber, Category, CmdDictId, CmdFormId, CmdId, LinkTo);
                         addMessages = addMessages + string.Format(System.Globalization.CultureInfo.CurrentCulture, EnhancedNotes.Properties.Resources.EnhancedNoteController_YourTaskHasBeenAssignedToUser, thisUser.Name);
                         AssignDone = true;
                     }
                 }
 
-                if (d > DateTime.MinValue && AssignDone == true) Microsoft.Dexterity.Applications.EnhancedNotes.Procedures.EnAddDueDateWin.Invoke(d, this.NoteName.Value, LineNumber);
+                if (dueDate > DateTime.MinValue && AssignDone == true) Microsoft.Dexterity.Applications.EnhancedNotes.Procedures.EnAddDueDateWin.Invoke(dueDate, this.NoteName.Value, LineNumber);
                 if (string.IsNullOrEmpty(addMessages.Trim()) == false) MessageBox.Show(addMessages, EnhancedNotes.Properties.Resources.ApplicationTitle, MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1, UtilityFunctions.GetRightToLeftMessageBoxOption(null));
 
             }
