@@ -472,8 +472,8 @@ namespace EnhancedNotes
 		/// </summary>
 		protected void AddTaskForRecordNote(GPUser user, DateTime dueDate, int lineSeq, string category, short CmdDictId, short CmdFormId, short CmdId, short LinkTo)
 		{
-			decimal rs = 0;
-			Microsoft.Dexterity.Applications.Dynamics.Procedures.GetNextNoteIndex.Invoke(out rs);
+			decimal taskNoteIndex = 0;
+			Microsoft.Dexterity.Applications.Dynamics.Procedures.GetNextNoteIndex.Invoke(out taskNoteIndex);
 			string AssignmentNotes = String.Format(System.Globalization.CultureInfo.CurrentCulture, "{0}\r\r{1} {2} {3} {4}", this.TextField.Value, EnhancedNotes.Properties.Resources.AddTaskAssignedFrom, this.NoteName.Value, EnhancedNotes.Properties.Resources.AddTaskAssignedBy, Microsoft.Dexterity.Applications.Dynamics.Globals.UserName.Value);
 
 			if (!String.IsNullOrEmpty(category))
@@ -481,7 +481,7 @@ namespace EnhancedNotes
 				AssignmentNotes = AssignmentNotes + String.Format(System.Globalization.CultureInfo.CurrentCulture, " {0} {1}", EnhancedNotes.Properties.Resources.AddTaskAssignedCategory, category);
 			}
 
-            Microsoft.Dexterity.Applications.EnhancedNotes.Procedures.EnAddTask.Invoke(this.NoteIndex.Value, lineSeq, user.Id, user.Name, this.cmdDictId, this.cmdFormId, this.cmdId, dueDate > DateTime.MinValue, dueDate, this.linkTo, AssignmentNotes, rs);
+            Microsoft.Dexterity.Applications.EnhancedNotes.Procedures.EnAddTask.Invoke(this.NoteIndex.Value, lineSeq, user.Id, user.Name, this.cmdDictId, this.cmdFormId, this.cmdId, dueDate > DateTime.MinValue, dueDate, this.linkTo, AssignmentNotes, taskNoteIndex);
 		}
 
         /// <summary>
@@ -489,8 +489,8 @@ namespace EnhancedNotes
         /// </summary>
         protected void AddTaskForWindowNote(GPUser user, DateTime dueDate, int lineSeq, string category, short CmdDictId, short CmdFormId, short CmdId, short LinkTo)
         {
-            decimal rs = 0;
-            Microsoft.Dexterity.Applications.Dynamics.Procedures.GetNextNoteIndex.Invoke(out rs);
+            decimal taskNoteIndex = 0;
+            Microsoft.Dexterity.Applications.Dynamics.Procedures.GetNextNoteIndex.Invoke(out taskNoteIndex);
             string AssignmentNotes = String.Format(System.Globalization.CultureInfo.CurrentCulture, "{0}\r\r{1} {2} {3} {4}", this.TextField.Value, EnhancedNotes.Properties.Resources.AddTaskAssignedFrom, this.NoteName.Value, EnhancedNotes.Properties.Resources.AddTaskAssignedBy, Microsoft.Dexterity.Applications.Dynamics.Globals.UserName.Value);
 
             if (!String.IsNullOrEmpty(category))
@@ -498,7 +498,7 @@ namespace EnhancedNotes
                 AssignmentNotes = AssignmentNotes + String.Format(System.Globalization.CultureInfo.CurrentCulture, " {0} {1}", EnhancedNotes.Properties.Resources.AddTaskAssignedCategory, category);
             }
 
-            Microsoft.Dexterity.Applications.EnhancedNotes.Procedures.EnAddTaskWin.Invoke(this.NoteName.Value, lineSeq, user.Id, user.Name, this.cmdDictId, this.cmdFormId, this.cmdId, dueDate > DateTime.MinValue, dueDate, this.linkTo, AssignmentNotes, rs);
+            Microsoft.Dexterity.Applications.EnhancedNotes.Procedures.EnAddTaskWin.Invoke(this.NoteName.Value, lineSeq, user.Id, user.Name, this.cmdDictId, this.cmdFormId, this.cmdId, dueDate > DateTime.MinValue, dueDate, this.linkTo, AssignmentNotes, taskNoteIndex);
         }
 
 		#endregion
