@@ -187,13 +187,13 @@ namespace EnhancedNotes
 			int newLineNumber = 10000;
 			try
 			{
-				string UserName = UtilityFunctions.UserName;
+				string userId = UtilityFunctions.UserName;
                 Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.Open();
                 Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.EnUpdateNote.TextField.Value = this.TextField.Value;
 				
 				if (this.NoteIndex.Value > 0) this.NoteIndex.Value = this.NoteIndex.Value * (-1);
 
-                if (Microsoft.Dexterity.Applications.EnhancedNotes.Functions.EnAssignNote.Invoke(this.NoteIndex.Value, UserName, openParms, category, subcategory, out newLineNumber) == true)
+                if (Microsoft.Dexterity.Applications.EnhancedNotes.Functions.EnAssignNote.Invoke(this.NoteIndex.Value, userId, openParms, category, subcategory, out newLineNumber) == true)
 				{
 					ProcessEmailandTasksForRecordNote(newLineNumber, category, this.cmdDictId, this.cmdFormId, this.cmdId, this.linkTo);
 				}
@@ -273,11 +273,11 @@ namespace EnhancedNotes
             int newLineNumber = 10000;
             try
             {
-                string UserName = UtilityFunctions.UserName;
+                string userId = UtilityFunctions.UserName;
                 Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.Open();
                 Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.EnUpdateNote.TextField.Value = this.TextField.Value;
 
-                if (Microsoft.Dexterity.Applications.EnhancedNotes.Functions.EnAssignNoteWin.Invoke(this.NoteName.Value, UserName, openParms, category, subcategory, out newLineNumber))
+                if (Microsoft.Dexterity.Applications.EnhancedNotes.Functions.EnAssignNoteWin.Invoke(this.NoteName.Value, userId, openParms, category, subcategory, out newLineNumber))
                 {
                     ProcessEmailandTasksForWindowNote(newLineNumber, category, this.cmdDictId, this.cmdFormId, this.cmdId, this.linkTo);
                 }
