@@ -332,7 +332,7 @@ namespace EnhancedNotes
 			{
 				string strSubject = string.Empty;
 				string strSummary = EnhancedNotes.Properties.Resources.EnhancedNoteController_TaskSummary;
-				bool AssignDone = false;
+				bool showNotification = false;
 				DateTime dueDate = new DateTime(1900, 1, 1);
 
 				strSummary = strSummary + this.NoteName.Value;
@@ -356,7 +356,7 @@ namespace EnhancedNotes
 					if (string.IsNullOrEmpty(EmailAddress) == false)
 					{
                         Microsoft.Dexterity.Applications.EnhancedNotes.Procedures.EnAddNotified.Invoke(this.NoteIndex.Value, LineNumber, EmailAddress);
-						AssignDone = true;
+						showNotification = true;
 						addMessages = EnhancedNotes.Properties.Resources.EnhancedNoteController_YourMessageHasBeenSent;
 					}
 
@@ -371,19 +371,19 @@ namespace EnhancedNotes
 							AddTaskForRecordNote(thisUser, dueDate, LineNumber, Category, CmdDictId, CmdFormId, CmdId, LinkTo);
 						}
 						addMessages = addMessages + string.Format(System.Globalization.CultureInfo.CurrentCulture, EnhancedNotes.Properties.Resources.EnhancedNoteController_YourTaskHasBeenAssignedToRole, role.Name);
-						AssignDone = true;
+						showNotification = true;
 					}
 					else
 					{
 						GPUser thisUser = wrapper.TaskAssignee;
 						AddTaskForRecordNote(thisUser, dueDate, LineNumber, Category, CmdDictId, CmdFormId, CmdId, LinkTo);
 						addMessages = addMessages + string.Format(System.Globalization.CultureInfo.CurrentCulture, EnhancedNotes.Properties.Resources.EnhancedNoteController_YourTaskHasBeenAssignedToUser, thisUser.Name);
-						AssignDone = true;
+						showNotification = true;
 					}
 				}
 
 				//forces due date to note
-				if (dueDate > DateTime.MinValue && AssignDone == true)
+				if (dueDate > DateTime.MinValue && showNotification == true)
 				{
                     Microsoft.Dexterity.Applications.EnhancedNotes.Procedures.EnAddDueDate.Invoke(dueDate, this.NoteIndex.Value, LineNumber);
 				}
@@ -407,7 +407,7 @@ namespace EnhancedNotes
             {
                 string strSubject = string.Empty;
                 string strSummary = EnhancedNotes.Properties.Resources.EnhancedNoteController_TaskSummary;
-                bool AssignDone = false;
+                bool showNotification = false;
                 DateTime dueDate = new DateTime(1900, 1, 1);
 
                 if (string.IsNullOrEmpty(wrapper.Subject.Trim())) strSubject = EnhancedNotes.Properties.Resources.EnhancedNoteController_Subject + this.NoteName.Value; else strSubject = wrapper.Subject.Trim();
@@ -431,7 +431,7 @@ namespace EnhancedNotes
                     if (string.IsNullOrEmpty(EmailAddress) == false)
                     {
                         Microsoft.Dexterity.Applications.EnhancedNotes.Procedures.EnAddNotifiedWin.Invoke(this.NoteName.Value, LineNumber, EmailAddress);
-                        AssignDone = true;
+                        showNotification = true;
                         addMessages = EnhancedNotes.Properties.Resources.EnhancedNoteController_YourMessageHasBeenSent;
                     }
 
@@ -446,18 +446,18 @@ namespace EnhancedNotes
                             AddTaskForWindowNote(thisUser, dueDate, LineNumber, Category, CmdDictId, CmdFormId, CmdId, LinkTo);
                         }
                         addMessages = addMessages + string.Format(System.Globalization.CultureInfo.CurrentCulture, EnhancedNotes.Properties.Resources.EnhancedNoteController_YourTaskHasBeenAssignedToRole, role.Name);
-                        AssignDone = true;
+                        showNotification = true;
                     }
                     else
                     {
                         GPUser thisUser = wrapper.TaskAssignee;
                         AddTaskForWindowNote(thisUser, dueDate, LineNumber, Category, CmdDictId, CmdFormId, CmdId, LinkTo);
                         addMessages = addMessages + string.Format(System.Globalization.CultureInfo.CurrentCulture, EnhancedNotes.Properties.Resources.EnhancedNoteController_YourTaskHasBeenAssignedToUser, thisUser.Name);
-                        AssignDone = true;
+                        showNotification = true;
                     }
                 }
 
-                if (dueDate > DateTime.MinValue && AssignDone == true) Microsoft.Dexterity.Applications.EnhancedNotes.Procedures.EnAddDueDateWin.Invoke(dueDate, this.NoteName.Value, LineNumber);
+                if (dueDate > DateTime.MinValue && showNotification == true) Microsoft.Dexterity.Applications.EnhancedNotes.Procedures.EnAddDueDateWin.Invoke(dueDate, this.NoteName.Value, LineNumber);
                 if (string.IsNullOrEmpty(addMessages.Trim()) == false) MessageBox.Show(addMessages, EnhancedNotes.Properties.Resources.ApplicationTitle, MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1, UtilityFunctions.GetRightToLeftMessageBoxOption(null));
 
             }
