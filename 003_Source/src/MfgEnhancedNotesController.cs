@@ -219,11 +219,11 @@ namespace EnhancedNotes
 			return ret;
 		}
 
-		bool CheckSubcategory(string category)
+		bool CheckSubcategory(string subcategory)
 		{
 			bool ret = true;
             Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.Open();
-            if (Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.EnSetup.RequireSubcategory.Value == true && string.IsNullOrEmpty(category.Trim()))
+            if (Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.EnSetup.RequireSubcategory.Value == true && string.IsNullOrEmpty(subcategory.Trim()))
 			{
 				ret = false;
 			}
