@@ -154,10 +154,10 @@ namespace EnhancedNotes
                             e.Cancel = true;
                             return;
                         }
-                        decimal jValue = Microsoft.Dexterity.Applications.Manufacturing.Tables.MfgNotesNextIndex.MfgNoteIndex.Value;
-                        NoteIndex.Value = jValue;
-                        Microsoft.Dexterity.Applications.Manufacturing.Forms.MfgNotes5.NoteEntry.NoteIndex.Value = jValue;
-                        Microsoft.Dexterity.Applications.Manufacturing.Tables.MfgNotesNextIndex.MfgNoteIndex.Value = ++jValue;
+                        decimal index = Microsoft.Dexterity.Applications.Manufacturing.Tables.MfgNotesNextIndex.MfgNoteIndex.Value;
+                        NoteIndex.Value = index;
+                        Microsoft.Dexterity.Applications.Manufacturing.Forms.MfgNotes5.NoteEntry.NoteIndex.Value = index;
+                        Microsoft.Dexterity.Applications.Manufacturing.Tables.MfgNotesNextIndex.MfgNoteIndex.Value = ++index;
                         Microsoft.Dexterity.Applications.Manufacturing.Tables.MfgNotesNextIndex.Save();
                     }
 
