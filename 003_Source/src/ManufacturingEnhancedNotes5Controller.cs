@@ -134,8 +134,8 @@ namespace EnhancedNotes
         /// Overridden method that will perform the original Dex code
         /// for btnAttachNote_Click
         /// but instead of calling:
-        /// AddRecordNote(ManufacturingPopupKeyMouseTrap.Category,
-        /// ManufacturingPopupKeyMouseTrap.Subcategory, e);
+        /// AddRecordNote(wrapper.Category,
+        /// wrapper.Subcategory, e);
         /// This calls the Manufacturing product (overridden) method.
         /// This method has the check for 'NoteIndex.Value' to be
         /// less or greater than zero.
