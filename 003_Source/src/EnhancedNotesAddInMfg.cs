@@ -26,16 +26,16 @@ namespace EnhancedNotes
 
         protected void AddRecordNote(CancelEventArgs e)
         {
-            EnNotesOptionsWindow notesHistoryWrapper = Application.EnhancedNotes.Forms.EnUtilityWindows.EnNotesOptions;
-            string category = notesHistoryWrapper.LocalCategory.Value;
-            string subcategory = notesHistoryWrapper.LocalSubcategory.Value;
+            EnNotesOptionsWindow wrapper = Application.EnhancedNotes.Forms.EnUtilityWindows.EnNotesOptions;
+            string category = wrapper.LocalCategory.Value;
+            string subcategory = wrapper.LocalSubcategory.Value;
 
             //Check for due date issue
-            if (notesHistoryWrapper.LocalUseDueDate.Value)
+            if (wrapper.LocalUseDueDate.Value)
             {
-                if (notesHistoryWrapper.LocalDueDate.Value < DateTime.Today)
+                if (wrapper.LocalDueDate.Value < DateTime.Today)
                 {
-                    string message = String.Format(CultureInfo.CurrentCulture, Properties.Resources.EmailNote_DueDateError, notesHistoryWrapper.LocalDueDate.Value.ToShortDateString());
+                    string message = String.Format(CultureInfo.CurrentCulture, Properties.Resources.EmailNote_DueDateError, wrapper.LocalDueDate.Value.ToShortDateString());
                     
                     if (Application.Dynamics.Forms.SyVisualStudioHelper.Functions.DexAsk.Invoke(message, "Yes", "No", string.Empty) == 1)
                         e.Cancel =  false;
@@ -60,7 +60,7 @@ namespace EnhancedNotes
 
                 if (Application.EnhancedNotes.Functions.EnAssignNote.Invoke(NoteIndex.Value, userId, NoteName.Value, category, subcategory, out maxLine))
                 {
-                    ProcessEmailandTasksForRecordNote(notesHistoryWrapper, maxLine, category);
+                    ProcessEmailandTasksForRecordNote(wrapper, maxLine, category);
                 }
             }
             catch (ApplicationException ex)
@@ -71,16 +71,16 @@ namespace EnhancedNotes
 
         protected void AddWindowNote(CancelEventArgs e)
         {
-            EnNotesOptionsWindow notesHistoryWrapper = Application.EnhancedNotes.Forms.EnUtilityWindows.EnNotesOptions;
-            string category = notesHistoryWrapper.LocalCategory.Value;
-            string subcategory = notesHistoryWrapper.LocalSubcategory.Value;
+            EnNotesOptionsWindow wrapper = Application.EnhancedNotes.Forms.EnUtilityWindows.EnNotesOptions;
+            string category = wrapper.LocalCategory.Value;
+            string subcategory = wrapper.LocalSubcategory.Value;
 
             //Check for due date issue
-            if (notesHistoryWrapper.LocalUseDueDate.Value)
+            if (wrapper.LocalUseDueDate.Value)
             {
-                if (notesHistoryWrapper.LocalDueDate.Value < DateTime.Today)
+                if (wrapper.LocalDueDate.Value < DateTime.Today)
                 {
-                    string message = String.Format(CultureInfo.CurrentCulture, Properties.Resources.EmailNote_DueDateError, notesHistoryWrapper.LocalDueDate.Value.ToShortDateString());
+                    string message = String.Format(CultureInfo.CurrentCulture, Properties.Resources.EmailNote_DueDateError, wrapper.LocalDueDate.Value.ToShortDateString());
                     
                     if (Application.Dynamics.Forms.SyVisualStudioHelper.Functions.DexAsk.Invoke(message, "Yes", "No", string.Empty) == 1)
                         e.Cancel = false;
@@ -102,7 +102,7 @@ namespace EnhancedNotes
 
                 if (Application.EnhancedNotes.Functions.EnAssignNoteWin.Invoke(NoteName.Value, userId, "", category, subcategory, out maxLine))
                 {
-                    ProcessEmailandTasksForWindowNote(notesHistoryWrapper, maxLine, category);
+                    ProcessEmailandTasksForWindowNote(wrapper, maxLine, category);
                 }
             }
             catch (ApplicationException ex)
