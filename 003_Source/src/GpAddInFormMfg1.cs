@@ -119,17 +119,17 @@ namespace EnhancedNotes
                 return;
 
             NoteIndex.Value = -Manufacturing.Forms.MfgNotes1.NoteEntry.NoteIndex.Value; // the EN tables keep a Manufacturing note under its negated index, as the desktop add-in does
-            bool localReturn = false;
+            bool clearNote = false;
             this.AttachState = AttachState.start;
             if (NoteIndex.Value != 0)
             {
-                Microsoft.Dexterity.Applications.EnhancedNotes.Procedures.EnCheckLastNote.Invoke(NoteIndex.Value, out localReturn);
+                Microsoft.Dexterity.Applications.EnhancedNotes.Procedures.EnCheckLastNote.Invoke(NoteIndex.Value, out clearNote);
             }
             else
             {
-                Microsoft.Dexterity.Applications.EnhancedNotes.Procedures.EnCheckLastNoteWin.Invoke(NoteName.Value, out localReturn);
+                Microsoft.Dexterity.Applications.EnhancedNotes.Procedures.EnCheckLastNoteWin.Invoke(NoteName.Value, out clearNote);
             }
-            if (localReturn == true)
+            if (clearNote == true)
             {
                 // Yes, there was an existing note somewhere, we must clear it now since it does
                 // not make any sense to show an outdated note entry

@@ -104,19 +104,19 @@ namespace EnhancedNotes
         {
             if (!CanLaunch) return;
             NoteIndex.Value = -Microsoft.Dexterity.Applications.Manufacturing.Forms.MfgNotes2.NoteEntry.NoteIndex.Value; // the EN tables keep a Manufacturing note under its negated index, as the desktop add-in does
-            bool NotesFetched = false;
+            bool clearNote = false;
             this.AttachState = AttachState.start;
 
             if (NoteIndex.Value != 0)
             {
-                Microsoft.Dexterity.Applications.EnhancedNotes.Procedures.EnCheckLastNote.Invoke(NoteIndex.Value, out NotesFetched);
+                Microsoft.Dexterity.Applications.EnhancedNotes.Procedures.EnCheckLastNote.Invoke(NoteIndex.Value, out clearNote);
             }
             else
             {
-                Microsoft.Dexterity.Applications.EnhancedNotes.Procedures.EnCheckLastNoteWin.Invoke(NoteName.Value, out NotesFetched);
+                Microsoft.Dexterity.Applications.EnhancedNotes.Procedures.EnCheckLastNoteWin.Invoke(NoteName.Value, out clearNote);
             }
 
-            if (NotesFetched)
+            if (clearNote)
             {
                 Microsoft.Dexterity.Applications.Manufacturing.Forms.MfgNotes2.NoteEntry.NoteText.Clear();
                 Microsoft.Dexterity.Applications.Manufacturing.Forms.MfgNotes2.NoteEntry.IsChanged = false;

@@ -94,18 +94,18 @@ namespace EnhancedNotes
         {
             if (!this.CanLaunch) return;
             this.NoteIndex.Value = -MfgNotes3.NoteEntry.NoteIndex.Value; // the EN tables keep a Manufacturing note under its negated index, as the desktop add-in does
-            bool found = false;
+            bool clearNote = false;
             this.AttachState = AttachState.start;
             if (this.NoteIndex.Value != 0)
             {
-                EnCheckLastNote.Invoke(this.NoteIndex.Value, out found);
+                EnCheckLastNote.Invoke(this.NoteIndex.Value, out clearNote);
             }
             else
             {
-                EnCheckLastNoteWin.Invoke(this.NoteName.Value, out found);
+                EnCheckLastNoteWin.Invoke(this.NoteName.Value, out clearNote);
             }
 
-            if (found)
+            if (clearNote)
             {
                 MfgNotes3.NoteEntry.NoteText.Clear(); // we need to clear this since we currently have a "blank" note
                 MfgNotes3.NoteEntry.IsChanged = false;

@@ -100,18 +100,18 @@ namespace EnhancedNotes
         {
             if (!CanLaunch) return;
             NoteIndex.Value = -Manufacturing.Forms.MfgNotes4.NoteEntry.NoteIndex.Value; // the EN tables keep a Manufacturing note under its negated index, as the desktop add-in does
-            bool foundNote = false;
+            bool clearNote = false;
             AttachState = AttachState.start;
             if (NoteIndex.Value != 0)
             {
-                EnNotes.Procedures.EnCheckLastNote.Invoke(NoteIndex.Value, out foundNote);
+                EnNotes.Procedures.EnCheckLastNote.Invoke(NoteIndex.Value, out clearNote);
             }                
             else
             {
-                EnNotes.Procedures.EnCheckLastNoteWin.Invoke(NoteName.Value, out foundNote);
+                EnNotes.Procedures.EnCheckLastNoteWin.Invoke(NoteName.Value, out clearNote);
             }                
 
-            if (foundNote)
+            if (clearNote)
             {
                 Manufacturing.Forms.MfgNotes4.NoteEntry.NoteText.Clear();
                 Manufacturing.Forms.MfgNotes4.NoteEntry.IsChanged = false;                

@@ -78,19 +78,19 @@ namespace EnhancedNotes
             if (!CanLaunch) return;
 
             NoteIndex.Value = -Manufacturing.Forms.MfgNotes5.NoteEntry.NoteIndex.Value; // the EN tables keep a Manufacturing note under its negated index, as the desktop add-in does
-            bool lastNote = false;
+            bool clearNote = false;
 
             AttachState = AttachState.start;
             if (NoteIndex.Value != 0)
             {
-                EnNotesDictionary.Procedures.EnCheckLastNote.Invoke(NoteIndex.Value, out lastNote);
+                EnNotesDictionary.Procedures.EnCheckLastNote.Invoke(NoteIndex.Value, out clearNote);
             }
             else
             {
-                EnNotesDictionary.Procedures.EnCheckLastNoteWin.Invoke(NoteName.Value, out lastNote);
+                EnNotesDictionary.Procedures.EnCheckLastNoteWin.Invoke(NoteName.Value, out clearNote);
             }
 
-            if (lastNote)
+            if (clearNote)
             {
                 Manufacturing.Forms.MfgNotes5.NoteEntry.NoteText.Clear();
                 Manufacturing.Forms.MfgNotes5.NoteEntry.IsChanged = false;
