@@ -233,7 +233,7 @@ namespace EnhancedNotes
                         string[] fields = data.Split(",".ToCharArray());
                         if (fields.Length == 3)
                         {
-                            string queName = fields[0];
+                            string lineText = fields[0];
 
                             if (!string.IsNullOrEmpty(fields[1]))
                                 categoryFilter = fields[1];
@@ -243,14 +243,14 @@ namespace EnhancedNotes
 
                             if (Microsoft.Dexterity.Applications.Dynamics.Forms.SyVisualStudioHelper.Functions.DexAsk.Invoke(Properties.Resources.NoteHistory_DeletePrompt, "Yes", "No", string.Empty) == 1)
                             {
-                                int queSequence = int.Parse(queName);
+                                int lineSequence = int.Parse(lineText);
                                 if (NoteIndex.Value != 0)
                                 {
-                                    EnNotesDictionary.Procedures.EnDeleteNoteHistory.Invoke(NoteIndex.Value, queSequence);
+                                    EnNotesDictionary.Procedures.EnDeleteNoteHistory.Invoke(NoteIndex.Value, lineSequence);
                                 }
                                 else
                                 {
-                                    EnNotesDictionary.Procedures.EnDeleteNoteHistoryWin.Invoke(NoteName.Value, queSequence);
+                                    EnNotesDictionary.Procedures.EnDeleteNoteHistoryWin.Invoke(NoteName.Value, lineSequence);
                                 }
                                 SendNotesHistory(GetType().FullName, TARGET);
                             }
