@@ -69,15 +69,15 @@ namespace EnhancedNotes
             subcategoryFilter = string.Empty;
 
             //open window stream and send it to the web client host
-            System.Xml.XmlDocument xmlRoot = new System.Xml.XmlDocument();
-            System.Xml.XmlElement xmlNode1 = xmlRoot.CreateElement("OpenNoteHistory");
-            xmlRoot.AppendChild(xmlNode1);
+            System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+            System.Xml.XmlElement ele = doc.CreateElement("OpenNoteHistory");
+            doc.AppendChild(ele);
             if (!EnNotes.Forms.EnUtilityWindows.IsOpen)
                 EnNotes.Forms.EnUtilityWindows.Open();
-            xmlNode1.InnerText = EnNotes.Forms.EnUtilityWindows.EnUtilityWindow.LocalMfgTitle.Value;
-            xmlNode1.Attributes.Append(xmlRoot.CreateAttribute("AllowEdit")).Value = EnNotes.Forms.EnUtilityWindows.EnSetup.AllowEdit.Value.ToString();
-            xmlNode1.Attributes.Append(xmlRoot.CreateAttribute("AllowDelete")).Value = EnNotes.Forms.EnUtilityWindows.EnSetup.AllowDelete.Value.ToString();
-            byte[] xmlData = System.Text.Encoding.UTF8.GetBytes(xmlRoot.OuterXml);
+            ele.InnerText = EnNotes.Forms.EnUtilityWindows.EnUtilityWindow.LocalMfgTitle.Value;
+            ele.Attributes.Append(doc.CreateAttribute("AllowEdit")).Value = EnNotes.Forms.EnUtilityWindows.EnSetup.AllowEdit.Value.ToString();
+            ele.Attributes.Append(doc.CreateAttribute("AllowDelete")).Value = EnNotes.Forms.EnUtilityWindows.EnSetup.AllowDelete.Value.ToString();
+            byte[] xmlData = System.Text.Encoding.UTF8.GetBytes(doc.OuterXml);
             WCVstCustomMessage noteHistoryMessage = new WCVstCustomMessage(this.GetType().FullName, TARGET, "OpenNotesHistory", xmlData);
             proxy.SendMessage(noteHistoryMessage);
 
@@ -275,13 +275,13 @@ namespace EnhancedNotes
                         EnNotes.Forms.EnUtilityWindows.Open();
                     if (!EnNotes.Forms.EnUtilityWindows.EnSetup.AllowEdit.Value)
                         break;
-                    System.Xml.XmlDocument xmlRoot = new System.Xml.XmlDocument();
-                    xmlRoot.XmlResolver = null;
-                    xmlRoot.LoadXml(xmlData);
-                    System.Xml.XmlElement xmlNode1 = xmlRoot.LastChild as System.Xml.XmlElement;
-                    int iSequence = int.Parse(xmlNode1.Attributes["LineNumber"].Value);
-                    System.Xml.XmlCDataSection xmlNode2 = xmlNode1.LastChild as System.Xml.XmlCDataSection;
-                    string strNote = xmlNode2.InnerText;
+                    System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+                    doc.XmlResolver = null;
+                    doc.LoadXml(xmlData);
+                    System.Xml.XmlElement ele = doc.LastChild as System.Xml.XmlElement;
+                    int iSequence = int.Parse(ele.Attributes["LineNumber"].Value);
+                    System.Xml.XmlCDataSection cdata = ele.LastChild as System.Xml.XmlCDataSection;
+                    string strNote = cdata.InnerText;
                     if (NoteIndex.Value != 0)
                     {
                         EnNotes.Forms.EnUtilityWindows.Open();
