@@ -220,17 +220,17 @@ namespace EnhancedNotes
         /// <param name="msg">The message from the WinForm.</param>
         public void ProcessMessage(WCVstCustomMessage msg)
         {
-            string s = Encoding.UTF8.GetString(msg.Data);
+            string text = Encoding.UTF8.GetString(msg.Data);
             categoryFilter = string.Empty;
             subcategoryFilter = string.Empty;
             switch (msg.Description)
             {
                 case "CategoryChanged":
-                    categoryFilter = s;
+                    categoryFilter = text;
                     SendNotesHistory(this.GetType().FullName, this.TARGET);
                     break;
                 case "SubcategoryChanged":
-                    string[] split = s.Split(",".ToCharArray());
+                    string[] split = text.Split(",".ToCharArray());
                     if (split.Length == 2)
                     {
                         if (!string.IsNullOrEmpty(split[0])) categoryFilter = split[0];
@@ -239,7 +239,7 @@ namespace EnhancedNotes
                     }
                     break;
                 case "DeleteSingleNote":
-                    split = s.Split(",".ToCharArray());
+                    split = text.Split(",".ToCharArray());
                     if (split.Length == 3)
                     {
                         string index = split[0];
@@ -247,14 +247,14 @@ namespace EnhancedNotes
                         if (!string.IsNullOrEmpty(split[2])) subcategoryFilter = split[2];
                         if (Microsoft.Dexterity.Applications.Dynamics.Forms.SyVisualStudioHelper.Functions.DexAsk.Invoke(Properties.Resources.NoteHistory_DeletePrompt, "Yes", "No", string.Empty) == 1)
                         {
-                            int li = int.Parse(index);
+                            int lineSequence = int.Parse(index);
                             if (this.NoteIndex.Value != 0)
                             {
-                                EnDeleteNoteHistory.Invoke(this.NoteIndex.Value, li);
+                                EnDeleteNoteHistory.Invoke(this.NoteIndex.Value, lineSequence);
                             }
                             else
                             {
-                                EnDeleteNoteHistoryWin.Invoke(this.NoteName.Value, li);
+                                EnDeleteNoteHistoryWin.Invoke(this.NoteName.Value, lineSequence);
                             }
                             SendNotesHistory(this.GetType().FullName, this.TARGET);
                         }
@@ -262,7 +262,7 @@ namespace EnhancedNotes
                     break;
                 case "SaveSingleNote":
                     XmlDocument doc = new XmlDocument();
-                    doc.LoadXml(s);
+                    doc.LoadXml(text);
                     XmlElement rootElement = doc.LastChild as XmlElement;
                     int lineNumber = int.Parse(rootElement.Attributes["LineNumber"].Value);
                     XmlCDataSection data = rootElement.LastChild as XmlCDataSection;
