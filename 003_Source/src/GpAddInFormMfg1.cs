@@ -44,7 +44,7 @@ namespace EnhancedNotes
         private void RegisterEventHandlers()
         {
 
-            Manufacturing.Forms.MfgNotes1.NoteEntry.NoteIndex.ValidateAfterOriginal += new EventHandler(LocalDummyWinPre_ValidateAfterOriginal);
+            Manufacturing.Forms.MfgNotes1.NoteEntry.NoteIndex.ValidateAfterOriginal += new EventHandler(NoteIndex_ValidateAfterOriginal);
 
             #region Registering event hooks - Click Before Original
 
@@ -113,7 +113,7 @@ namespace EnhancedNotes
 
         }
 
-        private void LocalDummyWinPre_ValidateAfterOriginal(object sender, EventArgs e)
+        private void NoteIndex_ValidateAfterOriginal(object sender, EventArgs e)
         {
             if (!CanLaunch)
                 return;
@@ -367,7 +367,7 @@ namespace EnhancedNotes
         public void Recover()
 		{
 			if (Manufacturing.Forms.MfgNotes1.NoteEntry.IsOpen)
-				LocalDummyWinPre_ValidateAfterOriginal(null, null);
+				NoteIndex_ValidateAfterOriginal(null, null);
 		}
     }
 }

@@ -52,7 +52,7 @@ namespace EnhancedNotes
         /// </summary>
         private void RegisterEventHandlers()
         {
-            Microsoft.Dexterity.Applications.Manufacturing.Forms.MfgNotes2.NoteEntry.NoteIndex.ValidateAfterOriginal += LocalDummyWinPre_ValidateAfterOriginal;
+            Microsoft.Dexterity.Applications.Manufacturing.Forms.MfgNotes2.NoteEntry.NoteIndex.ValidateAfterOriginal += NoteIndex_ValidateAfterOriginal;
             Microsoft.Dexterity.Applications.Manufacturing.Forms.MfgNotes2.NoteEntry.OkButton.ClickBeforeOriginal += AttachButton_ClickBeforeOriginal;
             Microsoft.Dexterity.Applications.Manufacturing.Forms.MfgNotes2.NoteEntry.CloseBeforeOriginal += FormNote2_CloseBeforeOriginal;
             Microsoft.Dexterity.Applications.Manufacturing.Forms.MfgNotes2.CloseAfterOriginal += FormNote2_CloseAfterOriginal;
@@ -100,7 +100,7 @@ namespace EnhancedNotes
         /// <summary>
         /// Loads the note history after the note index has been validated
         /// </summary>
-        private void LocalDummyWinPre_ValidateAfterOriginal(object sender, EventArgs e)
+        private void NoteIndex_ValidateAfterOriginal(object sender, EventArgs e)
         {
             if (!CanLaunch) return;
             NoteIndex.Value = -Microsoft.Dexterity.Applications.Manufacturing.Forms.MfgNotes2.NoteEntry.NoteIndex.Value; // the EN tables keep a Manufacturing note under its negated index, as the desktop add-in does
@@ -314,7 +314,7 @@ namespace EnhancedNotes
         {
             if (Microsoft.Dexterity.Applications.Manufacturing.Forms.MfgNotes2.NoteEntry.IsOpen)
             {
-                LocalDummyWinPre_ValidateAfterOriginal(null, null);
+                NoteIndex_ValidateAfterOriginal(null, null);
             }
         }
     }

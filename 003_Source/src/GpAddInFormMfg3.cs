@@ -42,7 +42,7 @@ namespace EnhancedNotes
         /// <summary>Register event handlers for original form windows</summary>
         private void RegisterEventHandlers()
         {
-            MfgNotes3.NoteEntry.NoteIndex.ValidateAfterOriginal += LocalDummyWinPre_ValidateAfterOriginal;
+            MfgNotes3.NoteEntry.NoteIndex.ValidateAfterOriginal += NoteIndex_ValidateAfterOriginal;
             MfgNotes3.NoteEntry.OkButton.ClickBeforeOriginal += AttachButton_ClickBeforeOriginal;
             MfgNotes3.NoteEntry.CloseBeforeOriginal += FormNote3_CloseBeforeOriginal;
             MfgNotes3.CloseAfterOriginal += FormNote3_CloseAfterOriginal;
@@ -90,7 +90,7 @@ namespace EnhancedNotes
         }
 
         /// <summary>When the name field has been entered, check for notes and open the notes history window. AfterOriginal.</summary>
-        private void LocalDummyWinPre_ValidateAfterOriginal(object sender, EventArgs e)
+        private void NoteIndex_ValidateAfterOriginal(object sender, EventArgs e)
         {
             if (!this.CanLaunch) return;
             this.NoteIndex.Value = -MfgNotes3.NoteEntry.NoteIndex.Value; // the EN tables keep a Manufacturing note under its negated index, as the desktop add-in does
@@ -295,7 +295,7 @@ namespace EnhancedNotes
         {
             if (MfgNotes3.NoteEntry.IsOpen)
             {
-                this.LocalDummyWinPre_ValidateAfterOriginal(null, null);
+                this.NoteIndex_ValidateAfterOriginal(null, null);
             }
         }
     }

@@ -47,7 +47,7 @@ namespace EnhancedNotes
         /// </summary>
         private void RegisterEventHandlers()
         {
-            Manufacturing.Forms.MfgNotes4.NoteEntry.NoteIndex.ValidateAfterOriginal += new System.EventHandler(this.LocalDummyWinPre_ValidateAfterOriginal);
+            Manufacturing.Forms.MfgNotes4.NoteEntry.NoteIndex.ValidateAfterOriginal += new System.EventHandler(this.NoteIndex_ValidateAfterOriginal);
             Manufacturing.Forms.MfgNotes4.NoteEntry.OkButton.ClickBeforeOriginal += new System.ComponentModel.CancelEventHandler(this.AttachButton_ClickBeforeOriginal);
             Manufacturing.Forms.MfgNotes4.NoteEntry.CloseBeforeOriginal += new System.ComponentModel.CancelEventHandler(FormNote4_CloseBeforeOriginal);
             Manufacturing.Forms.MfgNotes4.CloseAfterOriginal += new System.EventHandler(FormNote4_CloseAfterOriginal);
@@ -96,7 +96,7 @@ namespace EnhancedNotes
         }
 
         //initializes the states of the Attach (external notes) button
-        private void LocalDummyWinPre_ValidateAfterOriginal(object sender, EventArgs e)
+        private void NoteIndex_ValidateAfterOriginal(object sender, EventArgs e)
         {
             if (!CanLaunch) return;
             NoteIndex.Value = -Manufacturing.Forms.MfgNotes4.NoteEntry.NoteIndex.Value; // the EN tables keep a Manufacturing note under its negated index, as the desktop add-in does
@@ -313,7 +313,7 @@ namespace EnhancedNotes
         {
             if (Manufacturing.Forms.MfgNotes4.NoteEntry.IsOpen)
             {
-                LocalDummyWinPre_ValidateAfterOriginal(null, null);
+                NoteIndex_ValidateAfterOriginal(null, null);
             }
         }
     }

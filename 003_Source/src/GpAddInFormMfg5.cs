@@ -25,7 +25,7 @@ namespace EnhancedNotes
 
         private void RegisterEventHandlers()
         {
-            Manufacturing.Forms.MfgNotes5.NoteEntry.NoteIndex.ValidateAfterOriginal += new EventHandler(this.LocalDummyWinPre_ValidateAfterOriginal);
+            Manufacturing.Forms.MfgNotes5.NoteEntry.NoteIndex.ValidateAfterOriginal += new EventHandler(this.NoteIndex_ValidateAfterOriginal);
             Manufacturing.Forms.MfgNotes5.NoteEntry.OkButton.ClickBeforeOriginal += new CancelEventHandler(this.AttachButton_ClickBeforeOriginal);
             Manufacturing.Forms.MfgNotes5.NoteEntry.CloseBeforeOriginal += new CancelEventHandler(this.FormNote5_CloseBeforeOriginal);
             Manufacturing.Forms.MfgNotes5.CloseAfterOriginal += new EventHandler(this.FormNote5_CloseAfterOriginal);
@@ -73,7 +73,7 @@ namespace EnhancedNotes
             SendNotesHistory(GetType().FullName, TARGET);
         }
 
-        private void LocalDummyWinPre_ValidateAfterOriginal(object sender, EventArgs e)
+        private void NoteIndex_ValidateAfterOriginal(object sender, EventArgs e)
         {
             if (!CanLaunch) return;
 
@@ -296,7 +296,7 @@ namespace EnhancedNotes
         {
             if (Manufacturing.Forms.MfgNotes5.NoteEntry.IsOpen)
             {
-                this.LocalDummyWinPre_ValidateAfterOriginal(null, null);
+                this.NoteIndex_ValidateAfterOriginal(null, null);
             }
         }
     }
