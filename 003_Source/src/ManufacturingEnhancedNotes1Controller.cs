@@ -47,7 +47,7 @@ namespace EnhancedNotes
         #endregion
 
         #region Overridden Event Procedures
-        internal override void DoLocalDummyWinPreValidateAfterOriginal(object sender, EventArgs e)
+        internal override void DoNoteIndexValidateAfterOriginal(object sender, EventArgs e)
         {
             NoteIndex.Value = NoteEntry.NoteIndex.Value;
 

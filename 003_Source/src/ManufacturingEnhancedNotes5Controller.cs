@@ -61,7 +61,7 @@ namespace EnhancedNotes
         /// Duplicate Dex code for local dummy window function
         /// soDummyWin.PreValidateAfterOriginal
         /// </summary>
-        internal override void DoLocalDummyWinPreValidateAfterOriginal(Object sender, EventArgs e)
+        internal override void DoNoteIndexValidateAfterOriginal(Object sender, EventArgs e)
         {
             NoteIndex.Value = Microsoft.Dexterity.Applications.Manufacturing.Forms.MfgNotes5.NoteEntry.NoteIndex.Value;
             // We have to take the resulting note index and possibly negate it before we call the LoadControlValues.

@@ -41,7 +41,7 @@ namespace EnhancedNotes
 			this.AddEventHandlers();
 		}
 
-		internal abstract void DoLocalDummyWinPreValidateAfterOriginal(object sender, EventArgs e);
+		internal abstract void DoNoteIndexValidateAfterOriginal(object sender, EventArgs e);
 		internal abstract void DoFormNoteCloseAfterOriginal(object sender, EventArgs e);
 		internal abstract void DoWindowPrintClickBeforeOriginal(object sender, System.ComponentModel.CancelEventArgs e);
 		internal abstract void AttachButtonClickBeforeOriginal(object sender, CancelEventArgs e);
@@ -56,7 +56,7 @@ namespace EnhancedNotes
 			//SOP
 			if (this.shortFormId == 22050)
 			{
-				Microsoft.Dexterity.Applications.Manufacturing.Forms.MfgNotes1.NoteEntry.NoteIndex.ValidateAfterOriginal += new System.EventHandler(this.LocalDummyWinPreValidateAfterOriginal);
+				Microsoft.Dexterity.Applications.Manufacturing.Forms.MfgNotes1.NoteEntry.NoteIndex.ValidateAfterOriginal += new System.EventHandler(this.NoteIndexValidateAfterOriginal);
 				Microsoft.Dexterity.Applications.Manufacturing.Forms.MfgNotes1.NoteEntry.OkButton.ClickBeforeOriginal += new CancelEventHandler(this.AttachButtonClickBeforeOriginal);
 				Microsoft.Dexterity.Applications.Manufacturing.Forms.MfgNotes1.NoteEntry.CloseBeforeOriginal += new CancelEventHandler(this.FormNoteCloseBeforeOriginal);
 				Microsoft.Dexterity.Applications.Manufacturing.Forms.MfgNotes1.CloseAfterOriginal += new EventHandler(this.FormNoteCloseAfterOriginal);
@@ -73,7 +73,7 @@ namespace EnhancedNotes
 			//RTN
 			else if (this.shortFormId == 22051)
 			{
-				Microsoft.Dexterity.Applications.Manufacturing.Forms.MfgNotes2.NoteEntry.NoteIndex.ValidateAfterOriginal += new System.EventHandler(this.LocalDummyWinPreValidateAfterOriginal);
+				Microsoft.Dexterity.Applications.Manufacturing.Forms.MfgNotes2.NoteEntry.NoteIndex.ValidateAfterOriginal += new System.EventHandler(this.NoteIndexValidateAfterOriginal);
 				Microsoft.Dexterity.Applications.Manufacturing.Forms.MfgNotes2.NoteEntry.OkButton.ClickBeforeOriginal += new CancelEventHandler(this.AttachButtonClickBeforeOriginal);
 				Microsoft.Dexterity.Applications.Manufacturing.Forms.MfgNotes2.NoteEntry.CloseBeforeOriginal += new CancelEventHandler(this.FormNoteCloseBeforeOriginal);
 				Microsoft.Dexterity.Applications.Manufacturing.Forms.MfgNotes2.CloseAfterOriginal += new EventHandler(this.FormNoteCloseAfterOriginal);
@@ -90,7 +90,7 @@ namespace EnhancedNotes
 			//PC
 			else if (this.shortFormId == 22052)
 			{
-				Microsoft.Dexterity.Applications.Manufacturing.Forms.MfgNotes3.NoteEntry.NoteIndex.ValidateAfterOriginal += new System.EventHandler(this.LocalDummyWinPreValidateAfterOriginal);
+				Microsoft.Dexterity.Applications.Manufacturing.Forms.MfgNotes3.NoteEntry.NoteIndex.ValidateAfterOriginal += new System.EventHandler(this.NoteIndexValidateAfterOriginal);
 				Microsoft.Dexterity.Applications.Manufacturing.Forms.MfgNotes3.NoteEntry.OkButton.ClickBeforeOriginal += new CancelEventHandler(this.AttachButtonClickBeforeOriginal);
 				Microsoft.Dexterity.Applications.Manufacturing.Forms.MfgNotes3.NoteEntry.CloseBeforeOriginal += new CancelEventHandler(this.FormNoteCloseBeforeOriginal);
 				Microsoft.Dexterity.Applications.Manufacturing.Forms.MfgNotes3.CloseAfterOriginal += new EventHandler(this.FormNoteCloseAfterOriginal);
@@ -107,7 +107,7 @@ namespace EnhancedNotes
 			//PR
 			else if (this.shortFormId == 22053)
 			{
-				Microsoft.Dexterity.Applications.Manufacturing.Forms.MfgNotes4.NoteEntry.NoteIndex.ValidateAfterOriginal += new System.EventHandler(this.LocalDummyWinPreValidateAfterOriginal);
+				Microsoft.Dexterity.Applications.Manufacturing.Forms.MfgNotes4.NoteEntry.NoteIndex.ValidateAfterOriginal += new System.EventHandler(this.NoteIndexValidateAfterOriginal);
 				Microsoft.Dexterity.Applications.Manufacturing.Forms.MfgNotes4.NoteEntry.OkButton.ClickBeforeOriginal += new CancelEventHandler(this.AttachButtonClickBeforeOriginal);
 				Microsoft.Dexterity.Applications.Manufacturing.Forms.MfgNotes4.NoteEntry.CloseBeforeOriginal += new CancelEventHandler(this.FormNoteCloseBeforeOriginal);
 				Microsoft.Dexterity.Applications.Manufacturing.Forms.MfgNotes4.CloseAfterOriginal += new EventHandler(this.FormNoteCloseAfterOriginal);
@@ -124,7 +124,7 @@ namespace EnhancedNotes
 			//RI
 			else if (this.shortFormId == 22054)
 			{
-				Microsoft.Dexterity.Applications.Manufacturing.Forms.MfgNotes5.NoteEntry.NoteIndex.ValidateAfterOriginal += new System.EventHandler(this.LocalDummyWinPreValidateAfterOriginal);
+				Microsoft.Dexterity.Applications.Manufacturing.Forms.MfgNotes5.NoteEntry.NoteIndex.ValidateAfterOriginal += new System.EventHandler(this.NoteIndexValidateAfterOriginal);
 				Microsoft.Dexterity.Applications.Manufacturing.Forms.MfgNotes5.NoteEntry.OkButton.ClickBeforeOriginal += new CancelEventHandler(this.AttachButtonClickBeforeOriginal);
 				Microsoft.Dexterity.Applications.Manufacturing.Forms.MfgNotes5.NoteEntry.CloseBeforeOriginal += new CancelEventHandler(this.FormNoteCloseBeforeOriginal);
 				Microsoft.Dexterity.Applications.Manufacturing.Forms.MfgNotes5.CloseAfterOriginal += new EventHandler(this.FormNoteCloseAfterOriginal);
@@ -295,9 +295,9 @@ namespace EnhancedNotes
 			this.DoWindowPrintClickBeforeOriginal(sender, e);
 		}
 
-		internal void LocalDummyWinPreValidateAfterOriginal(System.Object sender, EventArgs e)
+		internal void NoteIndexValidateAfterOriginal(System.Object sender, EventArgs e)
 		{
-			this.DoLocalDummyWinPreValidateAfterOriginal(sender, e);
+			this.DoNoteIndexValidateAfterOriginal(sender, e);
 		}
 
 		// If X button is clicked, don't save note
