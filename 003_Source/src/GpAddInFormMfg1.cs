@@ -49,8 +49,8 @@ namespace EnhancedNotes
             #region Registering event hooks - Click Before Original
 
             Manufacturing.Forms.MfgNotes1.NoteEntry.OkButton.ClickBeforeOriginal += new CancelEventHandler(AttachButton_ClickBeforeOriginal);
-            Manufacturing.Forms.MfgNotes1.NoteEntry.CloseBeforeOriginal += new CancelEventHandler(FormNote1_CloseBeforeOriginal);
-            Manufacturing.Forms.MfgNotes1.CloseAfterOriginal += new EventHandler(FormNote1_CloseAfterOriginal);
+            Manufacturing.Forms.MfgNotes1.NoteEntry.CloseBeforeOriginal += new CancelEventHandler(MfgNotes1_CloseBeforeOriginal);
+            Manufacturing.Forms.MfgNotes1.CloseAfterOriginal += new EventHandler(MfgNotes1_CloseAfterOriginal);
             Manufacturing.Forms.MfgNotes1.NoteEntry.WindowPrint.ClickBeforeOriginal += new CancelEventHandler(WindowPrint_ClickBeforeOriginal);
             Manufacturing.Forms.MfgNotes1.NoteEntry.PrintBeforeOriginal += new CancelEventHandler(WindowPrint_ClickBeforeOriginal);
             Manufacturing.Forms.MfgNotes1.NoteEntry.WindowHelp.ClickBeforeOriginal += new CancelEventHandler(WindowHelp_ClickBeforeOriginal);
@@ -61,7 +61,7 @@ namespace EnhancedNotes
         }
 
 
-        void FormNote1_CloseAfterOriginal(object sender, EventArgs e)
+        void MfgNotes1_CloseAfterOriginal(object sender, EventArgs e)
         {
             // Signal the Web Client to close the History Window on the user's behalf.
             // There were cases where the note history would remain open
@@ -229,7 +229,7 @@ namespace EnhancedNotes
             }
         }
 
-        void FormNote1_CloseBeforeOriginal(object sender, CancelEventArgs e)
+        void MfgNotes1_CloseBeforeOriginal(object sender, CancelEventArgs e)
         {
 
             // Normally, the note entry facility will remind users to save their notes

@@ -54,14 +54,14 @@ namespace EnhancedNotes
         {
             Microsoft.Dexterity.Applications.Manufacturing.Forms.MfgNotes2.NoteEntry.NoteIndex.ValidateAfterOriginal += NoteIndex_ValidateAfterOriginal;
             Microsoft.Dexterity.Applications.Manufacturing.Forms.MfgNotes2.NoteEntry.OkButton.ClickBeforeOriginal += AttachButton_ClickBeforeOriginal;
-            Microsoft.Dexterity.Applications.Manufacturing.Forms.MfgNotes2.NoteEntry.CloseBeforeOriginal += FormNote2_CloseBeforeOriginal;
-            Microsoft.Dexterity.Applications.Manufacturing.Forms.MfgNotes2.CloseAfterOriginal += FormNote2_CloseAfterOriginal;
+            Microsoft.Dexterity.Applications.Manufacturing.Forms.MfgNotes2.NoteEntry.CloseBeforeOriginal += MfgNotes2_CloseBeforeOriginal;
+            Microsoft.Dexterity.Applications.Manufacturing.Forms.MfgNotes2.CloseAfterOriginal += MfgNotes2_CloseAfterOriginal;
             Microsoft.Dexterity.Applications.Manufacturing.Forms.MfgNotes2.NoteEntry.WindowPrint.ClickBeforeOriginal += WindowPrint_ClickBeforeOriginal;
             Microsoft.Dexterity.Applications.Manufacturing.Forms.MfgNotes2.NoteEntry.PrintBeforeOriginal += WindowPrint_ClickBeforeOriginal;
             Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.EnNotesOptions.CloseAfterOriginal += EnNotesOptions_CloseAfterOriginal;
         }
 
-        private void FormNote2_CloseAfterOriginal(object sender, EventArgs e)
+        private void MfgNotes2_CloseAfterOriginal(object sender, EventArgs e)
         {
             var msg = new WCVstCustomMessage(GetType().FullName, TARGET, "CloseNotesHistory", new byte[0]);
             proxy.SendMessage(msg);
@@ -203,7 +203,7 @@ namespace EnhancedNotes
         /// </summary>
         /// <param name="sender">Event Sender</param>
         /// <param name="e">Called before the original event</param>
-        private void FormNote2_CloseBeforeOriginal(object sender, System.ComponentModel.CancelEventArgs e)
+        private void MfgNotes2_CloseBeforeOriginal(object sender, System.ComponentModel.CancelEventArgs e)
         {
             if (!CanLaunch) return;
             if (Microsoft.Dexterity.Applications.Manufacturing.Forms.MfgNotes2.NoteEntry.IsChanged && string.IsNullOrEmpty(Microsoft.Dexterity.Applications.Manufacturing.Forms.MfgNotes2.NoteEntry.NoteText.Value))

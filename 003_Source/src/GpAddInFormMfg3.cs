@@ -44,15 +44,15 @@ namespace EnhancedNotes
         {
             MfgNotes3.NoteEntry.NoteIndex.ValidateAfterOriginal += NoteIndex_ValidateAfterOriginal;
             MfgNotes3.NoteEntry.OkButton.ClickBeforeOriginal += AttachButton_ClickBeforeOriginal;
-            MfgNotes3.NoteEntry.CloseBeforeOriginal += FormNote3_CloseBeforeOriginal;
-            MfgNotes3.CloseAfterOriginal += FormNote3_CloseAfterOriginal;
+            MfgNotes3.NoteEntry.CloseBeforeOriginal += MfgNotes3_CloseBeforeOriginal;
+            MfgNotes3.CloseAfterOriginal += MfgNotes3_CloseAfterOriginal;
             MfgNotes3.NoteEntry.WindowPrint.ClickBeforeOriginal += WindowPrint_ClickBeforeOriginal;
             MfgNotes3.NoteEntry.PrintBeforeOriginal += WindowPrint_ClickBeforeOriginal;
             MfgNotes3.NoteEntry.WindowHelp.ClickBeforeOriginal += WindowHelp_ClickBeforeOriginal;
             EnUtilityWindows.EnNotesOptions.CloseAfterOriginal += EnNotesOptions_CloseAfterOriginal;
         }
 
-        private void FormNote3_CloseAfterOriginal(object sender, EventArgs e)
+        private void MfgNotes3_CloseAfterOriginal(object sender, EventArgs e)
         {
             var msg = new WCVstCustomMessage(this.GetType().FullName, TARGET, "CloseNotesHistory", new byte[0]);
             proxy.SendMessage(msg);
@@ -185,8 +185,8 @@ namespace EnhancedNotes
         }
 
 
-        /// <summary>FormNote3_CloseBeforeOriginal. Mfg version. Add same handling, but don't close, since the form isn't opened in mfg</summary>
-        private void FormNote3_CloseBeforeOriginal(object sender, CancelEventArgs e)
+        /// <summary>MfgNotes3_CloseBeforeOriginal. Mfg version. Add same handling, but don't close, since the form isn't opened in mfg</summary>
+        private void MfgNotes3_CloseBeforeOriginal(object sender, CancelEventArgs e)
         {
             if (!this.CanLaunch) return;
             if (MfgNotes3.NoteEntry.IsChanged && string.IsNullOrEmpty(MfgNotes3.NoteEntry.NoteText.Value))

@@ -49,15 +49,15 @@ namespace EnhancedNotes
         {
             Manufacturing.Forms.MfgNotes4.NoteEntry.NoteIndex.ValidateAfterOriginal += new System.EventHandler(this.NoteIndex_ValidateAfterOriginal);
             Manufacturing.Forms.MfgNotes4.NoteEntry.OkButton.ClickBeforeOriginal += new System.ComponentModel.CancelEventHandler(this.AttachButton_ClickBeforeOriginal);
-            Manufacturing.Forms.MfgNotes4.NoteEntry.CloseBeforeOriginal += new System.ComponentModel.CancelEventHandler(FormNote4_CloseBeforeOriginal);
-            Manufacturing.Forms.MfgNotes4.CloseAfterOriginal += new System.EventHandler(FormNote4_CloseAfterOriginal);
+            Manufacturing.Forms.MfgNotes4.NoteEntry.CloseBeforeOriginal += new System.ComponentModel.CancelEventHandler(MfgNotes4_CloseBeforeOriginal);
+            Manufacturing.Forms.MfgNotes4.CloseAfterOriginal += new System.EventHandler(MfgNotes4_CloseAfterOriginal);
             Manufacturing.Forms.MfgNotes4.NoteEntry.WindowPrint.ClickBeforeOriginal += new System.ComponentModel.CancelEventHandler(WindowPrint_ClickBeforeOriginal);
             Manufacturing.Forms.MfgNotes4.NoteEntry.PrintBeforeOriginal += new System.ComponentModel.CancelEventHandler(WindowPrint_ClickBeforeOriginal);
             Manufacturing.Forms.MfgNotes4.NoteEntry.WindowHelp.ClickBeforeOriginal += new System.ComponentModel.CancelEventHandler(WindowHelp_ClickBeforeOriginal);
             EnNotes.Forms.EnUtilityWindows.EnNotesOptions.CloseAfterOriginal += new System.EventHandler(EnNotesOptions_CloseAfterOriginal);
         }
 
-        void FormNote4_CloseAfterOriginal(object sender, EventArgs e)
+        void MfgNotes4_CloseAfterOriginal(object sender, EventArgs e)
         {
             WCVstCustomMessage responseMessage = new WCVstCustomMessage(this.GetType().FullName, TARGET, "CloseNotesHistory", new byte[0]);
             proxy.SendMessage(responseMessage);
@@ -191,7 +191,7 @@ namespace EnhancedNotes
             }
         }
 
-        private void FormNote4_CloseBeforeOriginal(object sender, CancelEventArgs e)
+        private void MfgNotes4_CloseBeforeOriginal(object sender, CancelEventArgs e)
         {
             if (!CanLaunch) return;
 

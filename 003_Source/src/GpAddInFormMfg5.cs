@@ -27,8 +27,8 @@ namespace EnhancedNotes
         {
             Manufacturing.Forms.MfgNotes5.NoteEntry.NoteIndex.ValidateAfterOriginal += new EventHandler(this.NoteIndex_ValidateAfterOriginal);
             Manufacturing.Forms.MfgNotes5.NoteEntry.OkButton.ClickBeforeOriginal += new CancelEventHandler(this.AttachButton_ClickBeforeOriginal);
-            Manufacturing.Forms.MfgNotes5.NoteEntry.CloseBeforeOriginal += new CancelEventHandler(this.FormNote5_CloseBeforeOriginal);
-            Manufacturing.Forms.MfgNotes5.CloseAfterOriginal += new EventHandler(this.FormNote5_CloseAfterOriginal);
+            Manufacturing.Forms.MfgNotes5.NoteEntry.CloseBeforeOriginal += new CancelEventHandler(this.MfgNotes5_CloseBeforeOriginal);
+            Manufacturing.Forms.MfgNotes5.CloseAfterOriginal += new EventHandler(this.MfgNotes5_CloseAfterOriginal);
             Manufacturing.Forms.MfgNotes5.NoteEntry.WindowPrint.ClickBeforeOriginal += new CancelEventHandler(this.WindowPrint_ClickBeforeOriginal);
             Manufacturing.Forms.MfgNotes5.NoteEntry.PrintBeforeOriginal += new CancelEventHandler(this.WindowPrint_ClickBeforeOriginal);
             Manufacturing.Forms.MfgNotes5.NoteEntry.WindowHelp.ClickBeforeOriginal += new CancelEventHandler(this.WindowHelp_ClickBeforeOriginal);
@@ -37,7 +37,7 @@ namespace EnhancedNotes
 
         public AttachState AttachState { get; set; }
 
-        private void FormNote5_CloseAfterOriginal(object sender, EventArgs e)
+        private void MfgNotes5_CloseAfterOriginal(object sender, EventArgs e)
         {
             WCVstCustomMessage message = new WCVstCustomMessage(GetType().FullName, TARGET, "CloseNotesHistory", new byte[0]);
             proxy.SendMessage(message);
@@ -169,7 +169,7 @@ namespace EnhancedNotes
             }
         }
 
-        private void FormNote5_CloseBeforeOriginal(object sender, CancelEventArgs e)
+        private void MfgNotes5_CloseBeforeOriginal(object sender, CancelEventArgs e)
         {
             if (!CanLaunch) return;
 
