@@ -55,7 +55,7 @@ namespace EnhancedNotes
             }
         }
 
-        #region Duplicate Dex Methods for After Original of Special Event Handlers
+        #region Overridden After Original Event Procedures
 
         /// <summary>
         /// Duplicate Dex code for local dummy window function
@@ -109,7 +109,7 @@ namespace EnhancedNotes
         }
         #endregion
 
-        #region Original Dex Calls to Methods that Call Dex Code that was copied from another file
+        #region Overridden Before Original Event Procedures
 
         /// <summary>
         /// Overridden method that will always Cancel
