@@ -136,7 +136,7 @@ namespace EnhancedNotes
                     this.AttachState = AttachState.asking;
                     EnUtilityWindows.Functions.GetEnhancedNotesOptions.Invoke(); // Show options window
                 }
-                else if (this.AttachState == AttachState.asking) // Options widow is being displayed, so save note
+                else if (this.AttachState == AttachState.asking) // Options window is being displayed, so save note
                 {
                     if (!EnUtilityWindows.EnNotesOptions.LocalResult.Value)
                     {

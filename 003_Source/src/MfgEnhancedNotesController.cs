@@ -319,7 +319,7 @@ namespace EnhancedNotes
 			this.cmdFormId = cmdForm;
 			this.cmdDictId = dictionary;
 			this.openParms = parameters;
-			this.linkTo = 2;	//this is linkto assemlby
+			this.linkTo = 2;	//this is linkto assembly
 		}
 
 		/// <summary>
@@ -398,7 +398,7 @@ namespace EnhancedNotes
 		}
 
         /// <summary>
-        /// Email a note and add tasks for it that point to the record
+        /// Email a window note and add tasks for it that point to the window
         /// </summary>
         private void ProcessEmailandTasksForWindowNote(int LineNumber, string Category, short CmdDictId, short CmdFormId, short CmdId, short LinkTo)
         {
