@@ -157,7 +157,7 @@ namespace EnhancedNotes
 
             if (!CheckCategory(category))
             {
-                MessageBox.Show(EnhancedNotes.Properties.Resources.CategoryRquired, EnhancedNotes.Properties.Resources.ApplicationTitle, MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1, UtilityFunctions.GetRightToLeftMessageBoxOption(null));
+                MessageBox.Show(EnhancedNotes.Properties.Resources.CategoryRequired, EnhancedNotes.Properties.Resources.ApplicationTitle, MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1, UtilityFunctions.GetRightToLeftMessageBoxOption(null));
                 e.Cancel = true;
             }
             else
@@ -243,7 +243,7 @@ namespace EnhancedNotes
 
             if (!CheckCategory(category))
             {
-                MessageBox.Show(EnhancedNotes.Properties.Resources.CategoryRquired, EnhancedNotes.Properties.Resources.ApplicationTitle, MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1, UtilityFunctions.GetRightToLeftMessageBoxOption(null));
+                MessageBox.Show(EnhancedNotes.Properties.Resources.CategoryRequired, EnhancedNotes.Properties.Resources.ApplicationTitle, MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1, UtilityFunctions.GetRightToLeftMessageBoxOption(null));
                 e.Cancel = true;
             }
             else

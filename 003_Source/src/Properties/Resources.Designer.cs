@@ -71,9 +71,9 @@ namespace EnhancedNotes.Properties {
             }
         }
         
-        internal static string CategoryRquired {
+        internal static string CategoryRequired {
             get {
-                return ResourceManager.GetString("CategoryRquired", resourceCulture);
+                return ResourceManager.GetString("CategoryRequired", resourceCulture);
             }
         }
         
