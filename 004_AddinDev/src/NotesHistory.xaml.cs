@@ -24,12 +24,6 @@ namespace EnhancedNotesWebClient
         private bool allowEdit;
         private bool allowDelete;
 
-        private MovedEvent movedEvent;
-        private CategoryChangedEvent categoryChangedEvent;
-        private SubcategoryChangedEvent subcategoryChangedEvent;
-        private DeleteSingleNoteEvent deleteSingleNoteEvent;
-        private SavedSingleNoteEvent savedSingleNoteEvent;
-
         public bool CanClose { get; set; }
 
         public NotesHistory(bool allowEdit, bool allowDelete)
@@ -43,161 +37,11 @@ namespace EnhancedNotesWebClient
         }
 
 
-        public event MovedEvent Moved
-        {
-            add
-            {
-                MovedEvent movedEventOrig = this.movedEvent;
-                MovedEvent movedEventNew;
-                do                
-                {
-                    movedEventNew = movedEventOrig;
-                    MovedEvent movedEventCombined = (MovedEvent)Delegate.Combine(movedEventNew, value);
-                    movedEventOrig = System.Threading.Interlocked.CompareExchange<MovedEvent>(
-                        ref this.movedEvent,
-                        movedEventCombined, movedEventNew);
-                }
-                while (movedEventOrig != movedEventNew);
-            }
-            remove
-            {
-                MovedEvent movedEventOrig = this.movedEvent;
-                MovedEvent movedEventNew;
-                do
-                {
-                    movedEventNew = movedEventOrig;
-                    MovedEvent movedEventCombined = (MovedEvent)Delegate.Remove(movedEventNew, value);
-                    movedEventOrig = System.Threading.Interlocked.CompareExchange<MovedEvent>(
-                        ref this.movedEvent,
-                        movedEventCombined, movedEventNew);
-                }
-                while (movedEventOrig != movedEventNew);
-            }
-        }
-        public event CategoryChangedEvent CategoryChanged
-        {
-            add
-            {
-                CategoryChangedEvent categoryChangedEventOrig = this.categoryChangedEvent;
-                CategoryChangedEvent categoryChangedEventNew;
-                do
-                {
-                    categoryChangedEventNew = categoryChangedEventOrig;
-                    CategoryChangedEvent categoryChangedEventCombined = (CategoryChangedEvent)Delegate.Combine(categoryChangedEventNew, value);
-                    categoryChangedEventOrig = System.Threading.Interlocked.CompareExchange<CategoryChangedEvent>(
-                        ref this.categoryChangedEvent,
-                        categoryChangedEventCombined, categoryChangedEventNew);
-                }
-                while (categoryChangedEventOrig != categoryChangedEventNew);
-            }
-            remove
-            {
-                CategoryChangedEvent categoryChangedEventOrig = this.categoryChangedEvent;
-                CategoryChangedEvent categoryChangedEventNew;
-                do
-                {
-                    categoryChangedEventNew = categoryChangedEventOrig;
-                    CategoryChangedEvent categoryChangedEventCombined = (CategoryChangedEvent)Delegate.Remove(categoryChangedEventNew, value);
-                    categoryChangedEventOrig = System.Threading.Interlocked.CompareExchange<CategoryChangedEvent>(
-                        ref this.categoryChangedEvent,
-                        categoryChangedEventCombined, categoryChangedEventNew);
-                }
-                while (categoryChangedEventOrig != categoryChangedEventNew);
-            }
-        }
-        public event SubcategoryChangedEvent SubcategoryChanged
-        {
-            add
-            {
-                SubcategoryChangedEvent subcategoryChangedEventOrig = this.subcategoryChangedEvent;
-                SubcategoryChangedEvent subcategoryChangedEventNew;
-                do
-                {
-                    subcategoryChangedEventNew = subcategoryChangedEventOrig;
-                    SubcategoryChangedEvent subcategoryChangedEventCombined = (SubcategoryChangedEvent)Delegate.Combine(subcategoryChangedEventNew, value);
-                    subcategoryChangedEventOrig = System.Threading.Interlocked.CompareExchange<SubcategoryChangedEvent>(
-                        ref this.subcategoryChangedEvent,
-                        subcategoryChangedEventCombined, subcategoryChangedEventNew);
-                }
-                while (subcategoryChangedEventOrig != subcategoryChangedEventNew);
-            }
-            remove
-            {
-                SubcategoryChangedEvent subcategoryChangedEventOrig = this.subcategoryChangedEvent;
-                SubcategoryChangedEvent subcategoryChangedEventNew;
-                do
-                {
-                    subcategoryChangedEventNew = subcategoryChangedEventOrig;
-                    SubcategoryChangedEvent subcategoryChangedEventCombined = (SubcategoryChangedEvent)Delegate.Remove(subcategoryChangedEventNew, value);
-                    subcategoryChangedEventOrig = System.Threading.Interlocked.CompareExchange<SubcategoryChangedEvent>(
-                        ref this.subcategoryChangedEvent,
-                        subcategoryChangedEventCombined, subcategoryChangedEventNew);
-                }
-                while (subcategoryChangedEventOrig != subcategoryChangedEventNew);
-            }
-        }
-        public event DeleteSingleNoteEvent DeleteSingleNote
-        {
-            add
-            {
-                DeleteSingleNoteEvent deleteSingleNoteOrig = this.deleteSingleNoteEvent;
-                DeleteSingleNoteEvent deleteSingleNoteNew;
-                do
-                {
-                    deleteSingleNoteNew = deleteSingleNoteOrig;
-                    DeleteSingleNoteEvent deleteSingleNoteCombined = (DeleteSingleNoteEvent)Delegate.Combine(deleteSingleNoteNew, value);
-                    deleteSingleNoteOrig = System.Threading.Interlocked.CompareExchange<DeleteSingleNoteEvent>(
-                        ref this.deleteSingleNoteEvent,
-                        deleteSingleNoteCombined, deleteSingleNoteNew);
-                }
-                while (deleteSingleNoteOrig != deleteSingleNoteNew);
-            }
-            remove
-            {
-                DeleteSingleNoteEvent deleteSingleNoteOrig = this.deleteSingleNoteEvent;
-                DeleteSingleNoteEvent deleteSingleNoteNew;
-                do
-                {
-                    deleteSingleNoteNew = deleteSingleNoteOrig;
-                    DeleteSingleNoteEvent deleteSingleNoteCombined = (DeleteSingleNoteEvent)Delegate.Remove(deleteSingleNoteNew, value);
-                    deleteSingleNoteOrig = System.Threading.Interlocked.CompareExchange<DeleteSingleNoteEvent>(
-                        ref this.deleteSingleNoteEvent,
-                        deleteSingleNoteCombined, deleteSingleNoteNew);
-                }
-                while (deleteSingleNoteOrig != deleteSingleNoteNew);
-            }
-        }
-        public event SavedSingleNoteEvent SavedSingleNote
-        {
-            add
-            {
-                SavedSingleNoteEvent savedSingleNoteOrig = this.savedSingleNoteEvent;
-                SavedSingleNoteEvent savedSingleNoteNew;
-                do
-                {
-                    savedSingleNoteNew = savedSingleNoteOrig;
-                    SavedSingleNoteEvent savedSingleNoteCombined = (SavedSingleNoteEvent)Delegate.Combine(savedSingleNoteNew, value);
-                    savedSingleNoteOrig = System.Threading.Interlocked.CompareExchange<SavedSingleNoteEvent>(
-                        ref this.savedSingleNoteEvent,
-                        savedSingleNoteCombined, savedSingleNoteNew);
-                }
-                while (savedSingleNoteOrig != savedSingleNoteNew);
-            }
-            remove
-            {
-                SavedSingleNoteEvent savedSingleNoteOrig = this.savedSingleNoteEvent;
-                SavedSingleNoteEvent savedSingleNoteNew;
-                do
-                {
-                    savedSingleNoteNew = savedSingleNoteOrig;
-                    SavedSingleNoteEvent savedSingleNoteCombined = (SavedSingleNoteEvent)Delegate.Remove(savedSingleNoteNew, value);
-                    savedSingleNoteOrig = System.Threading.Interlocked.CompareExchange<SavedSingleNoteEvent>(
-                        ref this.savedSingleNoteEvent,
-                        savedSingleNoteCombined, savedSingleNoteNew);
-                }
-                while (savedSingleNoteOrig != savedSingleNoteNew);
-            }
-        }
+        public event MovedEvent Moved;
+        public event CategoryChangedEvent CategoryChanged;
+        public event SubcategoryChangedEvent SubcategoryChanged;
+        public event DeleteSingleNoteEvent DeleteSingleNote;
+        public event SavedSingleNoteEvent SavedSingleNote;
 
         public void LoadNotes(XDocument notesDocument)
         {
@@ -244,20 +88,20 @@ namespace EnhancedNotesWebClient
 
         void nh_SavedNote(object sender, EventArgs e)
         {
-            if (savedSingleNoteEvent != null)
+            if (SavedSingleNote != null)
             {
                 NoteHistory savedNote = sender as NoteHistory;
 
                 if (savedNote != null)
                 {
-                    savedSingleNoteEvent(this, new SaveSingleNoteEventArgs(savedNote.LineNumber, savedNote.NoteText));
+                    SavedSingleNote(this, new SaveSingleNoteEventArgs(savedNote.LineNumber, savedNote.NoteText));
                 }
             }
         }
 
         void nh_DeleteNote(object sender, EventArgs e)
         {
-            if (deleteSingleNoteEvent != null)
+            if (DeleteSingleNote != null)
             {
                 NoteHistory deleteNote = sender as NoteHistory;
 
@@ -266,13 +110,13 @@ namespace EnhancedNotesWebClient
                     CategoryItem selectedCategory = cmbCategoryFilter.SelectedItem as CategoryItem;
                     CategoryItem selectedSubcategory = cmbSubcategoryFilter.SelectedItem as CategoryItem;
 
-                    if (selectedCategory != null && selectedSubcategory != null && subcategoryChangedEvent != null)
+                    if (selectedCategory != null && selectedSubcategory != null && SubcategoryChanged != null)
                     {
                         lastSubItem = selectedSubcategory.Label;
                         cmbCategoryFilter.IsEnabled = false;
                         cmbSubcategoryFilter.IsEnabled = false;
 
-                        deleteSingleNoteEvent(this, new DeleteSingleNoteEventArgs(deleteNote.LineNumber, selectedCategory.Value, selectedSubcategory.Value));
+                        DeleteSingleNote(this, new DeleteSingleNoteEventArgs(deleteNote.LineNumber, selectedCategory.Value, selectedSubcategory.Value));
                     }
                 }
             }
@@ -340,7 +184,7 @@ namespace EnhancedNotesWebClient
         protected override void OnWindowMoved()
         {
             base.OnWindowMoved();
-            if (movedEvent != null) movedEvent(this, new EventArgs());
+            if (Moved != null) Moved(this, new EventArgs());
         }
         public string DisplayName
         {
@@ -352,10 +196,10 @@ namespace EnhancedNotesWebClient
         {
             CategoryItem ci = cmbCategoryFilter.SelectedItem as CategoryItem;
 
-            if(ci != null && categoryChangedEvent != null)
+            if(ci != null && CategoryChanged != null)
             {
                 CategoryChangedEventArgs cce = new CategoryChangedEventArgs(ci.Value);
-                categoryChangedEvent(this, cce);
+                CategoryChanged(this, cce);
                 ReloadSubcategories();
             }
 
@@ -376,10 +220,10 @@ namespace EnhancedNotesWebClient
             CategoryItem ci = cmbCategoryFilter.SelectedItem as CategoryItem;
             CategoryItem si = cmbSubcategoryFilter.SelectedItem as CategoryItem;
 
-            if (ci !=null && si!=null && subcategoryChangedEvent != null)
+            if (ci !=null && si!=null && SubcategoryChanged != null)
             {
                 SubcategoryChangedEventArgs sca = new SubcategoryChangedEventArgs(ci.Value, si.Value);
-                subcategoryChangedEvent(this, sca);
+                SubcategoryChanged(this, sca);
             }
         }
 
