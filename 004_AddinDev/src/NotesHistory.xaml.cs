@@ -189,7 +189,7 @@ namespace EnhancedNotesWebClient
         public string DisplayName
         {
             get { return lblDisplayName.Content as string; }
-            set { lblDisplayName.Content = value as String; }
+            set { lblDisplayName.Content = value; }
         }
 
         private void cmbCategoryFilter_SelectionChanged(object sender, SelectionChangedEventArgs e)
