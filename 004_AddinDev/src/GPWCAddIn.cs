@@ -32,8 +32,7 @@ namespace EnhancedNotesWebClient
         {
             if (notesHistory != null)
             {
-                XDocument xmlDSO = XDocument.Parse(notes);
-                notesHistory.LoadNotes(xmlDSO);
+                notesHistory.LoadNotes(XDocument.Parse(notes));
             }
         }
 
