@@ -57,8 +57,8 @@ namespace EnhancedNotesWebClient
 
         protected void OpenNotesHistory(string xmlInput)
         {
-            XDocument xmlDSO = XDocument.Parse(xmlInput);
-            XElement lastNode = xmlDSO.LastNode as XElement;
+            XDocument document = XDocument.Parse(xmlInput);
+            XElement lastNode = document.LastNode as XElement;
 
             bool allowEdit = Boolean.Parse(lastNode.Attribute("AllowEdit").Value);
             bool allowDelete = Boolean.Parse(lastNode.Attribute("AllowDelete").Value);

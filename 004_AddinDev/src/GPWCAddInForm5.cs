@@ -100,8 +100,8 @@ namespace EnhancedNotesWebClient
             switch (message.Description)
             {
                 case "SaveSingleNote":
-                    XDocument xdMsg = XDocument.Parse(Encoding.UTF8.GetString(message.Data, 0, message.Data.Length));
-                    Int32 indexSaved = Int32.Parse(xdMsg.Element("SaveSingleNote").Attribute("LineNumber").Value);
+                    XDocument document = XDocument.Parse(Encoding.UTF8.GetString(message.Data, 0, message.Data.Length));
+                    Int32 indexSaved = Int32.Parse(document.Element("SaveSingleNote").Attribute("LineNumber").Value);
                     notesHistory.RevertNote(indexSaved);
                     break;
             }
