@@ -101,8 +101,8 @@ namespace EnhancedNotesWebClient
             {
                 case "SaveSingleNote":
                     XDocument document = XDocument.Parse(Encoding.UTF8.GetString(message.Data, 0, message.Data.Length));
-                    Int32 indexSaved = Int32.Parse(document.Element("SaveSingleNote").Attribute("LineNumber").Value);
-                    notesHistory.RevertNote(indexSaved);
+                    Int32 lineNumber = Int32.Parse(document.Element("SaveSingleNote").Attribute("LineNumber").Value);
+                    notesHistory.RevertNote(lineNumber);
                     break;
             }
         }

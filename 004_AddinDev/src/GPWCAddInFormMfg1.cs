@@ -82,8 +82,8 @@ namespace EnhancedNotesWebClient
 
         void notesHistory_DeleteSingleNote(object sender, DeleteSingleNoteEventArgs e)
         {
-            string dataToSend = e.LineNumber.ToString();
-            Proxy.SendMessage(new WCVstCustomMessage(GetType().FullName, TARGET, "DeleteSingleNote", System.Text.Encoding.UTF8.GetBytes(dataToSend + "," + e.Category + "," + e.Subcategory)));
+            string lineNumber = e.LineNumber.ToString();
+            Proxy.SendMessage(new WCVstCustomMessage(GetType().FullName, TARGET, "DeleteSingleNote", System.Text.Encoding.UTF8.GetBytes(lineNumber + "," + e.Category + "," + e.Subcategory)));
         }
 
         public void Revert(WCVstCustomMessage message)
