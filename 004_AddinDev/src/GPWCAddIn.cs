@@ -22,10 +22,10 @@ namespace EnhancedNotesWebClient
                 notesHistory.LoadCategories(categories);
         }
 
-        protected void LoadSubcategories(string categories)
+        protected void LoadSubcategories(string subcategories)
         {
             if (notesHistory != null)
-                notesHistory.LoadSubcategories(categories);
+                notesHistory.LoadSubcategories(subcategories);
         }
 
         protected void LoadNotes(string notes)

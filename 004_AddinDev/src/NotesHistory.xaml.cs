@@ -144,9 +144,9 @@ namespace EnhancedNotesWebClient
 
             cmbCategoryFilter.SelectedIndex = 0;
         }
-        public void LoadSubcategories(string categories)
+        public void LoadSubcategories(string subcategories)
         {
-            subCatDoc = XDocument.Parse(categories);
+            subCatDoc = XDocument.Parse(subcategories);
             ReloadSubcategories();
         }
         XDocument subCatDoc = null;
