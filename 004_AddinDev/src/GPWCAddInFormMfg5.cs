@@ -74,7 +74,7 @@ namespace EnhancedNotesWebClient
             XDocument document = new XDocument(saveNote);
 
             Proxy.SendMessage(new WCVstCustomMessage(GetType().FullName,
-                TARGET,"SaveSingleNote",
+                TARGET, "SaveSingleNote",
                 System.Text.Encoding.UTF8.GetBytes(document.ToString())));
         }
 
