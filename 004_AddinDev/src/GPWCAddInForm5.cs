@@ -6,7 +6,6 @@ using System.Windows.Media.Animation;
 using Microsoft.Dynamics.GP.Web.Silverlight.Extensions;
 using System.Text;
 using System.Xml.Linq;
-using EnhancedNotesWebClient;
 using Microsoft.Dynamics.GP.Web.UI.Silverlight.Controls;
 
 namespace EnhancedNotesWebClient
