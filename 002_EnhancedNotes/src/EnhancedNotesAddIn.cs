@@ -90,11 +90,11 @@ namespace EnhancedNotes
 
          try
          {
-            string userName = UtilityFunctions.UserName;
+            string userId = UtilityFunctions.UserName;
             Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.EnUpdateNote.TextField.Value = TextField.Value;
             int lineSeq;
 
-            if (Microsoft.Dexterity.Applications.EnhancedNotes.Functions.EnAssignNote.Invoke(NoteIndex.Value, userName, NoteId.Value, category, subcategory, out lineSeq))
+            if (Microsoft.Dexterity.Applications.EnhancedNotes.Functions.EnAssignNote.Invoke(NoteIndex.Value, userId, NoteId.Value, category, subcategory, out lineSeq))
             {
                ProcessEmailandTasksForRecordNote(wrapper, lineSeq, category);
             }
@@ -132,11 +132,11 @@ namespace EnhancedNotes
 
          try
          {
-            string userName = UtilityFunctions.UserName;
+            string userId = UtilityFunctions.UserName;
             Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.EnUpdateNote.TextField.Value = TextField.Value;
             int lineSeq;
 
-            if (Microsoft.Dexterity.Applications.EnhancedNotes.Functions.EnAssignNoteWin.Invoke(NoteId.Value, userName, "", category, subcategory, out lineSeq))
+            if (Microsoft.Dexterity.Applications.EnhancedNotes.Functions.EnAssignNoteWin.Invoke(NoteId.Value, userId, "", category, subcategory, out lineSeq))
             {
                ProcessEmailandTasksForWindowNote(wrapper, lineSeq, category);
             }
