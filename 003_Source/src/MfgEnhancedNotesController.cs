@@ -197,12 +197,14 @@ namespace EnhancedNotes
 				{
 					ProcessEmailandTasksForRecordNote(newLineNumber, category, this.cmdDictId, this.cmdFormId, this.cmdId, this.linkTo);
 				}
-
-                Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.Close();
 			}
 			catch (ApplicationException ae)
 			{
                 MessageBox.Show(String.Format(System.Globalization.CultureInfo.CurrentCulture, EnhancedNotes.Properties.Resources.UnexpectedException, ae.Message, ae.StackTrace), EnhancedNotes.Properties.Resources.ApplicationTitle, MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1, UtilityFunctions.GetRightToLeftMessageBoxOption(null));
+			}
+			finally
+			{
+                Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.Close();
 			}
 		}
 
@@ -281,12 +283,14 @@ namespace EnhancedNotes
                 {
                     ProcessEmailandTasksForWindowNote(newLineNumber, category, this.cmdDictId, this.cmdFormId, this.cmdId, this.linkTo);
                 }
-
-                Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.Close();
             }
             catch (ApplicationException ae)
             {
                 MessageBox.Show(String.Format(System.Globalization.CultureInfo.CurrentCulture, EnhancedNotes.Properties.Resources.UnexpectedException, ae.Message, ae.StackTrace), EnhancedNotes.Properties.Resources.ApplicationTitle, MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1, UtilityFunctions.GetRightToLeftMessageBoxOption(null));
+            }
+            finally
+            {
+                Microsoft.Dexterity.Applications.EnhancedNotes.Forms.EnUtilityWindows.Close();
             }
 		}
 		

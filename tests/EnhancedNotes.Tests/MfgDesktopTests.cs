@@ -5,6 +5,7 @@ using System.Xml.Linq;
 using Microsoft.Dexterity.Applications;
 using Microsoft.Dexterity.Bridge;
 using Xunit;
+using Applications = Microsoft.Dexterity.Applications;
 
 namespace EnhancedNotes.Tests
 {
@@ -93,6 +94,17 @@ namespace EnhancedNotes.Tests
             gp.Run("attach", "mfg 3 " + index);
             Assert.Equal(index + 1, NextIndex());
             Assert.Contains("Overdue", gp.History().Single());
+        }
+
+        [Fact]
+        public void AnAttachTheDictionaryFailsIsReportedAndClosesTheUtilityForm()
+        {
+            var gp = Session.Desktop("OK");
+            Applications.EnhancedNotes.Functions.EnAssignNote.InvokeBeforeOriginal += (s, e) => { throw new ApplicationException("EN_AssignNote failed"); };
+            gp.Run("mfg 4 776", "type Lost", "attach");
+
+            Assert.Contains(gp.Shown, s => s.Contains("EN_AssignNote failed"));
+            Assert.False(Applications.EnhancedNotes.Forms.EnUtilityWindows.IsOpen);
         }
 
         [Fact]
