@@ -52,6 +52,8 @@ namespace EnhancedNotesWebClient
                 notesHistory.Close();
                 notesHistory = null;
             }
+            if (window != null)
+                window.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(window_PropertyChanged);
             window = null;
         }
 
